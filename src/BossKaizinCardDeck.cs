@@ -1,0 +1,140 @@
+using System;
+using System.Collections.Generic;
+
+/// <summary> ボス用カイジンデッキのクラス </summary>
+public class BossKaizinCardDeck : OpponentKaizinCardDeck
+{
+	public BossKaizinCardDeck(BattleScene battleScene)
+		:	base(battleScene)
+	{
+	}
+
+	/// <summary> 初期化 </summary>
+	public override void Init(List<BattleKaizinCardData> battleKaizinCardDataList, ref List<ActionCvData> buffCvDataList, int curGuts = -1, int curKzCardSetIndex = -1, int maxGuts = -1)
+	{
+		base.Init(battleKaizinCardDataList, ref buffCvDataList, curGuts, curKzCardSetIndex, maxGuts);
+	}
+
+	protected override void InitDeckBuff(ref List<ActionCvData> buffCvDataList)
+	{
+	}
+
+	/// <summary> 防御力を適用 </summary>
+	protected override void ApplyDefensePower()
+	{
+	}
+
+	/// <summary> アクションの作成 </summary>
+	public override Action MakeAction()
+	{
+		// The turn is counted before the draw, so the first action uses the odds for turn 1.
+		AddTurn();
+
+		Action action = null;
+
+		// The AI is taken from the first card's enemy data only.
+		BattleKaizinCard battleKaizinCard = _deckKaizinCardList[0];
+		EnemyDbData enemyDbData = EnemyDbMgr.Instance.GetEnemyDbData(battleKaizinCard._battleKaizinCardData._id);
+		int aiID = enemyDbData.ai;
+		HeroAiDbData heroAiDbData = HeroAiDbMgr.Instance.GetHeroAiDbData(aiID);
+
+		List<float> heroActionProbList = new List<float>();
+		float aiActionProbSum = 0f;
+
+		// Builds cumulative weights. Per-turn odds of 0.5, 0.3 and 0.2 become 0.5, 0.8 and 1.0,
+		// which GetRandomIndex draws from.
+		foreach (HeroActionDbData aiActionDbData in heroAiDbData._heroActionDbDataList)
+		{
+			aiActionProbSum += AiActionProbDbMgr.Instance.GetProb(aiActionDbData._aiActionProbDbId, _curTurn);
+			heroActionProbList.Add(aiActionProbSum);
+		}
+
+		// 抽選
+		int heroActionIndex = ClientCommonFunc.GetRandomIndex(heroActionProbList);
+		HeroActionDbData heroActionDbData = heroAiDbData._heroActionDbDataList[heroActionIndex];
+
+		// An action type other than these three leaves the result null.
+		switch (heroActionDbData._heroActionType)
+		{
+			case ActionType.Attack:
+				action = MakeAttackEnemyAction();
+				break;
+
+			case ActionType.Special:
+				// The as cast gives null if the data row is not of the special type.
+				var specialHeroActionDbData = heroActionDbData as SpecialHeroActionDbData;
+				action = MakeSpecialHeroAction(aiID, heroActionIndex, specialHeroActionDbData);
+				break;
+
+			case ActionType.Recovery:
+				var recoveryHeroActionDbData = heroActionDbData as RecoveryHeroActionDbData;
+				action = MakeRecoveryHeroAction(aiID, heroActionIndex, recoveryHeroActionDbData);
+				break;
+		}
+
+		return action;
+	}
+
+	/// <summary> 通常攻撃アクションを作成 </summary>
+	public AttackEnemyAction MakeAttackEnemyAction()
+	{
+		int offensePower = GetOffensePower();
+
+		List<CardAction> cardAttackActionList;
+		// A normal attack uses a multiplier of 1.
+		_curBattleKaizinCardSet.GetCardAttackActionList(1f, offensePower, _calcSkillAtk, out cardAttackActionList);
+
+		TargetActorType targetActorType = ClientLogicFunc.GetOpponentTargetActorType(_actorType);
+		AttackEnemyAction attackAction = new AttackEnemyAction(_actorType, targetActorType, cardAttackActionList);
+
+		return attackAction;
+	}
+
+	/// <summary> スペシャル攻撃アクションを作成 </summary>
+	public SpecialBossAction MakeSpecialHeroAction(int heroAiDbId, int heroActionIndex, SpecialHeroActionDbData dbData)
+	{
+		int offensePower = GetOffensePower();
+
+		// カウンター威力の計算
+		List<CardAction> cardAttackActionList;
+		// The multiplier from the data row scales attack plus offense for every card in the
+		// current row.
+		_curBattleKaizinCardSet.GetCardAttackActionList(dbData._damageMul, offensePower, _calcSkillAtk, out cardAttackActionList);
+
+		TargetActorType targetActorType = ClientLogicFunc.GetOpponentTargetActorType(_actorType);
+		SpecialBossAction attackAction = new SpecialBossAction(_actorType, targetActorType, cardAttackActionList, dbData._damageMul, heroAiDbId, heroActionIndex, dbData._attackTypeDbId);
+
+		return attackAction;
+	}
+
+	/// <summary> 回復アクションを作成 </summary>
+	public RecoveryBossAction MakeRecoveryHeroAction(int heroAiDbId, int heroActionIndex, RecoveryHeroActionDbData dbData)
+	{
+		int offensePower = GetOffensePower();
+
+		List<CardAction> cardAttackActionList;
+		_curBattleKaizinCardSet.GetCardAttackActionList(dbData._damageMul, offensePower, _calcSkillAtk, out cardAttackActionList);
+
+		TargetActorType targetActorType = ClientLogicFunc.GetOpponentTargetActorType(_actorType);
+		RecoveryBossAction attackAction = new RecoveryBossAction(_actorType, targetActorType, cardAttackActionList, dbData._damageMul, dbData._recoveryRatio, heroAiDbId, heroActionIndex);
+
+		return attackAction;
+	}
+
+	protected override ActionCvData HandleSearchAction(SearchAction searchAction)
+	{
+		// Search coins are credited to the battle reward before the base handling runs.
+		_battleScene._battleRewardData.AddRewardCoin(searchAction._coin);
+
+		var searchActionCvData = base.HandleSearchAction(searchAction);
+
+		return searchActionCvData;
+	}
+
+	/// <summary> 攻撃力 取得 </summary>
+	public override int GetOffensePower()
+	{
+		// Boss offense is always 0, so damage comes only from card attack, skill and deck skill.
+		return 0;
+	}
+}

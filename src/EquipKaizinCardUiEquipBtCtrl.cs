@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// Forwards a click to the EquipKaizinCardUiCtrl on _equipKaizinCardUi.
+/// </summary>
+public class EquipKaizinCardUiEquipBtCtrl : UiCtrl
+{
+	public GameObject _equipKaizinCardUi;
+	
+	void OnClick()
+	{
+		_equipKaizinCardUi.GetComponent<EquipKaizinCardUiCtrl>().HandleClickEquipBt();
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class HelpWebPageBtCtrl : WebPageBtCtrl
+{
+	void OnClick()
+	{
+		OpenWebPage(_helpWebPageId);
+	}
+}

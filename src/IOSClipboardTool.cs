@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty clipboard tool for iOS.
+/// </summary>
+public class IOSClipboardTool
+{
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// OnClick does nothing, so the copy button has no effect.
+/// </summary>
+public class InviteScene_ClipBoardCopy_BtCtrl : InviteScene_BtCtrl {
+	//ネイティブ
+	public InviteSceneUi _inviteSceneUi;
+
+	public InviteScene_ClipBoardCopy_BtCtrl() {
+	}
+	
+	void OnClick() {
+	}
+}

@@ -1,0 +1,17 @@
+/// <summary>
+/// Static definition of one DNA code piece, linking the code id to an item definition and its piece
+/// number.
+/// </summary>
+public class KaizinDnaCodeData
+{
+    public int _kaizinDnaCodeId;
+    public int _itemDefId;
+    public int _pieceNo;
+
+    public KaizinDnaCodeData(int kaizinDnaCodeId, int itemDefId, int pieceNo)
+    {
+        _kaizinDnaCodeId = kaizinDnaCodeId;
+        _itemDefId = itemDefId;
+        _pieceNo = pieceNo;
+    }
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class LogInUi_CreateRalratiaBtCtrl : UiCtrl
+{
+    #region ITEM
+
+    [SerializeField]
+    public GameObject _logInUi;
+
+    #endregion ITEM
+
+    #region ACTIVATE
+
+    private void OnClick()
+    {
+        _logInUi.GetComponent<LogInUiCtrl>().HandleClickRalraTiaLoginBt();
+    }
+
+    #endregion ACTIVATE
+}

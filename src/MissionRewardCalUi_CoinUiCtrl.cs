@@ -1,0 +1,44 @@
+using UnityEngine;
+
+/// <summary>
+/// One digit of the coin display, drawn as a sprite.
+/// </summary>
+public class MissionRewardCalUi_CoinUiCtrl : UiCtrl
+{
+    public UISprite _coinSp;
+
+
+    public MissionRewardCalUi_CoinUiCtrl()
+    {
+    }
+
+    public void ActivateAndUpdateUi(int num)
+    {
+        Activate();
+
+        UpdateUi(num);
+    }
+
+    public void UpdateUi(int num)
+    {
+        string spriteName = string.Empty;
+
+        // Only 0 to 9 map to a sprite; any other value leaves the name empty, so the digit shows
+        // no image.
+        switch (num)
+        {
+            case 0: spriteName = "img_Font_Coin_0"; break;
+            case 1: spriteName = "img_Font_Coin_1"; break;
+            case 2: spriteName = "img_Font_Coin_2"; break;
+            case 3: spriteName = "img_Font_Coin_3"; break;
+            case 4: spriteName = "img_Font_Coin_4"; break;
+            case 5: spriteName = "img_Font_Coin_5"; break;
+            case 6: spriteName = "img_Font_Coin_6"; break;
+            case 7: spriteName = "img_Font_Coin_7"; break;
+            case 8: spriteName = "img_Font_Coin_8"; break;
+            case 9: spriteName = "img_Font_Coin_9"; break;
+        }
+
+        _coinSp.spriteName = spriteName;
+    }
+}

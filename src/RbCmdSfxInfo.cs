@@ -1,0 +1,28 @@
+using System;
+using UnityEngine;
+
+/*=================================================================================================
+	概要:	効果音 / エフェクト情報
+=================================================================================================*/
+[Serializable]
+public class RbCmdSfxInfo : System.ICloneable
+{
+	public	string		sfxName;			//! 効果音名
+	public	bool		keepAlive;			//! エフェクト再生維持フラグ
+
+	public RbCmdSfxInfo()
+	{
+		this.sfxName	= string.Empty;
+	}
+	
+	//--- ready for ICloneable ---
+	public object Clone()
+	{
+		// Only sfxName is copied, so the clone's keepAlive is always false.
+		var cloned = new RbCmdSfxInfo();
+		
+		cloned.sfxName	= this.sfxName;
+		
+		return cloned;
+	}
+}
