@@ -1,0 +1,10 @@
+namespace Entity
+{
+	/// <summary>
+	/// An owned parts card.
+	/// </summary>
+	public class PartsCard
+	{
+		public int itemId;
+	}
+}

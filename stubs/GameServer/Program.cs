@@ -1,0 +1,72 @@
+// The game server stand-in (not the real server): its command line.
+//   dotnet run --project stubs/GameServer -- [--port 8910] [--api-version V] [--force-update] [--min-rev N]
+//                                              [--maintenance] [--maintenance-minutes M] [--dev-uuid UUID]...
+using System;
+using System.Collections.Generic;
+using System.Threading;
+
+namespace GameServer
+{
+	public class ServerOptions
+	{
+		public int _port = 8910;
+		public string _apiVersion = "1";
+		public bool _forceUpdate;
+		public int _minRev;
+		public bool _maintenance;
+		public int _maintenanceMinutes = 120;
+		public List<string> _devUuids = new List<string>();
+
+		public static ServerOptions Parse(string[] args)
+		{
+			ServerOptions options = new ServerOptions();
+			for (int i = 0; i < args.Length; i++) {
+				switch (args[i]) {
+				case "--port": options._port = int.Parse(Value(args, ref i)); break;
+				case "--api-version": options._apiVersion = Value(args, ref i); break;
+				case "--force-update": options._forceUpdate = true; break;
+				case "--min-rev": options._minRev = int.Parse(Value(args, ref i)); break;
+				case "--maintenance": options._maintenance = true; break;
+				case "--maintenance-minutes": options._maintenanceMinutes = int.Parse(Value(args, ref i)); break;
+				case "--dev-uuid": options._devUuids.Add(Value(args, ref i)); break;
+				default: throw new ArgumentException("unknown switch " + args[i]);
+				}
+			}
+			return options;
+		}
+
+		static string Value(string[] args, ref int i)
+		{
+			if (i + 1 >= args.Length) {
+				throw new ArgumentException(args[i] + " needs a value");
+			}
+			return args[++i];
+		}
+	}
+
+	public static class Program
+	{
+		public static int Main(string[] args)
+		{
+			ServerOptions options;
+			try {
+				options = ServerOptions.Parse(args);
+			}
+			catch (Exception e) when (e is ArgumentException || e is FormatException) {
+				Console.Error.WriteLine(e.Message);
+				return 2;
+			}
+
+			Server server = new Server(options);
+			server.Start(options._port);
+			Console.WriteLine("game server stand-in on " + server._url + " (Ctrl+C stops it)");
+
+			ManualResetEvent stop = new ManualResetEvent(false);
+			Console.CancelKeyPress += (sender, e) => { e.Cancel = true; stop.Set(); };
+			AppDomain.CurrentDomain.ProcessExit += (sender, e) => stop.Set();
+			stop.WaitOne();
+			server.Stop();
+			return 0;
+		}
+	}
+}

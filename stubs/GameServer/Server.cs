@@ -1,0 +1,184 @@
+// The game server stand-in (not the real server): listens on 127.0.0.1 and answers the client's requests
+// from the request and its state. Tests start it in their own process: new Server(options).Start(0).
+// A reply is the plain JSON of the result, as ClientResource hands the body to Response.recvString; a
+// request it cannot answer gets a status above 299 and {"error": ...}, which the client shows as a network error.
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Newtonsoft.Json;
+
+namespace GameServer
+{
+	public class Server
+	{
+		public readonly ServerState _state;
+		public int _port { get; private set; }
+		public string _url { get { return "http://127.0.0.1:" + _port; } }
+
+		HttpListener _listener;
+		Thread _thread;
+
+		public Server(ServerOptions options)
+		{
+			_state = new ServerState(options);
+		}
+
+		/// <summary>
+		/// Port 0 picks a free loopback port; _port and _url tell which.
+		/// </summary>
+		public void Start(int port)
+		{
+			if (port == 0) {
+				port = GetFreePort();
+			}
+			_port = port;
+			_listener = new HttpListener();
+			_listener.Prefixes.Add(_url + "/");
+			_listener.Start();
+			_thread = new Thread(Listen) { IsBackground = true, Name = "GameServer" };
+			_thread.Start();
+		}
+
+		public void Stop()
+		{
+			if (_listener == null) {
+				return;
+			}
+			_listener.Close();
+			_listener = null;
+			_thread.Join(1000);
+		}
+
+		static int GetFreePort()
+		{
+			TcpListener tcp = new TcpListener(IPAddress.Loopback, 0);
+			tcp.Start();
+			int port = ((IPEndPoint)tcp.LocalEndpoint).Port;
+			tcp.Stop();
+			return port;
+		}
+
+		void Listen()
+		{
+			HttpListener listener = _listener;
+			while (listener.IsListening) {
+				HttpListenerContext context;
+				try {
+					context = listener.GetContext();
+				}
+				catch (Exception e) when (e is HttpListenerException || e is ObjectDisposedException || e is InvalidOperationException) {
+					return;
+				}
+				ThreadPool.QueueUserWorkItem(_ => Handle(context));
+			}
+		}
+
+		void Handle(HttpListenerContext context)
+		{
+			HttpListenerRequest req = context.Request;
+			string path = req.Url.AbsolutePath;
+			Console.WriteLine("{0} {1} {2} api-version={3} dev-group={4}", DateTime.Now.ToString("HH:mm:ss"), req.HttpMethod,
+				req.Url.PathAndQuery, req.Headers["X-Api-Version"] ?? "-", req.Headers["X-Dev-Group"] ?? "-");
+			try {
+				string body;
+				using (StreamReader reader = new StreamReader(req.InputStream, Encoding.UTF8)) {
+					body = reader.ReadToEnd();
+				}
+				lock (_state._lock) {
+					if (req.HttpMethod == "POST" && path == "/version/check2") {
+						HandleCheckVersion(context, body);
+					}
+					else if (req.HttpMethod == "GET" && path.StartsWith("/links/")) {
+						SendText(context, 200, "game server stand-in: the page of " + path.Substring("/links/".Length));
+					}
+					else {
+						SendError(context, 404, "no such path: " + req.HttpMethod + " " + path);
+					}
+				}
+			}
+			catch (JsonException e) {
+				SendError(context, 400, "bad request body: " + e.Message);
+			}
+			catch (Exception e) {
+				Console.WriteLine(e);
+				SendError(context, 500, e.Message);
+			}
+		}
+
+		void HandleCheckVersion(HttpListenerContext context, string body)
+		{
+			Entity.CheckVersionParam param = JsonConvert.DeserializeObject<Entity.CheckVersionParam>(body);
+			if (param == null) {
+				SendError(context, 400, "no CheckVersionParam in the body");
+				return;
+			}
+			if (!string.IsNullOrEmpty(param.uuid)) {
+				_state._devices[param.uuid] = param;
+			}
+
+			string links = _url + "/links/";
+			Entity.CheckVersionResult result = new Entity.CheckVersionResult();
+			result.apiVersion = _state._apiVersion;
+			result.devGroup = _state.GetDevGroup(param.uuid);
+			result.gameServerUrl = _url;
+			result.bundleRev = 0;
+			result.bundleUrl = _url + "/bundles/";
+			result.inviteOff = false;
+			result.isForceUpdate = _state.IsForceUpdate(param.clientRev);
+			result.isServerDown = _state._isServerDown;
+			if (_state._isServerDown) {
+				result.serverDownBeginTime = ToServerTime(_state._serverDownBeginTime);
+				result.serverDownEndTime = ToServerTime(_state._serverDownEndTime);
+				result.serverDownUrl = links + "maintenance";
+			}
+			result.androidDownloadUrl = links + "store/android";
+			result.tstoreDownloadUrl = links + "store/tstore";
+			result.iosDownloadUrl = links + "store/ios";
+			result.cafeUrl = links + "cafe";
+			result.snsUrl = links + "sns";
+			result.fbInviteBanner = links + "fbInviteBanner";
+			result.lostAccountUrl = links + "lostAccount?";
+			SendReply(context, result);
+		}
+
+		// Server times are milliseconds since 1970 (UTC): the timestamps that CommonFunc.ConvertServerTimeStampToDateTime takes (TimeMgr.cs:13).
+		static long ToServerTime(DateTime time)
+		{
+			return (long)(time.ToUniversalTime() - DateTime.UnixEpoch).TotalMilliseconds;
+		}
+
+		void SendReply(HttpListenerContext context, object result)
+		{
+			Send(context, 200, "application/json", JsonConvert.SerializeObject(result));
+		}
+
+		void SendError(HttpListenerContext context, int status, string message)
+		{
+			Send(context, status, "application/json", JsonConvert.SerializeObject(new { error = message }));
+		}
+
+		void SendText(HttpListenerContext context, int status, string text)
+		{
+			Send(context, status, "text/plain; charset=utf-8", text);
+		}
+
+		void Send(HttpListenerContext context, int status, string contentType, string text)
+		{
+			byte[] bytes = Encoding.UTF8.GetBytes(text);
+			try {
+				HttpListenerResponse res = context.Response;
+				res.StatusCode = status;
+				res.ContentType = contentType;
+				res.ContentLength64 = bytes.Length;
+				res.OutputStream.Write(bytes, 0, bytes.Length);
+				res.Close();
+			}
+			catch (Exception e) when (e is HttpListenerException || e is ObjectDisposedException || e is IOException) {
+				// The listener already answered (e.g. 411 to a POST without a length) or the client left.
+			}
+		}
+	}
+}

@@ -1,0 +1,7 @@
+// Part of the Unity engine stand-in: a plain stand-in that lets the game's code run, not Unity.
+namespace UnityEngine
+{
+	public class MeshRenderer : Renderer
+	{
+	}
+}
