@@ -3,7 +3,6 @@ using System;
 using UnityEngine;
 using JsonFx.Json;
 using SecureTypeForUnity;
-using Boomlagoon.JSON;
 using Entity;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Panel;
 
 /// <summary>
 /// Display data for a mission battle: the mission and level, opponent decks for each round, the

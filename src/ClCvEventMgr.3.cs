@@ -1,12 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Faithlife;
 using Entity;
-using com = composer.ComposerUnityCom;
-using cpcom = collabo.Com;
-using tool = composer.ComposerTools;
-using conv = systemdata.ClientNetTools;
 
 /**
 各種 Event 処理

@@ -423,6 +423,10 @@ public partial class ClCvEventMgr
 	// ************************************
 	//-------------------------
 	public static EventHandlerWithArgs	HandleCheckVersionEvent = null;
+	public static void SendCheckVersionEvent(System.EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleCheckVersionEvent, eventArgs);
+	}
 	//------------------------	
 	public static EventHandlerWithArgs	HandleUpdateBundleDownloadGaugeEvent = null;
 	public static EventHandlerWithArgs	HandleWarningBundleDownloadEvent = null;
@@ -434,6 +438,15 @@ public partial class ClCvEventMgr
 	
 	public static EventHandlerWithArgs	HandleChangGameServerEvent		= null;
 	public static EventHandlerWithArgs	HandleResChangGameServerEvent	= null;
+	public static void SendReqChangGameServerEvent( System.EventArgs eventArgs, EventHandlerWithArgs eventHandler )
+	{
+		SetEventHandler( ref HandleResChangGameServerEvent, eventHandler );
+		CallEventHandler( HandleChangGameServerEvent, eventArgs );
+	}
+	public static void SendResChangGameServerEvent( System.EventArgs eventArgs = null )
+	{
+		CallEventHandler( HandleResChangGameServerEvent, eventArgs );
+	}
 	
 	public static EventHandlerWithArgs	HandleOldUserGameServerEvent	= null;
 	
@@ -458,6 +471,15 @@ public partial class ClCvEventMgr
 	// ************************************
 	public static EventHandlerWithArgs	HandleReqLogInEvent			= null;
 	public static EventHandlerWithArgs	HandleResLogInEvent			= null;
+	public static void SendReqLogInEvent( System.EventArgs eventArgs, EventHandlerWithArgs eventHandler )
+	{
+		SetEventHandler( ref HandleResLogInEvent, eventHandler );
+		CallEventHandler( HandleReqLogInEvent, eventArgs );
+	}
+	public static void SendResLogInEvent( System.EventArgs eventArgs = null )
+	{
+		CallEventHandler( HandleResLogInEvent, eventArgs );
+	}
 	public static EventHandlerWithArgs	HandleReqCreateAccountEvent	= null;
 	public static EventHandlerWithArgs	HandleResCreateAccountEvent	= null;
 	public static EventHandlerWithArgs	HandleReqSelectCharEvent	= null;

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using ClientCommon;
 
 /// <summary>
 /// Queues pop-up data and shows queued pop-ups one at a time. Direct activations skip the queue.

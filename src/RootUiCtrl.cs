@@ -127,6 +127,8 @@ public class RootUiCtrl : SceneUiCtrl
         InstantiateUi(UiId.PushMsgUi, _pushMsgUiSlot);
         InstantiateUi(UiId.TopMenuUi, _topBottomMenuUiSlot);
         InstantiateUi(UiId.BottomMenuUi, _topBottomMenuUiSlot);
+        _topMenuUiCtrl = _uiCtrlDic[UiId.TopMenuUi] as TopMenuUiCtrl;
+        _bottomMenuUiCtrl = _uiCtrlDic[UiId.BottomMenuUi] as BottomMenuUiCtrl;
 
         _initialUiInstantiated = true;
 

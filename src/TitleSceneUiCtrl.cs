@@ -1,5 +1,4 @@
-using ClientCommon;
-using CommonDefine;
+using static CommonDefine;
 using Facebook;
 using System;
 using System.Collections;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 
 /// <summary>
 /// Static bridge to the host Android activity. Each method fetches UnityPlayer.currentActivity,

@@ -9,7 +9,7 @@ public class UILabel : UIWidget
 	// is called on every text set, directly as the modified NGUI did (so also while it is inactive, unlike SendMessage).
 	public MonoBehaviour mNumberIconSizeController;
 
-	string mText = "";
+	[SerializeField] string mText = "";
 
 	public string text
 	{

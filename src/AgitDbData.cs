@@ -1,0 +1,8 @@
+/// <summary>
+/// A row of the agit (base) table (AgitDb).
+/// </summary>
+public class AgitDbData
+{
+	public int id;
+	public int slotCount;
+}

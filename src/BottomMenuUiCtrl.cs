@@ -1,0 +1,34 @@
+using UnityEngine;
+
+/// <summary>
+/// The menu at the bottom of the game's screens: one tab a scene. Its SceneTabBtListCtrl sends
+/// it the index of the tab that was touched, and it moves to that tab's scene.
+/// </summary>
+public class BottomMenuUiCtrl : UiCtrl
+{
+	// The scene of each tab, by the tab's index
+	public UiId[] _sceneUiIdList = null;
+
+	void Awake()
+	{
+		AwakeUi(UiId.BottomMenuUi);
+	}
+
+	void HandleSelectSceneMenuBtEvent(int index)
+	{
+		if (index < 0 || index >= _sceneUiIdList.Length)
+		{
+			return;
+		}
+
+		// The scene shown already stays as it is
+		UiId sceneUiId = _sceneUiIdList[index];
+		if (sceneUiId == GetRootUiCtrl()._curSceneUiId)
+		{
+			return;
+		}
+
+		ClientViewConst._soundMgrCtrl.PlayEffectSound("system_button");
+		CvEventMgr.SendMoveUiEvent(this, new CvEventMgr.MoveUiEventArgs(sceneUiId));
+	}
+}

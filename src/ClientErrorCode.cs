@@ -1,0 +1,20 @@
+/// <summary>
+/// The client's result codes; NoError, Success and Empty are one value, since callers test success under each name.
+/// </summary>
+public enum ClientErrorCode
+{
+	NoError,
+	AlreadyExists,
+	InvalidAccountIdFormat,
+	CannotCreateAccount,
+	LockedUUID,
+	NotUse,
+	InvalidFriend,
+	NotEnoughCash,
+	NotEnoughBattleEnergy,
+	NotEnoughGachaTicket,
+	OverMaxKaizinCard,
+	NotFoundTarget,
+	Success = NoError,
+	Empty = NoError,
+}

@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// The view's shared helpers: the common pop-ups and the game server's name.
+/// </summary>
+public static class ClientViewFunc
+{
+	private const string SERVER_DOWN_TIME_FORMAT = "yyyy-MM-dd HH:mm";
+
+	/// <summary>
+	/// The maintenance notice, with the start and end times in its caption ({0}, {1}). Its button
+	/// opens the maintenance page and leaves the notice up; the back key ends the game. isCoreCap
+	/// takes the captions from the core captions, which are there before the bundles load.
+	/// </summary>
+	public static void ActivateServerDownErrorPopUpUi(long beginTime, long endTime, bool isCoreCap, string capId, string url)
+	{
+		string beginStr = CommonFunc.ConvertServerTimeStampToDateTime(beginTime).ToLocalTime().ToString(SERVER_DOWN_TIME_FORMAT);
+		string endStr = CommonFunc.ConvertServerTimeStampToDateTime(endTime).ToLocalTime().ToString(SERVER_DOWN_TIME_FORMAT);
+
+		string cap = isCoreCap ? CoreCapDbMgr.GetCap(capId) : CapDbMgr.GetCap(capId);
+		string msg = string.Format(cap, beginStr, endStr);
+
+		List<BtData> btDataList = new List<BtData>();
+		btDataList.Add(new BtData("confirm", delegate()
+		{
+			if (string.IsNullOrEmpty(url) == false)
+			{
+				Application.OpenURL(url);
+			}
+		}, true, isCoreCap));
+
+		MsgPopUpUiData uiData = new MsgPopUpUiData(UiId.PopUpUi_ServerDownMsg, msg, btDataList);
+		CvEventMgr.SendActivatePopUpEvent(new CvEventMgr.ActivatePopUpEventArgs(uiData));
+	}
+
+	/// <summary>
+	/// A message with no buttons, shown after those queued before it; it closes on a touch, or by
+	/// itself after its delay when isCloseAfterDelayTime is set. cb runs when it closes.
+	/// </summary>
+	public static void ActivateQueuedSimpleMsgPopUpUi(string msg, CallbackType cb = null, bool isCloseAfterDelayTime = false)
+	{
+		MsgPopUpUiData uiData = new MsgPopUpUiData(UiId.PopUpUi_Msg, msg, isCloseAfterDelayTime, cb);
+		CvEventMgr.SendActivateQueuedPopUpUiEvent(new CvEventMgr.ActivateQueuedPopUpUiEventArgs(uiData, null));
+	}
+
+	/// <summary>
+	/// The game server's name for a nation type; an unknown one is the global server, as its
+	/// address is (ClientConstDataMgr).
+	/// </summary>
+	public static string GetGameServerStr(int nationType)
+	{
+		string capId = "server_global";
+		switch ((NationType_Def)nationType)
+		{
+		case NationType_Def.Korea:
+			capId = "server_korea";
+			break;
+		case NationType_Def.Japan:
+			capId = "server_japan";
+			break;
+		case NationType_Def.TaiWan:
+			capId = "server_taiwan";
+			break;
+		}
+		return CapDbMgr.GetCap(capId);
+	}
+}

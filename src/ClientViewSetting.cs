@@ -1,0 +1,22 @@
+/// <summary>
+/// The view's settings (ClientViewConst._setting): display times, the ticker's pace, the time
+/// scale of auto play, and the root UI.
+/// </summary>
+public class ClientViewSetting
+{
+	public float _LogoPlayTime = 2.0f;                 // seconds the logo shows
+	public float _GameContentInfoDisplayTime = 3.0f;   // seconds the rating notice shows on the title
+	public float _displayTimeForMsgPopUpUi = 2.0f;     // seconds a CloseByTime message stays
+	public float _tickerSpeed = 1.0f;                  // ticker labels' pace, times their own speed
+	public float _tickerLabelInterval = 100.0f;        // space between two ticker labels
+	public float _AutoControlTimeScale = 2.0f;         // time scale while auto play speeds up
+	public string _empireBankDetail = string.Empty;    // the market's product details, fetched once a launch
+
+	/// <summary>
+	/// The root UI, as it registers itself on waking (RootUiCtrl.Awake).
+	/// </summary>
+	public RootUiCtrl _rootUiCtrl
+	{
+		get { return ClCvCommonInterface._rootUiCtrl; }
+	}
+}

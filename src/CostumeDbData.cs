@@ -1,0 +1,10 @@
+/// <summary>
+/// A row of the costume table (CostumeDb): a costume as one leader wears it.
+/// </summary>
+public class CostumeDbData
+{
+	public int id;
+	public int leaderId;
+	public int offensePower;
+	public int defensePower;
+}

@@ -1,0 +1,237 @@
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// The screens' event hub (Cv to Cv): screen moves, pop-ups, the ticker and the root's requests.
+/// Each EventHandlerWithArgs field holds one handler that is replaced on assignment; the
+/// System.EventHandler events take several subscribers and pass the sender on.
+/// </summary>
+public static class CvEventMgr
+{
+	// ************************************
+	// 共通処理
+	// ************************************
+
+	/// <summary>
+	/// A null handler is skipped, so an event with no listener goes nowhere.
+	/// </summary>
+	public static void CallEventHandler(EventHandlerWithArgs eventHandler, EventArgs eventArgs)
+	{
+		if(eventHandler != null)
+		{
+			eventHandler(eventArgs);
+		}
+	}
+
+
+	// ************************************
+	// 画面移動
+	// ************************************
+
+	public static event EventHandler HandleMoveUiEvent = null;
+	public static EventHandlerWithArgs HandleMoveUiEventByPopUpUiMgr = null;
+
+	/// <summary>
+	/// The pop-up manager hears of the move first and closes what is open, then the root moves.
+	/// </summary>
+	public static void SendMoveUiEvent(object eventSender, EventArgs eventArgs)
+	{
+		CallEventHandler(HandleMoveUiEventByPopUpUiMgr, eventArgs);
+
+		if(HandleMoveUiEvent != null)
+		{
+			HandleMoveUiEvent(eventSender, eventArgs);
+		}
+	}
+
+	public static EventHandlerWithArgs HandleWebToRootUiEvent = null;
+
+	public static EventHandlerWithArgs HandleWebToMissionAcquiredItemCalUiEvent = null;
+
+	public static void SendWebToMissionAcquiredItemCalUiEvent(EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleWebToMissionAcquiredItemCalUiEvent, eventArgs);
+	}
+
+
+	// ************************************
+	// ポップアップ
+	// ************************************
+
+	public static EventHandlerWithArgs HandleActivatePopUpEvent = null;
+
+	public static void SendActivatePopUpEvent(EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleActivatePopUpEvent, eventArgs);
+	}
+
+	public static EventHandlerWithArgs HandleActivateQueuedPopUpUiEvent = null;
+
+	public static void SendActivateQueuedPopUpUiEvent(EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleActivateQueuedPopUpUiEvent, eventArgs);
+	}
+
+	public static EventHandlerWithArgs HandleDeactiveAllPopUpUiEvent = null;
+
+	// SceneUiCtrl calls these two directly, while the pop-up manager is registered.
+	public static EventHandlerWithArgs HandleActivateSceneConnectingPopUpUiEvent = null;
+	public static EventHandlerWithArgs HandleDeactivateSceneConnectingPopUpUiEvent = null;
+
+
+	// ************************************
+	// RootUi
+	// ************************************
+
+	public static EventHandlerWithArgs HandleReqPlayerNameEvent = null;
+	public static EventHandlerWithArgs HandleResPlayerNameEvent = null;
+
+	public static void SendResPlayerNameEvent(EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleResPlayerNameEvent, eventArgs);
+	}
+
+	public static event EventHandler HandlePushEvent = null;
+
+	public static EventHandlerWithArgs HandleChangeLangTypeEvent = null;
+
+	public static void SendChangeLangTypeEvent(EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleChangeLangTypeEvent, eventArgs);
+	}
+
+	public static EventHandlerWithArgs HandleAutoControlAccelTimeEvent = null;
+	public static EventHandlerWithArgs HandleSleepModeOffEvent = null;
+
+
+	// ************************************
+	// その他
+	// ************************************
+
+	public static EventHandlerWithArgs HandleUpdateTickerUiEvent = null;
+
+	public static void SendUpdateTickerUiEvent(EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleUpdateTickerUiEvent, eventArgs);
+	}
+
+	public static EventHandlerWithArgs HandleUpdateHiramekiTicketEvent = null;
+
+	public static void SendUpdateHiramekiTicketEvent(EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleUpdateHiramekiTicketEvent, eventArgs);
+	}
+
+
+	// ************************************
+	// EventArgs
+	// ************************************
+
+	public class MoveUiEventArgs : EventArgs
+	{
+		public UiId _uiId;
+		public IUiData _uiData;
+		public object _userData;
+
+		public MoveUiEventArgs(UiId uiId, IUiData uiData = null, object userData = null)
+		{
+			_uiId = uiId;
+			_uiData = uiData;
+			_userData = userData;
+		}
+	}
+
+	public class WebToRootUiEventArgs : EventArgs
+	{
+		public UiId _targetMoveUiId;
+
+		public WebToRootUiEventArgs(UiId targetMoveUiId)
+		{
+			_targetMoveUiId = targetMoveUiId;
+		}
+	}
+
+	public class WebToMissionAcquiredItemCalUiEventArgs : EventArgs
+	{
+		public UiId _targetMoveUiId;
+
+		public WebToMissionAcquiredItemCalUiEventArgs(UiId targetMoveUiId)
+		{
+			_targetMoveUiId = targetMoveUiId;
+		}
+	}
+
+	public class ActivatePopUpEventArgs : EventArgs
+	{
+		public PopUpUiData _popUpUiData;
+
+		public ActivatePopUpEventArgs(PopUpUiData popUpUiData)
+		{
+			_popUpUiData = popUpUiData;
+		}
+	}
+
+	public class ActivateQueuedPopUpUiEventArgs : EventArgs
+	{
+		public PopUpUiData _uiData;
+		public object _userData;
+
+		public ActivateQueuedPopUpUiEventArgs(PopUpUiData uiData, object userData = null)
+		{
+			_uiData = uiData;
+			_userData = userData;
+		}
+	}
+
+	public class ResPlayerNameEventArgs : EventArgs
+	{
+		public string _playerName;
+
+		public ResPlayerNameEventArgs(string playerName)
+		{
+			_playerName = playerName;
+		}
+	}
+
+	public class PushEventArgs : EventArgs
+	{
+		public string _pushMsg;
+
+		public PushEventArgs(string pushMsg)
+		{
+			_pushMsg = pushMsg;
+		}
+	}
+
+	public class AutoControlAccelTimeEventArgs : EventArgs
+	{
+		public bool _isAccel;
+
+		public AutoControlAccelTimeEventArgs(bool isAccel)
+		{
+			_isAccel = isAccel;
+		}
+	}
+
+	public class SleepModeOffEventArgs : EventArgs
+	{
+		public bool _isSleepModeOff;
+
+		public SleepModeOffEventArgs(bool isSleepModeOff)
+		{
+			_isSleepModeOff = isSleepModeOff;
+		}
+	}
+
+	public class UpdateTickerUiEventArgs : EventArgs
+	{
+		public UiId _uiId;
+		public List<string> _serverTickerStrList;
+
+		public UpdateTickerUiEventArgs(UiId uiId, List<string> serverTickerStrList)
+		{
+			_uiId = uiId;
+			_serverTickerStrList = serverTickerStrList;
+		}
+	}
+}

@@ -1,0 +1,16 @@
+/// <summary>
+/// The data tables, one JSON file each under Resources/Data, named after the id.
+/// </summary>
+public enum DbId
+{
+	CapDb,
+	ResourcesDb,
+	EnemyDb,
+	MissionDb,
+	PartsCardDb,
+	ProductIdDb,
+	AgitDb,
+	CostumeDb,
+	NormalItemDb,
+	CountryDb,
+}

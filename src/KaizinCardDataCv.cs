@@ -1,0 +1,73 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// An owned kaizin card as the view shows it.
+/// </summary>
+public class KaizinCardDataCv : CardCvData
+{
+    public KaizinCardDataCv(
+        long no,
+        int id,
+        bool isEquipped,
+        List<int> partsSocks,
+        int skillLv,
+        int extLv,
+        int cost,
+        long accCal,
+        bool isNewCard,
+        SupporterType supporterType,
+        List<PartsCardDataCv> equipPartsCardDataCvList,
+        KaizinCardLockType lockType
+        )
+        : base(CardType.KaizinCard, no, id, isEquipped)
+    {
+        _partsSocks = new List<int>();
+        if (partsSocks != null)
+        {
+            _partsSocks.AddRange(partsSocks);
+        }
+        _skillLv = skillLv;
+        _extLv = extLv;
+        _cost = cost;
+        _accCal = accCal;
+        _isNewCard = isNewCard;
+        _supporterType = supporterType;
+        _equipPartsCardDataCvList = equipPartsCardDataCvList;
+        _lockType = lockType;
+    }
+
+    public KaizinCardDataCv(long no, int id)
+        : this(no, id, false, null, 0, 0, 0, 0L, false, SupporterType.None, null, KaizinCardLockType.None)
+    {
+    }
+
+    public List<int> _partsSocks;
+
+    public int _skillLv;
+
+    public int _extLv;
+
+    public int _cost;
+
+    public long _accCal;
+
+    public bool _isNewCard;
+
+    public SupporterType _supporterType;
+
+    public List<PartsCardDataCv> _equipPartsCardDataCvList;
+
+    public KaizinCardLockType _lockType;
+
+    public bool _isLinkedByDeck;
+
+    public bool _isLock;
+
+    /// <summary>
+    /// The skill level counted from 1, as the screens show it.
+    /// </summary>
+    public int GetSkillLvOf1Based()
+    {
+        return _skillLv + 1;
+    }
+}

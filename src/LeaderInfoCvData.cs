@@ -1,0 +1,7 @@
+/// <summary>
+/// The player's leader as the view shows it.
+/// </summary>
+public class LeaderInfoCvData
+{
+    public string _name;
+}

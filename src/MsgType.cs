@@ -1,0 +1,9 @@
+/// <summary>
+/// The kind of a player message.
+/// </summary>
+public enum MsgType
+{
+	Comment,
+	ReqFriend,
+	InvalidType,
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Receives the server's reply to a ClientResource request.
+/// </summary>
+public delegate void OnRecvCallback(Response res);

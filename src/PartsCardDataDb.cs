@@ -1,0 +1,11 @@
+/// <summary>
+/// A row of the parts card table (PartsCardDb).
+/// </summary>
+public class PartsCardDataDb
+{
+	public int id;
+	public int partsCategory;       // PartsCategory
+	public int offensePower;
+	public int defensePower;
+	public int tacticalPoint;       // BC
+}

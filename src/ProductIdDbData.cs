@@ -1,0 +1,9 @@
+/// <summary>
+/// A row of the product table (ProductIdDb): a product and its id in each market.
+/// </summary>
+public class ProductIdDbData
+{
+	public int id;
+	public string android;      // Google Play SKU
+	public string tstore;       // Tstore product id
+}

@@ -1,0 +1,52 @@
+using UnityEngine;
+
+/// <summary>
+/// The scene events' layer (story and tutorial over the screens). It registers itself for the
+/// client logic on waking and stays hidden while no scene event runs; none runs yet.
+/// </summary>
+public class SceneEventUiNewCtrl : UiCtrl
+{
+	// The pointer that a scene event puts over the button to press
+	public GameObject _indicatorGo = null;
+
+	private bool _isDoingSceneEvent = false;
+	private bool _isLastButtonIndicatorTriggered = false;
+	private Transform _indicateTarget = null;
+
+	void Awake()
+	{
+		AwakeUi(UiId.SceneEventUi);
+
+		ClCvCommonInterface._sceneEvtUiCtrl = this;
+	}
+
+	public override void Init(IUiInitData initData = null)
+	{
+		base.Init(initData);
+
+		NGUITools.SetActive(_indicatorGo, false);
+		Deactivate();
+	}
+
+	public bool IsDoingSceneEvent()
+	{
+		return _isDoingSceneEvent;
+	}
+
+	public void SetLastButtonIndicatorTriggered(bool isTriggered)
+	{
+		_isLastButtonIndicatorTriggered = isTriggered;
+	}
+
+	/// <summary>
+	/// Takes the pointer down when what it points at lies under parent.
+	/// </summary>
+	public void DisableIndicateTarget(Transform parent)
+	{
+		if (_indicateTarget != null && _indicateTarget.IsChildOf(parent))
+		{
+			_indicateTarget = null;
+			NGUITools.SetActive(_indicatorGo, false);
+		}
+	}
+}

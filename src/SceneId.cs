@@ -1,0 +1,19 @@
+/// <summary>
+/// The client-logic scenes that the game moves between.
+/// </summary>
+public enum SceneId
+{
+	TitleScene,
+	WorldServerScene,
+	InGameScene,
+	MissionScene,
+	AcdBattleScene,
+	BossBattleScene,
+	BattleMissionScene,
+	InventoryScene,
+	PvpScene,
+	PvpBattleScene,
+	RaidScene,
+	RaidBattleScene,
+	InvalidId,
+}

@@ -1,0 +1,14 @@
+/// <summary>
+/// The player's setup: the language (the device's, at first) and the effect volume from 0 to 5.
+/// </summary>
+public class SetupData
+{
+	public CommonDefine.LangType _country;
+	public int SeVolume;
+
+	public SetupData()
+	{
+		_country = ClientCommonFunc.GetSystemLangType(UnityToAndroid.getLanguage());
+		SeVolume = SaveMgr.LoadSeVolume();
+	}
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// The item shop's views.
+/// </summary>
+public enum ShopItemCategoryView
+{
+	RecommandView,
+	PotionView,
+}

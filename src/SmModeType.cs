@@ -1,0 +1,8 @@
+/// <summary>
+/// The mode of the mission's slot machine.
+/// </summary>
+public enum SmModeType
+{
+	Invalid,
+	NewNormal,
+}

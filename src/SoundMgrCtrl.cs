@@ -1,0 +1,43 @@
+using UnityEngine;
+
+/// <summary>
+/// Plays the game's sounds: effects from Resources/Sound/Se, and each screen's background music
+/// from Resources/Sound/Bgm, named after the screen's UiId. A sound that is not there plays
+/// nothing.
+/// </summary>
+public class SoundMgrCtrl
+{
+	private const string SE_PATH = "Sound/Se/";
+	private const string BGM_PATH = "Sound/Bgm/";
+
+	public void OneShotPlay(string seName)
+	{
+		SfxUtil.PlaySound(LoadClip(SE_PATH + seName));
+	}
+
+	public void PlayEffectSound(string seName)
+	{
+		OneShotPlay(seName);
+	}
+
+	/// <summary>
+	/// Plays the screen's music in a loop: bgmIndex -1 picks its own, 0 and above one of its
+	/// variants (UiId_index). A screen without music leaves the current music playing.
+	/// </summary>
+	public void BgmPlay(UiId uiId, int bgmIndex)
+	{
+		string path = BGM_PATH + uiId.ToString();
+		if(bgmIndex >= 0) {
+			path += "_" + bgmIndex;
+		}
+		AudioClip clip = LoadClip(path);
+		if(clip != null) {
+			SfxUtil.PlaySound(clip, true);
+		}
+	}
+
+	AudioClip LoadClip(string path)
+	{
+		return RbResources.Instance.Load(path, typeof(AudioClip)) as AudioClip;
+	}
+}
