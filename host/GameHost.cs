@@ -34,6 +34,8 @@ public class GameHost
 		_clientView.AddComponent<ClientView>()._rootUi = _rootUi;
 
 		GameObject networkSystem = new GameObject("NetworkSystem");
+		// The object that the phone's activity sends its callbacks to (setUnityListerner); its AndroidToUnity component is not in the build yet
+		new GameObject("AndroidToUnity");
 		_client = new GameObject("Client");
 		Client client = _client.AddComponent<Client>();
 		client._clientView = _clientView;
@@ -134,7 +136,7 @@ public class GameHost
 		UILabel label = go.GetComponent<UILabel>();
 		if (label != null && label.enabled && !string.IsNullOrEmpty(label.text))
 			lines.Add("\"" + label.text + "\"");
-		if (!isTop && TakesTap(go))
+		if (TakesTap(go))
 			lines.Add("(tap " + go.name + ")");
 		for (int i = 0; i < t.childCount; i++)
 			Collect(t.GetChild(i), lines, false);

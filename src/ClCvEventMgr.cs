@@ -482,6 +482,15 @@ public partial class ClCvEventMgr
 	}
 	public static EventHandlerWithArgs	HandleReqCreateAccountEvent	= null;
 	public static EventHandlerWithArgs	HandleResCreateAccountEvent	= null;
+	public static void SendReqCreateAccountEvent( System.EventArgs eventArgs, EventHandlerWithArgs eventHandler )
+	{
+		SetEventHandler( ref HandleResCreateAccountEvent, eventHandler );
+		CallEventHandler( HandleReqCreateAccountEvent, eventArgs );
+	}
+	public static void SendResCreateAccountEvent( System.EventArgs eventArgs = null )
+	{
+		CallEventHandler( HandleResCreateAccountEvent, eventArgs );
+	}
 	public static EventHandlerWithArgs	HandleReqSelectCharEvent	= null;
 	public static EventHandlerWithArgs	HandleResSelectCharEvent	= null;
 	

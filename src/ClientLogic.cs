@@ -18,6 +18,8 @@ public class ClientLogic
 
 		// Each scene registers its ClCvEventMgr handlers as it starts.
 		new TitleScene(this).Init();
+		new WorldServerScene(this).Init();
+		new LogInScene(this).Init();
 	}
 
 	/// <summary>

@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
-using Newtonsoft.Json;
+using JsonFx.Json;
 using UnityEngine;
 
 /// <summary>
@@ -43,12 +43,11 @@ public static class ClientResource
 
 	/// <summary>
 	/// The server is chosen by the path (ClientConstDataMgr.GetServerUrl); a null param sends an
-	/// empty JSON object. (JsonFx's replacement only reads JSON, so the body is written with
-	/// Newtonsoft.Json, which it hands on to.)
+	/// empty JSON object.
 	/// </summary>
 	public static void Post(string uri, object param, OnRecvCallback recvCb) {
 		string url = ClientConstDataMgr.Instance.GetServerUrl(uri) + uri;
-		string body = (param != null) ? JsonConvert.SerializeObject(param) : "{}";
+		string body = (param != null) ? JsonWriter.Serialize(param) : "{}";
 
 		NetworkSystem.instance.StartCoroutine(Request(url, Encoding.UTF8.GetBytes(body), recvCb));
 	}

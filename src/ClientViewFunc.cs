@@ -46,6 +46,47 @@ public static class ClientViewFunc
 	}
 
 	/// <summary>
+	/// Why a login failed, by the server's error code (Entity.LoginErrorType); a code without a
+	/// caption of its own shows the general one with the code.
+	/// </summary>
+	public static void ActivateLoginErrorPopUp(int errorCode)
+	{
+		string msg;
+		switch (errorCode)
+		{
+		case Entity.LoginErrorType.AccountNotFound:
+			msg = CapDbMgr.GetCap("login_error_account_not_found");
+			break;
+		case Entity.LoginErrorType.WrongPassword:
+			msg = CapDbMgr.GetCap("login_error_wrong_password");
+			break;
+		case Entity.LoginErrorType.DeviceNotMatch:
+			msg = CapDbMgr.GetCap("device_not_match");
+			break;
+		default:
+			msg = CapDbMgr.GetCap("login_error", errorCode);
+			break;
+		}
+		ActivateQueuedSimpleMsgPopUpUi(msg);
+	}
+
+	/// <summary>
+	/// The message of a client error code: the caption "error_" and the code's name.
+	/// </summary>
+	public static void ActivateErrorPopUpUi(ClientErrorCode clientErrorCode)
+	{
+		ActivateQueuedSimpleMsgPopUpUi(CapDbMgr.GetCap("error_" + clientErrorCode));
+	}
+
+	/// <summary>
+	/// This server takes no new accounts (the regional servers, as players move to the world server).
+	/// </summary>
+	public static void ActivateNotUseServerErrorPopUpUi()
+	{
+		ActivateQueuedSimpleMsgPopUpUi(CapDbMgr.GetCap("not_use_server"));
+	}
+
+	/// <summary>
 	/// The game server's name for a nation type; an unknown one is the global server, as its
 	/// address is (ClientConstDataMgr).
 	/// </summary>

@@ -3,7 +3,7 @@
 /// </summary>
 public class CountryDbData
 {
-	public int id;
+	public string id;		// the country code that is sent and stored (e.g. "JP")
 	public string nameEn;
 	public string spName;
 }

@@ -105,6 +105,18 @@ public static class CvEventMgr
 
 
 	// ************************************
+	// ワールドサーバー
+	// ************************************
+
+	public static EventHandlerWithArgs HandleWorldServerOverlapNameEvent = null;
+
+	public static void SendWorldServerOverlapNameEvent(EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleWorldServerOverlapNameEvent, eventArgs);
+	}
+
+
+	// ************************************
 	// その他
 	// ************************************
 
@@ -220,6 +232,22 @@ public static class CvEventMgr
 		public SleepModeOffEventArgs(bool isSleepModeOff)
 		{
 			_isSleepModeOff = isSleepModeOff;
+		}
+	}
+
+	public class WorldServerOverlapNameEventArgs : EventArgs
+	{
+		public string _accountName;
+		public string _leaderName;
+		public string _password;
+		public bool _forced;
+
+		public WorldServerOverlapNameEventArgs(string accountName, string leaderName, string password, bool forced)
+		{
+			_accountName = accountName;
+			_leaderName = leaderName;
+			_password = password;
+			_forced = forced;
 		}
 	}
 

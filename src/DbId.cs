@@ -13,4 +13,5 @@ public enum DbId
 	CostumeDb,
 	NormalItemDb,
 	CountryDb,
+	RewardTypeDb,
 }

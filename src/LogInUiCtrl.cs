@@ -282,7 +282,7 @@ public class LogInUiCtrl : UiCtrl
 	private void HandleResEnterMissionEvent(EventArgs eventArgs)
 	{
 		ClCvEventMgr.ResEnterMissionEventArgs resEnterMissionEventArgs = eventArgs as ClCvEventMgr.ResEnterMissionEventArgs;
-		if (resEnterMissionEventArgs._enterMissionType == EnterMissionType.MissionSelectSceneUi)
+		if (resEnterMissionEventArgs._enterMissionType == EnterMissionResultType.Done)
 		{
 			CvEventMgr.MoveUiEventArgs uiEvent = new CvEventMgr.MoveUiEventArgs(UiId.MissionUi, new MissionUiData(resEnterMissionEventArgs._missionId, UiId.MissionSelectSceneUi, BattleResultType.InvalidResultType, 0L, false, resEnterMissionEventArgs._isMaximumMode, resEnterMissionEventArgs._maximumModeComboCount), null);
 			CvEventMgr.SendMoveUiEvent(this, uiEvent);
@@ -295,6 +295,7 @@ public class LogInUiCtrl : UiCtrl
 		this._accountId = this._accountId.ToLower();
 		if (this._accountId.Length > 0)
 		{
+			this._accountType = 2;
 			ClCvEventMgr.SendReqLogInEvent(new ClCvEventMgr.ReqLogInEventArgs(2, this._accountId, false, null), new EventHandlerWithArgs(this.HandleResLogInEvent));
 		}
 		else

@@ -20,7 +20,7 @@ public class LoginLiveAccountUiCtrl : UiCtrl
     #region ACTIVATE
     private void Awake()
     {
-        AwakeUi(UiId.CreateLiveAccountUi);
+        AwakeUi(UiId.LoginLiveAccountUi);
     }
 
     public override void Reset()
@@ -134,7 +134,7 @@ public class LoginLiveAccountUiCtrl : UiCtrl
     {
         var resEnterMissionEventArgs = eventArgs as ClCvEventMgr.ResEnterMissionEventArgs;
 
-        if (resEnterMissionEventArgs._enterMissionType == ClCvEventMgr.EnterMissionType.Restart)//restart
+        if (resEnterMissionEventArgs._enterMissionType == EnterMissionResultType.Done)//restart
         {
             var missionUiData = new MissionUiData(resEnterMissionEventArgs._missionId,
                                                   UiId.MissionSelectSceneUi,

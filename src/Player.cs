@@ -6,8 +6,31 @@ public class Player
 	// The country the player chose (world server); empty until chosen
 	public string _countryCode { get; private set; }
 
+	// The player's (leader's) name, chosen with the character; empty until chosen
+	public string _name { get; private set; }
+
+	// Whether the player's data has come from the server since the last login
+	public bool _isInitialized { get; private set; }
+
+	public LeaderInfoCvData GetLeaderInfoCvData()
+	{
+		LeaderInfoCvData leaderInfoCvData = new LeaderInfoCvData();
+		leaderInfoCvData._name = _name;
+		return leaderInfoCvData;
+	}
+
 	public void UpdateCountryCode(string countryCode)
 	{
 		_countryCode = countryCode;
+	}
+
+	public void UpdateName(string name)
+	{
+		_name = name;
+	}
+
+	public void UpdateInitialized(bool isInitialized)
+	{
+		_isInitialized = isInitialized;
 	}
 }

@@ -13,4 +13,9 @@ public class RbDebugSetting
 	public bool _controlDayOfWeek = false;  // _dayOfWeek stands for the server's day of week
 	public System.DayOfWeek _dayOfWeek = System.DayOfWeek.Sunday;
 	public bool _IsRalraTiaLiveLogined = false; // the publisher's account counts as logged in (debug)
+	public string _ralraTiaLiveId = "";     // the publisher's account id while it counts as logged in (debug)
+	public bool _IsDevMode = false;         // the login screen offers the developers' id login instead of the players' logins
+	public string _Uuid = "";               // the guest login's device id, when set (debug)
+	public string _NormalLoginId = "";      // the live-account login's id, filled in (debug)
+	public string _NormalLoginPw = "";      // the live-account login's password, filled in (debug)
 }

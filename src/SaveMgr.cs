@@ -48,6 +48,23 @@ public static class SaveMgr
 		return PlayerPrefs.GetString(PASSWORD_KEY, string.Empty);
 	}
 
+	public static void SaveAccountType(int accountType) {
+		PlayerPrefs.SetInt(ACCOUNT_TYPE_KEY, accountType);
+	}
+
+	public static void SaveAccountId(string accountId) {
+		PlayerPrefs.SetString(ACCOUNT_ID_KEY, accountId);
+	}
+
+	// The live account's password as it is sent, hashed (MD5, hex).
+	public static void SavePassword(string passwordHash) {
+		PlayerPrefs.SetString(PASSWORD_KEY, passwordHash);
+	}
+
+	public static bool IsExistAccountId() {
+		return !string.IsNullOrEmpty(LoadAccountId());
+	}
+
 	// How the player last left the slot machine: spun by hand until set otherwise.
 	public static SlotMachControlType LoadAutoMode() {
 		return (SlotMachControlType)PlayerPrefs.GetInt(AUTO_MODE_KEY, (int)SlotMachControlType.Manual);
@@ -60,5 +77,14 @@ public static class SaveMgr
 		PlayerPrefs.DeleteKey(ACCOUNT_TYPE_KEY);
 		PlayerPrefs.DeleteKey(ACCOUNT_ID_KEY);
 		PlayerPrefs.DeleteKey(PASSWORD_KEY);
+	}
+
+	/// <summary>
+	/// Forgets what was kept for the account played on this device before another is saved; the
+	/// device's own settings (server, volume, first start, auto mode) stay. The account is all
+	/// that is kept for it so far.
+	/// </summary>
+	public static void Clear() {
+		AccountClear();
 	}
 }

@@ -33,6 +33,18 @@ public class SceneEventUiNewCtrl : UiCtrl
 		return _isDoingSceneEvent;
 	}
 
+	/// <summary>
+	/// The story that opens a new game. The scene events are not in this part of the program, so
+	/// there is none to play and endCb runs at once.
+	/// </summary>
+	public void StartIntroSceneEvent(CallbackType endCb)
+	{
+		if (endCb != null)
+		{
+			endCb();
+		}
+	}
+
 	public void SetLastButtonIndicatorTriggered(bool isTriggered)
 	{
 		_isLastButtonIndicatorTriggered = isTriggered;

@@ -4,6 +4,7 @@
 public enum SceneId
 {
 	TitleScene,
+	LogInScene,
 	WorldServerScene,
 	InGameScene,
 	MissionScene,

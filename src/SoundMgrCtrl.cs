@@ -10,6 +10,9 @@ public class SoundMgrCtrl
 	private const string SE_PATH = "Sound/Se/";
 	private const string BGM_PATH = "Sound/Bgm/";
 
+	// The source that plays the music, once some has played
+	private AudioSource _bgmSource = null;
+
 	public void OneShotPlay(string seName)
 	{
 		SfxUtil.PlaySound(LoadClip(SE_PATH + seName));
@@ -32,7 +35,22 @@ public class SoundMgrCtrl
 		}
 		AudioClip clip = LoadClip(path);
 		if(clip != null) {
-			SfxUtil.PlaySound(clip, true);
+			_bgmSource = SfxUtil.PlaySound(clip, true);
+		}
+	}
+
+	public void StopBgm()
+	{
+		if(_bgmSource != null) {
+			_bgmSource.Stop();
+		}
+	}
+
+	// Plays again the music that StopBgm stopped.
+	public void PlayBgm()
+	{
+		if(_bgmSource != null && _bgmSource.clip != null) {
+			_bgmSource.Play();
 		}
 	}
 

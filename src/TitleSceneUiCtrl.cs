@@ -300,9 +300,9 @@ public class TitleSceneUiCtrl : SceneUiCtrl
 	}
 
 	/// <summary>
-	/// On any server but nation type 0 the world server transfer screen appears first; its success
-	/// callback continues to the country check, while its other callback returns to the login
-	/// scene.
+	/// On any server but nation type 0 the world server transfer screen appears first. Both its
+	/// callbacks return to the login scene: cancel, and going on with the account that the world
+	/// server holds already, which must log in there (the server switch cleared the saved account).
 	/// </summary>
 	private void CheckTransferWorldServer(int missionId)
 	{
@@ -314,7 +314,7 @@ public class TitleSceneUiCtrl : SceneUiCtrl
 				CvEventMgr.SendMoveUiEvent(this, new CvEventMgr.MoveUiEventArgs(UiId.LogInSceneUi, null, null));
 			}), new EventHandlerWithArgs((EventArgs eventArgs) =>
 			{
-				this.CheckSelectCountry(missionId);
+				CvEventMgr.SendMoveUiEvent(this, new CvEventMgr.MoveUiEventArgs(UiId.LogInSceneUi, null, null));
 			}));
 			WorldServerSceneUiData defaultSceneUiData = new WorldServerSceneUiData(UiId.WorldServer_TransferUi, uiData);
 			CvEventMgr.SendMoveUiEvent(this, new CvEventMgr.MoveUiEventArgs(UiId.WorldServerSceneUi, defaultSceneUiData, null));
@@ -365,7 +365,7 @@ public class TitleSceneUiCtrl : SceneUiCtrl
 	{
 		ClCvEventMgr.ResEnterMissionEventArgs resEnterMissionEventArgs = eventArgs as ClCvEventMgr.ResEnterMissionEventArgs;
 		// Only enter-mission type 0 is handled here; other types are ignored by this screen.
-		if (resEnterMissionEventArgs._enterMissionType == 0)
+		if (resEnterMissionEventArgs._enterMissionType == EnterMissionResultType.Done)
 		{
 			MissionUiData uiData = new MissionUiData(resEnterMissionEventArgs._missionId, UiId.MissionSelectSceneUi, BattleResultType.InvalidResultType, 0L, false, resEnterMissionEventArgs._isMaximumMode, resEnterMissionEventArgs._maximumModeComboCount);
 			CvEventMgr.MoveUiEventArgs eventArgs2 = new CvEventMgr.MoveUiEventArgs(UiId.MissionUi, uiData, null);

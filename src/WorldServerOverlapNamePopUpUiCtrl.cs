@@ -106,7 +106,7 @@ public class WorldServerOverlapNamePopUpUiCtrl : PopUpUiCtrl
 		
 		if(_uiData._errorType == WorldServerAlert.ACCOUNT_NAME_IS_ALREADY)
 		{
-			accountName = _NewNameIn.text;
+			accountName = _NewNameIn.text.ToLower();
 			leaderName = _uiData._worldServerMigrationEventArgs._leaderName;
 			
 			isSuccess = CheckAccount(accountName,_uiData._errorType);

@@ -136,7 +136,7 @@ public class WorldServerTransferUiCtrl : UiCtrl
         {
             if (string.IsNullOrEmpty(eventArgsData._leaderName) == false)
             {
-                _startWorldServerMigrationEventArgs = new ClCvEventMgr.ReqStartWorldServerMigrationEventArgs(string.Empty, _startWorldServerMigrationEventArgs._leaderName, string.Empty, true);
+                _startWorldServerMigrationEventArgs = new ClCvEventMgr.ReqStartWorldServerMigrationEventArgs(_startWorldServerMigrationEventArgs._accountName, _startWorldServerMigrationEventArgs._leaderName, _startWorldServerMigrationEventArgs._password, true);
             }
             ActivateWorldServerOverlapNamePopUpUi(eventArgsData._error);
         }

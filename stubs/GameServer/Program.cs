@@ -1,6 +1,8 @@
 // The game server stand-in (not the real server): its command line.
 //   dotnet run --project stubs/GameServer -- [--port 8910] [--api-version V] [--force-update] [--min-rev N]
 //                                              [--maintenance] [--maintenance-minutes M] [--dev-uuid UUID]...
+//                                              [--closed-nation N]... (a server, by nation, that takes no new accounts)
+//                                              [--account NATION:ID:PASSWORD:NAME[:LV]]... (a live account made before, with its player)
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -16,6 +18,8 @@ namespace GameServer
 		public bool _maintenance;
 		public int _maintenanceMinutes = 120;
 		public List<string> _devUuids = new List<string>();
+		public List<int> _closedNations = new List<int>();
+		public List<string> _accounts = new List<string>();
 
 		public static ServerOptions Parse(string[] args)
 		{
@@ -29,6 +33,8 @@ namespace GameServer
 				case "--maintenance": options._maintenance = true; break;
 				case "--maintenance-minutes": options._maintenanceMinutes = int.Parse(Value(args, ref i)); break;
 				case "--dev-uuid": options._devUuids.Add(Value(args, ref i)); break;
+				case "--closed-nation": options._closedNations.Add(int.Parse(Value(args, ref i))); break;
+				case "--account": options._accounts.Add(Value(args, ref i)); break;
 				default: throw new ArgumentException("unknown switch " + args[i]);
 				}
 			}

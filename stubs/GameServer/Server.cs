@@ -15,6 +15,8 @@ namespace GameServer
 	public class Server
 	{
 		public readonly ServerState _state;
+		readonly LoginEndpoints _loginEndpoints;
+		readonly WorldServerEndpoints _worldServerEndpoints;
 		public int _port { get; private set; }
 		public string _url { get { return "http://127.0.0.1:" + _port; } }
 
@@ -24,6 +26,9 @@ namespace GameServer
 		public Server(ServerOptions options)
 		{
 			_state = new ServerState(options);
+			_loginEndpoints = new LoginEndpoints(_state);
+			_worldServerEndpoints = new WorldServerEndpoints(_state);
+			_worldServerEndpoints.AddAccounts(options._accounts);
 		}
 
 		/// <summary>
@@ -90,6 +95,24 @@ namespace GameServer
 				lock (_state._lock) {
 					if (req.HttpMethod == "POST" && path == "/version/check2") {
 						HandleCheckVersion(context, body);
+					}
+					else if (req.HttpMethod == "POST" && path == "/front/login") {
+						SendReply(context, _loginEndpoints.Login(body));
+					}
+					else if (req.HttpMethod == "POST" && path == "/front/createAccount") {
+						SendReply(context, _loginEndpoints.CreateAccount(body));
+					}
+					else if (req.HttpMethod == "POST" && path == "/front/findAccount") {
+						SendReply(context, _loginEndpoints.FindAccount(body));
+					}
+					else if (req.HttpMethod == "POST" && path == "/front/changePassword") {
+						SendReply(context, _loginEndpoints.ChangePassword(body));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/startServerMigration")) {
+						SendReply(context, _worldServerEndpoints.StartServerMigration(path, body));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/setCountryCode")) {
+						SendReply(context, _worldServerEndpoints.SetCountryCode(path, body));
 					}
 					else if (req.HttpMethod == "GET" && path.StartsWith("/links/")) {
 						SendText(context, 200, "game server stand-in: the page of " + path.Substring("/links/".Length));

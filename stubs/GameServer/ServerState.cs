@@ -10,6 +10,17 @@ namespace GameServer
 		public long _accountId;
 		public string _uuid;
 		public int _devGroup;
+		// How it signs in (0 guest, 1 Ralratia Live, 2 dev, 3 Facebook, 4 live account) and the id of that kind; a guest's is its device id.
+		public int _idType;
+		public string _loginId;
+		// A live account's password, as the client sends it at login: MD5, hex.
+		public string _passwordHash;
+		// The server (nation) that holds it.
+		public int _nation;
+		// The player it plays; an account made to link plays the player of another.
+		public long _playerId;
+		// When it last logged in (ServerState._loginCount), 0 never: the device's last account is the latest.
+		public long _lastLogin;
 	}
 
 	public class Player
@@ -17,6 +28,10 @@ namespace GameServer
 		public long _playerId;
 		public long _accountId;
 		public string _name;
+		public int _lv = 1;
+		public string _countryCode = "";
+		// The mission left running, -1 none.
+		public int _missionId = -1;
 	}
 
 	public class ServerState
@@ -35,6 +50,11 @@ namespace GameServer
 		public Dictionary<long, Player> _players = new Dictionary<long, Player>();
 		// The devices that asked for a version check, with their last request.
 		public Dictionary<string, Entity.CheckVersionParam> _devices = new Dictionary<string, Entity.CheckVersionParam>();
+		// The servers (nations) that take no new accounts.
+		public HashSet<int> _closedNations = new HashSet<int>();
+		public long _lastAccountId;
+		public long _lastPlayerId;
+		public long _loginCount;
 
 		public ServerState(ServerOptions options)
 		{
@@ -43,6 +63,9 @@ namespace GameServer
 			_minRev = options._minRev;
 			foreach (string uuid in options._devUuids) {
 				_devUuids.Add(uuid);
+			}
+			foreach (int nation in options._closedNations) {
+				_closedNations.Add(nation);
 			}
 			if (options._maintenance) {
 				SetServerDown(DateTime.UtcNow, options._maintenanceMinutes);
@@ -76,6 +99,39 @@ namespace GameServer
 		public bool IsForceUpdate(int clientRev)
 		{
 			return _isForceUpdate || clientRev < _minRev;
+		}
+
+		// The account of that kind and id on that server, or null.
+		public Account FindAccount(int nation, int idType, string loginId)
+		{
+			foreach (Account account in _accounts.Values) {
+				if (account._nation == nation && account._idType == idType && account._loginId == loginId) {
+					return account;
+				}
+			}
+			return null;
+		}
+
+		// A new account, on the device that makes it; playerId 0 gives it a new player of its own.
+		public Account AddAccount(int nation, int idType, string loginId, string passwordHash, string uuid, long playerId)
+		{
+			Account account = new Account();
+			account._accountId = ++_lastAccountId;
+			account._nation = nation;
+			account._idType = idType;
+			account._loginId = loginId;
+			account._passwordHash = passwordHash;
+			account._uuid = uuid;
+			if (playerId == 0) {
+				Player player = new Player();
+				player._playerId = ++_lastPlayerId;
+				player._accountId = account._accountId;
+				_players[player._playerId] = player;
+				playerId = player._playerId;
+			}
+			account._playerId = playerId;
+			_accounts[account._accountId] = account;
+			return account;
 		}
 	}
 }

@@ -39,7 +39,7 @@ namespace JsonFx.Json
 				return (SecureLong)value;
 			}
 
-			public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
+			public override void WriteJson(Newtonsoft.Json.JsonWriter writer, object value, JsonSerializer serializer)
 			{
 				if (value is SecureInt)
 					writer.WriteValue((int)(SecureInt)value);

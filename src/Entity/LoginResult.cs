@@ -1,0 +1,16 @@
+namespace Entity
+{
+	/// <summary>
+	/// The login result: the error code (LoginErrorType), the player's id, name and country, the mission left running (-1 none),
+	/// and whether the player has yet to choose a character.
+	/// </summary>
+	public class LoginResult
+	{
+		public int errorCode;
+		public long playerId;
+		public string playerName;
+		public string countryCode;
+		public int missionId;
+		public bool needCharSelect;
+	}
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+using Xunit;
+
+[Collection("Engine")]
+public class StartTest
+{
+	[Fact]
+	public void BootsToTheTitleWithTheServersNameAndTheVersion()
+	{
+		using (GameSession game = new GameSession())
+		{
+			game.Run("wait 3");
+			string screen = game.Show();
+			Assert.Contains("[TitleSceneUi]", screen);
+			Assert.Contains("World", screen);
+			Assert.Contains("(tap ServerSelectBt)", screen);
+			Assert.Empty(game._errors);
+		}
+	}
+}
