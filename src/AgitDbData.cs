@@ -4,5 +4,6 @@
 public class AgitDbData
 {
 	public int id;
+	public string nameCapId;
 	public int slotCount;
 }

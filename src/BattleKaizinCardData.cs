@@ -34,6 +34,23 @@ public class BattleKaizinCardData
         _supporterType = supporterType;
         _additionalBuffRatio = additionalBuffRatio;
         _atkMul = atkMul;
+
+        // An enemy's numbers come from the enemy table at its level; a player's card's from the card
+        // table at its extensions and cal, times the multiplier.
+        EnemyDbData enemyDbData = (actorType == ActorType.Opponent && opponentType == OpponentType.Enemy) ? EnemyDbMgr.Instance.GetEnemyDbData(id) : null;
+        if (enemyDbData != null)
+        {
+            int lvUp = System.Math.Max(0, (int)lv - 1);
+            _attackPower = (enemyDbData.atk + enemyDbData.atkPerLv * lvUp) * atkMul;
+            _maxGuts = enemyDbData.guts + enemyDbData.gutsPerLv * lvUp;
+        }
+        else
+        {
+            _attackPower = KaizinCardDbMgr.GetAttackPower(id, extLv, cal) * atkMul;
+            _maxGuts = KaizinCardDbMgr.GetGuts(id, extLv, cal);
+        }
+        KaizinCardDbData kaizinCardDbData = KaizinCardDbMgr.Instance.GetKaizinCardDbData(id);
+        _buffRatio = (kaizinCardDbData != null) ? kaizinCardDbData.buffRatio : 0f;
     }
 
     public BattleKaizinCardData(KaizinCardData kaizinCardData, int atkMul)

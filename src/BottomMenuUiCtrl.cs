@@ -9,9 +9,22 @@ public class BottomMenuUiCtrl : UiCtrl
 	// The scene of each tab, by the tab's index
 	public UiId[] _sceneUiIdList = null;
 
+	// The news ticker over the tabs, a prefab of its own (TickerUi)
+	public PrefabSlot _tickerUiPs = null;
+
 	void Awake()
 	{
 		AwakeUi(UiId.BottomMenuUi);
+	}
+
+	/// <summary>
+	/// The ticker is set up with the menu, before the first screen move tells it the screen.
+	/// </summary>
+	public override void Init(IUiInitData initData = null)
+	{
+		base.Init(initData);
+
+		_tickerUiPs._go.GetComponent<TickerUiCtrl>().Init();
 	}
 
 	void HandleSelectSceneMenuBtEvent(int index)

@@ -880,6 +880,21 @@ public partial class ClCvEventMgr
 	
 	// カイジンカードデータの返事を受けてから処理するイベントをセットする
 	public static EventHandlerWithArgs	_handleResLeaderDataCvEvent			= null;
+
+	public static void SendReqLeaderDataCvEvent( System.EventArgs eventArgs, EventHandlerWithArgs handleResLeaderDataCvEvent )
+	{
+		if( handleResLeaderDataCvEvent != null )
+		{
+			_handleResLeaderDataCvEvent = handleResLeaderDataCvEvent;
+		}
+
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleReqLeaderDataCvEvent, eventArgs );
+	}
+
+	public static void SendResLeaderDataCvEvent( System.EventArgs eventArgs )
+	{
+		ClCvEventMgr.CallEventHandler( _handleResLeaderDataCvEvent, eventArgs );
+	}
 	
 	
 	// Me3 カイジンカードを装着　
@@ -911,6 +926,31 @@ public partial class ClCvEventMgr
 	
 	// Me2 カイジンカードを脱g着
 	public static EventHandlerWithArgs HandleUnequipKaizinCardEvent	= null;
+
+	public static void SendReqKaizinCardListEvent( EventHandlerWithArgs eventHandler, System.EventArgs eventArgs = null )
+	{
+		if( eventHandler != null )
+		{
+			_handleResKaizinCardListEvent = eventHandler;
+		}
+
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleReqKaizinCardListEvent, eventArgs );
+	}
+
+	public static void SendResKaizinCardListEvent( System.EventArgs eventArgs )
+	{
+		ClCvEventMgr.CallEventHandler( _handleResKaizinCardListEvent, eventArgs );
+	}
+
+	public static void SendEquipKaizinCardEvent( System.EventArgs eventArgs = null )
+	{
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleEquipKaizinCardEvent, eventArgs );
+	}
+
+	public static void SendUnequipKaizinCardEvent( System.EventArgs eventArgs = null )
+	{
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleUnequipKaizinCardEvent, eventArgs );
+	}
 	
 	
 	

@@ -15,6 +15,7 @@ public enum ClientErrorCode
 	NotEnoughGachaTicket,
 	OverMaxKaizinCard,
 	NotFoundTarget,
+	NotEnoughConspiracyPoint,
 	Success = NoError,
 	Empty = NoError,
 }

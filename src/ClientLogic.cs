@@ -11,15 +11,37 @@ public class ClientLogic
 	// Set from the version check's result (Client.cs).
 	public bool _inviteOff = true;
 
+	// The bank's lists of the last EC list (ShopScene): products, special packs and the time sale
+	public System.Collections.Generic.List<Entity.EcProduct> _ecProductList = new System.Collections.Generic.List<Entity.EcProduct>();
+	public System.Collections.Generic.List<Entity.ECPackageProduct> _eCPackageProduct = new System.Collections.Generic.List<Entity.ECPackageProduct>();
+	public long _ecTimeSaleEndTime;
+	public int _ecTimeSaleTermMin;
+
+	// Turns the notices that the scenes send (ClCvEventMgr.SendNotifyMsgEvent) into pop-ups.
+	public NotifyMsgProcessor _notifyMsgProcessor = new NotifyMsgProcessor();
+
 	public void Init()
 	{
 		ClSvEventMgr.Instance.Init(this);
 		ClCvCommonInterface.Instance._clCtrl._clientLogic = this;
 
+		_notifyMsgProcessor.Init();
+		_notifyMsgProcessor.InitEventHandler();
+		ClCvEventMgr.HandleTimeIntervalEvent = HandleTimeIntervalEvent;
+
 		// Each scene registers its ClCvEventMgr handlers as it starts.
 		new TitleScene(this).Init();
 		new WorldServerScene(this).Init();
 		new LogInScene(this).Init();
+		new GachaScene(this).Init();
+	}
+
+	/// <summary>
+	/// Every second (ClientView): the notices that came in since are shown.
+	/// </summary>
+	void HandleTimeIntervalEvent(System.EventArgs eventArgs)
+	{
+		_notifyMsgProcessor.UpdateNotifyMsg();
 	}
 
 	/// <summary>

@@ -22,4 +22,128 @@ public class ClientLogicCtrl
 	{
 		return false;
 	}
+
+	/// <summary>
+	/// The player's leader. The client logic keeps only the player's name and country yet, so the
+	/// rest is blank (leader 0).
+	/// </summary>
+	public LeaderDataCv GetLeaderDataCv()
+	{
+		Player player = _clientLogic._player;
+		return new LeaderDataCv(0, player._name, 0, 0, 0, 0, 0, player._countryCode);
+	}
+
+	public long GetPlayerId()
+	{
+		return _clientLogic._accountClData._playerId;
+	}
+
+	public int GetEc()
+	{
+		return _clientLogic._player._ec;
+	}
+
+	public int GetMoney()
+	{
+		return _clientLogic._player._money;
+	}
+
+	/// <summary>
+	/// The client logic keeps no item-shop list yet, so no item-shop event shows.
+	/// </summary>
+	public bool IsItemShopEvent()
+	{
+		return false;
+	}
+
+	/// <summary>
+	/// An EC-shop event runs while a bank product of the last EC list has an event bonus.
+	/// </summary>
+	public bool IsEcShopEvent()
+	{
+		return _clientLogic._ecProductList.Exists(p => p.ecEventBonusPercent > 0);
+	}
+
+	// The time sale of the last EC list: its end (server timestamp) and the minutes until the next
+	public long GetEcTimeSaleEndTime()
+	{
+		return _clientLogic._ecTimeSaleEndTime;
+	}
+
+	public int GetEcTimeSaleTermMin()
+	{
+		return _clientLogic._ecTimeSaleTermMin;
+	}
+
+	/// <summary>
+	/// The event tab of the gacha is open while the server runs an event's box gacha (gacha info).
+	/// </summary>
+	public bool EventGachaEnabled()
+	{
+		Entity.GachaHomeInfo info = _clientLogic._player._gachaHomeInfo;
+		return info != null && info.eventGachaEnabled;
+	}
+
+	public int GetConspiracyPoint()
+	{
+		Entity.GachaHomeInfo info = _clientLogic._player._gachaHomeInfo;
+		return info != null ? info.conspiracyPoint : 0;
+	}
+
+	public int GetMaxConspiracyPoint()
+	{
+		Entity.GachaHomeInfo info = _clientLogic._player._gachaHomeInfo;
+		return info != null ? info.maxConspiracyPoint : 0;
+	}
+
+	public int GetEventGachaEventNo()
+	{
+		Entity.GachaHomeInfo info = _clientLogic._player._gachaHomeInfo;
+		return info != null ? info.eventGachaEventNo : 0;
+	}
+
+	/// <summary>
+	/// Whether the live event of that number runs; the client knows only the event of the box gacha.
+	/// </summary>
+	public bool IsExistEventByNo(int eventNo)
+	{
+		return eventNo > 0 && eventNo == GetEventGachaEventNo() && EventGachaEnabled();
+	}
+
+	public int GetGachaTicket(int gachaId)
+	{
+		Entity.GachaHomeInfo info = _clientLogic._player._gachaHomeInfo;
+		if (info != null && info.gachaTickets != null)
+		{
+			foreach (Entity.GachaTicket ticket in info.gachaTickets)
+			{
+				if (ticket.gachaId == gachaId)
+				{
+					return ticket.count;
+				}
+			}
+		}
+		return 0;
+	}
+
+	/// <summary>
+	/// The box gacha of that id, a blank one (no winners) when the server named none.
+	/// </summary>
+	public Entity.GachaBoxInfo GetGachaBoxInfo(int gachaId)
+	{
+		Entity.GachaHomeInfo info = _clientLogic._player._gachaHomeInfo;
+		if (info != null && info.gachaBoxInfos != null)
+		{
+			foreach (Entity.GachaBoxInfo gachaBoxInfo in info.gachaBoxInfos)
+			{
+				if (gachaBoxInfo.gachaId == gachaId)
+				{
+					return gachaBoxInfo;
+				}
+			}
+		}
+		Entity.GachaBoxInfo blank = new Entity.GachaBoxInfo();
+		blank.gachaId = gachaId;
+		return blank;
+	}
 }

@@ -27,6 +27,14 @@ public static class ClientResource
 	}
 
 	/// <summary>
+	/// The key that the store's billing calls carry. The login hands out no session key (the
+	/// server knows the player by the id in the path), so it is empty.
+	/// </summary>
+	public static string GetAuthKey() {
+		return string.Empty;
+	}
+
+	/// <summary>
 	/// The request path, with the arguments put in: ("/players/{0}/items/useItem", 12) gives
 	/// "/players/12/items/useItem".
 	/// </summary>

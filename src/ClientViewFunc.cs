@@ -46,6 +46,23 @@ public static class ClientViewFunc
 	}
 
 	/// <summary>
+	/// A message with no buttons, shown at once; cb runs when it closes.
+	/// </summary>
+	public static void ActivateMsgPopUpUi(string msg, MsgPopUpUiType msgPopUpUiType, CallbackType cb = null)
+	{
+		MsgPopUpUiData uiData = new MsgPopUpUiData(UiId.PopUpUi_Msg, msg, null, msgPopUpUiType, cb);
+		CvEventMgr.SendActivatePopUpEvent(new CvEventMgr.ActivatePopUpEventArgs(uiData));
+	}
+
+	/// <summary>
+	/// Shakes the phone (a push message, a rare card).
+	/// </summary>
+	public static void Vibrate()
+	{
+		Handheld.Vibrate();
+	}
+
+	/// <summary>
 	/// Why a login failed, by the server's error code (Entity.LoginErrorType); a code without a
 	/// caption of its own shows the general one with the code.
 	/// </summary>
@@ -106,5 +123,104 @@ public static class ClientViewFunc
 			break;
 		}
 		return CapDbMgr.GetCap(capId);
+	}
+
+	/// <summary>
+	/// The icon of a kind of reward (RewardTypeDb), with the kind's name; a kind not in the table
+	/// gives null for both. The reward's id does not change the icon.
+	/// </summary>
+	public static string GetRewardIconPath(int rewardType, int rewardId, out string rewardName)
+	{
+		RewardTypeDbData rewardTypeDbData = RewardTypeDbMgr.Instance.GetRewardTypeDataDb(rewardType);
+		if (rewardTypeDbData == null)
+		{
+			rewardName = null;
+			return null;
+		}
+		rewardName = CapDbMgr.GetCap(rewardTypeDbData.nameCapId);
+		return rewardTypeDbData.iconPath;
+	}
+
+	// The inventory's orders of kaizin cards. Each breaks ties by the card's number, the newest
+	// (highest) first, so that cards equal in the order keep one place.
+
+	public static int CompareKaizinCardByAcquireTime(KaizinCardDataCv a, KaizinCardDataCv b)
+	{
+		return b._no.CompareTo(a._no);
+	}
+
+	public static int CompareKaizinCardByKaizinType(KaizinCardDataCv a, KaizinCardDataCv b)
+	{
+		return CompareKaizinCardThen(GetKaizinCardDbData(a).kaizinType.CompareTo(GetKaizinCardDbData(b).kaizinType), a, b);
+	}
+
+	public static int CompareKaizinCardByLvDesOrder(KaizinCardDataCv a, KaizinCardDataCv b)
+	{
+		return CompareKaizinCardThen(b.GetCurLv().CompareTo(a.GetCurLv()), a, b);
+	}
+
+	public static int CompareKaizinCardByLvAscOrder(KaizinCardDataCv a, KaizinCardDataCv b)
+	{
+		return CompareKaizinCardThen(a.GetCurLv().CompareTo(b.GetCurLv()), a, b);
+	}
+
+	public static int CompareKaizinCardByRarityDesOrder(KaizinCardDataCv a, KaizinCardDataCv b)
+	{
+		return CompareKaizinCardThen(GetKaizinCardDbData(b).rarityType.CompareTo(GetKaizinCardDbData(a).rarityType), a, b);
+	}
+
+	public static int CompareKaizinCardByRarityAscOrder(KaizinCardDataCv a, KaizinCardDataCv b)
+	{
+		return CompareKaizinCardThen(GetKaizinCardDbData(a).rarityType.CompareTo(GetKaizinCardDbData(b).rarityType), a, b);
+	}
+
+	public static int CompareKaizinCardByOffenseDesOrder(KaizinCardDataCv a, KaizinCardDataCv b)
+	{
+		return CompareKaizinCardThen(b.GetAttackPower().CompareTo(a.GetAttackPower()), a, b);
+	}
+
+	// The caption says guts; the strongest guts come first as in the other stat orders
+	public static int CompareKaizinCardByGutsAscOrder(KaizinCardDataCv a, KaizinCardDataCv b)
+	{
+		return CompareKaizinCardThen(b.GetGuts().CompareTo(a.GetGuts()), a, b);
+	}
+
+	public static int CompareKaizinCardByCostDesOrder(KaizinCardDataCv a, KaizinCardDataCv b)
+	{
+		return CompareKaizinCardThen(b._cost.CompareTo(a._cost), a, b);
+	}
+
+	// The cards that cannot go (locked, equipped, in a deck) first
+	public static int CompareKaizinCardByLock(KaizinCardDataCv a, KaizinCardDataCv b)
+	{
+		return CompareKaizinCardThen(IsKaizinCardKept(b).CompareTo(IsKaizinCardKept(a)), a, b);
+	}
+
+	public static int CompareKaizinCardByBuffActionType(KaizinCardDataCv a, KaizinCardDataCv b)
+	{
+		KaizinCardDbData dbA = GetKaizinCardDbData(a);
+		KaizinCardDbData dbB = GetKaizinCardDbData(b);
+		int ret = dbA.buffActionType.CompareTo(dbB.buffActionType);
+		if (ret == 0)
+		{
+			ret = dbB.buffRatio.CompareTo(dbA.buffRatio);
+		}
+		return CompareKaizinCardThen(ret, a, b);
+	}
+
+	private static int CompareKaizinCardThen(int ret, KaizinCardDataCv a, KaizinCardDataCv b)
+	{
+		return ret != 0 ? ret : CompareKaizinCardByAcquireTime(a, b);
+	}
+
+	private static bool IsKaizinCardKept(KaizinCardDataCv card)
+	{
+		return card._isLock || card._isEquipped || card._isLinkedByDeck;
+	}
+
+	// A card missing from the table sorts as a blank row
+	private static KaizinCardDbData GetKaizinCardDbData(KaizinCardDataCv card)
+	{
+		return KaizinCardDbMgr.Instance.GetKaizinCardDbData(card._id) ?? new KaizinCardDbData();
 	}
 }

@@ -10,7 +10,16 @@ public class ClientViewSetting
 	public float _tickerSpeed = 1.0f;                  // ticker labels' pace, times their own speed
 	public float _tickerLabelInterval = 100.0f;        // space between two ticker labels
 	public float _AutoControlTimeScale = 2.0f;         // time scale while auto play speeds up
+	public float _DisplayConnectingUiTime = 0.3f;      // seconds the connecting popup covers a list's rebuild
 	public string _empireBankDetail = string.Empty;    // the market's product details, fetched once a launch
+
+	/// <summary>
+	/// The billing server that the store's receipts go to: the game server itself.
+	/// </summary>
+	public string _billingServerUrl
+	{
+		get { return ClientConstDataMgr.Instance._gameServerUrl; }
+	}
 
 	/// <summary>
 	/// The root UI, as it registers itself on waking (RootUiCtrl.Awake).

@@ -12,4 +12,5 @@ public class ClientViewUrlData
 	public string _lostAccountUrl;
 	public string _userReviewUrl;
 	public string _lineButtonUrl;
+	public string _buyMyCardUrl;        // the MyCard payment page (MyCard market only)
 }

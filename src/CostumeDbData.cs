@@ -5,6 +5,7 @@ public class CostumeDbData
 {
 	public int id;
 	public int leaderId;
+	public string nameCapId;
 	public int offensePower;
 	public int defensePower;
 }

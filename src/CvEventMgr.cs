@@ -93,6 +93,67 @@ public static class CvEventMgr
 
 	public static event EventHandler HandlePushEvent = null;
 
+	public static void SendPushEvent(object sender, PushEventArgs eventArgs)
+	{
+		if(HandlePushEvent != null)
+		{
+			HandlePushEvent(sender, eventArgs);
+		}
+	}
+
+	public static EventHandlerWithArgs HandleApplicationForegroundEvent = null;
+
+	public static void SendApplicationForegroundEvent(EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleApplicationForegroundEvent, eventArgs);
+	}
+
+	public static EventHandlerWithArgs HandleUpdateResourcesBarUiEvent = null;
+
+	public static void SendUpdateResourcesBarUiEvent(EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleUpdateResourcesBarUiEvent, eventArgs);
+	}
+
+	public static EventHandlerWithArgs HandleShopEmpireBankUiUpdateEvent = null;
+
+	public static void SendShopEmpireBankUiUpdateEvent(EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleShopEmpireBankUiUpdateEvent, eventArgs);
+	}
+
+	public static EventHandlerWithArgs HandleUpdateSpecialPackHomeIconBtEvent = null;
+
+	public static void SendUpdateSpecialPackHomeIconBtEvent(EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleUpdateSpecialPackHomeIconBtEvent, eventArgs);
+	}
+
+	// The store's init (AndroidToUnity.ShopInit); its answer goes to the one who asked
+	public static EventHandlerWithArgs HandleReqAndroidShopInitEvent = null;
+	static EventHandlerWithArgs HandleResAndroidShopInitEvent = null;
+
+	public static void SendReqAndroidShopInitEvent(EventArgs eventArgs, EventHandlerWithArgs handleResAndroidShopInitEvent)
+	{
+		HandleResAndroidShopInitEvent = handleResAndroidShopInitEvent;
+		CallEventHandler(HandleReqAndroidShopInitEvent, eventArgs);
+	}
+
+	public static void SendResAndroidShopInitEvent(EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleResAndroidShopInitEvent, eventArgs);
+	}
+
+	public class ResAndroidShopInitEventArgs : EventArgs
+	{
+		public bool _isSuccess;
+
+		public ResAndroidShopInitEventArgs(bool isSuccess)
+		{
+			_isSuccess = isSuccess;
+		}
+	}
+
 	public static EventHandlerWithArgs HandleChangeLangTypeEvent = null;
 
 	public static void SendChangeLangTypeEvent(EventArgs eventArgs = null)
@@ -132,6 +193,50 @@ public static class CvEventMgr
 	public static void SendUpdateHiramekiTicketEvent(EventArgs eventArgs = null)
 	{
 		CallEventHandler(HandleUpdateHiramekiTicketEvent, eventArgs);
+	}
+
+	public static EventHandlerWithArgs HandleUpdateTopMenuUiEvent = null;
+
+	public static void SendUpdateTopMenuUiEvent(EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleUpdateTopMenuUiEvent, eventArgs);
+	}
+
+	public static void SendActivateSceneConnectingPopUpUiEvent(EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleActivateSceneConnectingPopUpUiEvent, eventArgs);
+	}
+
+	public static void SendDeactivateSceneConnectingPopUpUiEvent(EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleDeactivateSceneConnectingPopUpUiEvent, eventArgs);
+	}
+
+
+	// ************************************
+	// 所持品
+	// ************************************
+
+	public static EventHandlerWithArgs HandleClickKaizinCardThumbUiEvent = null;
+
+	public static void SendClickKaizinCardThumbUiEvent(EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleClickKaizinCardThumbUiEvent, eventArgs);
+	}
+
+	public static EventHandlerWithArgs HandleSetCheckedSellCardEvent = null;
+
+	public static void SendSetCheckedSellCardEvent(EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleSetCheckedSellCardEvent, eventArgs);
+	}
+
+	// The thumbnail that was just checked past the cap takes its check back.
+	public static EventHandlerWithArgs HandleResCheckFailSellCardEvent = null;
+
+	public static void SendResCheckFailSellCardEvent(EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleResCheckFailSellCardEvent, eventArgs);
 	}
 
 
@@ -248,6 +353,28 @@ public static class CvEventMgr
 			_leaderName = leaderName;
 			_password = password;
 			_forced = forced;
+		}
+	}
+
+	public class ClickKaizinCardThumbUiEventArgs : EventArgs
+	{
+		public KaizinCardDataCv _kaizinCardDataCv;
+
+		public ClickKaizinCardThumbUiEventArgs(KaizinCardDataCv kaizinCardDataCv)
+		{
+			_kaizinCardDataCv = kaizinCardDataCv;
+		}
+	}
+
+	public class SetCheckedSellCardEventArgs : EventArgs
+	{
+		public bool _isChecked;
+		public int _index;
+
+		public SetCheckedSellCardEventArgs(bool isChecked, int index)
+		{
+			_isChecked = isChecked;
+			_index = index;
 		}
 	}
 

@@ -2,7 +2,6 @@ using System;
 
 using UnityEngine;
 
-using Welsatro;
 
 /// <summary>
 /// Gacha scene root: switches sub screens from menu tabs and shows a news banner for the current
@@ -67,7 +66,7 @@ public class GachaSceneUiCtrl : SceneUiCtrl
 
         // The sub screen is chosen only inside the callback, after the shop gacha info reply
         // arrives.
-        UiId uiId = UnityEngine.UiId.InvalidId;
+        UiId uiId = UiId.InvalidId;
 
         // normal case : gacha scene and gacha sub scene act
         ClCvEventMgr.SendReqGetInfoEvent_ShopGachaUi(null, delegate(EventArgs eventArgs)
@@ -198,25 +197,25 @@ public class GachaSceneUiCtrl : SceneUiCtrl
         {
             case (int)GachaUiListIndex.PremiumGachaUi:
                 {
-                    targetUiId = UnityEngine.UiId.Gacha_PremiumGachaUi;
+                    targetUiId = UiId.Gacha_PremiumGachaUi;
                     break;
                 }
 
             case (int)GachaUiListIndex.KaizinTypeGachaUi:
                 {
-                    targetUiId = UnityEngine.UiId.Gacha_KaizinTypeGachaUi;
+                    targetUiId = UiId.Gacha_KaizinTypeGachaUi;
                     break;
                 }
 
             case (int)GachaUiListIndex.EventGachaUi:
                 {
-                    targetUiId = UnityEngine.UiId.Gacha_EventGachaUi;
+                    targetUiId = UiId.Gacha_EventGachaUi;
                     break;
                 }
 
             case (int)GachaUiListIndex.ConspiracyGachaUi:
                 {
-                    targetUiId = UnityEngine.UiId.Gacha_ConspiracyGachaUi;
+                    targetUiId = UiId.Gacha_ConspiracyGachaUi;
                     break;
                 }
         }

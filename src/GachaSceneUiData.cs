@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Welsatro;
 
 /// <summary>
 /// Scene entry data that names the sub screen to open first, plus optional data for it.

@@ -304,7 +304,7 @@ public class InventoryKaizinCardUiCtrl : InventoryBaseUiCtrl {
             _selectedKaizinCardIndexList.RemoveAt(findIndex);
             // The index list and the data list are kept in step, one entry per selection in the
             // same order, so the position found in one removes the matching entry from the other.
-            _selectedKaizinCardDataCvList.RemoveAt(findIndex);
+            _selectedKaizinCardDataCvList.RemoveAll(c => c._no == _kaizinCardDataCvList[removedSellKaizinCardIndex]._no);
         }
     }
 

@@ -70,4 +70,32 @@ public class KaizinCardDataCv : CardCvData
     {
         return _skillLv + 1;
     }
+
+    public int GetCurLv()
+    {
+        return KaizinCardDbMgr.GetCurLv(_id, _extLv, _accCal);
+    }
+
+    /// <summary>
+    /// Attack at the card's level (KaizinCardDb); 0 for a card that is not in the table.
+    /// </summary>
+    public int GetAttackPower()
+    {
+        KaizinCardDbData kaizinCardDbData = KaizinCardDbMgr.Instance.GetKaizinCardDbData(_id);
+        if (kaizinCardDbData == null)
+        {
+            return 0;
+        }
+        return kaizinCardDbData.atk + kaizinCardDbData.atkPerLv * (GetCurLv() - 1);
+    }
+
+    public int GetGuts()
+    {
+        KaizinCardDbData kaizinCardDbData = KaizinCardDbMgr.Instance.GetKaizinCardDbData(_id);
+        if (kaizinCardDbData == null)
+        {
+            return 0;
+        }
+        return kaizinCardDbData.guts + kaizinCardDbData.gutsPerLv * (GetCurLv() - 1);
+    }
 }

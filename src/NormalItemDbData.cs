@@ -4,5 +4,6 @@
 public class NormalItemDbData
 {
 	public int id;
+	public string nameCapId;
 	public int sellPrice;
 }

@@ -4,6 +4,7 @@
 public class PartsCardDataDb
 {
 	public int id;
+	public string nameCapId;
 	public int partsCategory;       // PartsCategory
 	public int offensePower;
 	public int defensePower;

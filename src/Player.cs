@@ -12,6 +12,9 @@ public class Player
 	// Whether the player's data has come from the server since the last login
 	public bool _isInitialized { get; private set; }
 
+	// The gacha's points, tickets and open tabs, as the server last told them (GachaScene); null until asked
+	public Entity.GachaHomeInfo _gachaHomeInfo { get; private set; }
+
 	public LeaderInfoCvData GetLeaderInfoCvData()
 	{
 		LeaderInfoCvData leaderInfoCvData = new LeaderInfoCvData();
@@ -32,5 +35,27 @@ public class Player
 	public void UpdateInitialized(bool isInitialized)
 	{
 		_isInitialized = isInitialized;
+	}
+
+	public void UpdateGachaHomeInfo(Entity.GachaHomeInfo gachaHomeInfo)
+	{
+		_gachaHomeInfo = gachaHomeInfo;
+	}
+
+	// The player's EC (bought currency) and money, as the server last reported them
+	public int _ec { get; private set; }
+	public int _money { get; private set; }
+
+	/// <summary>
+	/// The EC balance that the server confirms (after a purchase, a MyCard check, the bank list).
+	/// </summary>
+	public void UpdateEc(int ec)
+	{
+		_ec = ec;
+	}
+
+	public void UpdateMoney(int money)
+	{
+		_money = money;
 	}
 }

@@ -13,6 +13,12 @@ public class PrefabLoader : MonoBehaviour
 
 	private List<GameObject> _goPool = new List<GameObject>();
 
+	// The third argument (an init data for the rows) is not used: the callers init each row.
+	public void GetGoList(int count, List<GameObject> goList, object initData)
+	{
+		GetGoList(count, goList);
+	}
+
 	public void GetGoList(int count, List<GameObject> goList)
 	{
 		while (_goPool.Count < count)

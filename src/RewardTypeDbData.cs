@@ -4,5 +4,6 @@
 public class RewardTypeDbData
 {
 	public int id;
+	public string nameCapId;
 	public string iconPath;
 }

@@ -16,5 +16,6 @@ public enum SceneId
 	PvpBattleScene,
 	RaidScene,
 	RaidBattleScene,
+	ShopScene,
 	InvalidId,
 }

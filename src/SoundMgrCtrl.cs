@@ -46,6 +46,14 @@ public class SoundMgrCtrl
 		}
 	}
 
+	// Pauses the music while the app is in the background; PlayBgm plays it on.
+	public void PauseBgm()
+	{
+		if(_bgmSource != null) {
+			_bgmSource.Pause();
+		}
+	}
+
 	// Plays again the music that StopBgm stopped.
 	public void PlayBgm()
 	{

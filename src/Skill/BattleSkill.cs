@@ -38,7 +38,7 @@ namespace Skill
         /// </summary>
         public bool IsMySelfSkill()
         {
-            if (_actionList[0]._target == SkillTarget.My)
+            if (_actionList[0]._target == ApplyTarget.MySelf)
             {
                 return true;
             }
@@ -71,7 +71,7 @@ namespace Skill
         public void DoIconDispStepToFirstAction()
         {
             KaizinSkillDb skillDb = KaizinSkillDbMgr.Instance.GetKaizinSkillDb(_skillDbId);
-            if (skillDb._iconDispType == IconDispType.None)
+            if (skillDb._iconDispType == IconDispType.DispOff)
             {
                 return;
             }

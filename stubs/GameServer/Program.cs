@@ -3,6 +3,8 @@
 //                                              [--maintenance] [--maintenance-minutes M] [--dev-uuid UUID]...
 //                                              [--closed-nation N]... (a server, by nation, that takes no new accounts)
 //                                              [--account NATION:ID:PASSWORD:NAME[:LV]]... (a live account made before, with its player)
+//                                              [--conspiracy-point N] [--gacha-ticket N] (what those players hold for the gacha)
+//                                              [--gacha-event NO] (the live event whose box gacha is open; none by default)
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -20,6 +22,9 @@ namespace GameServer
 		public List<string> _devUuids = new List<string>();
 		public List<int> _closedNations = new List<int>();
 		public List<string> _accounts = new List<string>();
+		public int _conspiracyPoint;
+		public int _gachaTicket;
+		public int _gachaEventNo;
 
 		public static ServerOptions Parse(string[] args)
 		{
@@ -35,6 +40,9 @@ namespace GameServer
 				case "--dev-uuid": options._devUuids.Add(Value(args, ref i)); break;
 				case "--closed-nation": options._closedNations.Add(int.Parse(Value(args, ref i))); break;
 				case "--account": options._accounts.Add(Value(args, ref i)); break;
+				case "--conspiracy-point": options._conspiracyPoint = int.Parse(Value(args, ref i)); break;
+				case "--gacha-ticket": options._gachaTicket = int.Parse(Value(args, ref i)); break;
+				case "--gacha-event": options._gachaEventNo = int.Parse(Value(args, ref i)); break;
 				default: throw new ArgumentException("unknown switch " + args[i]);
 				}
 			}

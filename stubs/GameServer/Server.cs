@@ -17,6 +17,8 @@ namespace GameServer
 		public readonly ServerState _state;
 		readonly LoginEndpoints _loginEndpoints;
 		readonly WorldServerEndpoints _worldServerEndpoints;
+		readonly GachaEndpoints _gachaEndpoints;
+		readonly ShopEndpoints _shopEndpoints;
 		public int _port { get; private set; }
 		public string _url { get { return "http://127.0.0.1:" + _port; } }
 
@@ -29,6 +31,9 @@ namespace GameServer
 			_loginEndpoints = new LoginEndpoints(_state);
 			_worldServerEndpoints = new WorldServerEndpoints(_state);
 			_worldServerEndpoints.AddAccounts(options._accounts);
+			_gachaEndpoints = new GachaEndpoints(_state);
+			_gachaEndpoints.SetUp(options);
+			_shopEndpoints = new ShopEndpoints(_state);
 		}
 
 		/// <summary>
@@ -113,6 +118,21 @@ namespace GameServer
 					}
 					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/setCountryCode")) {
 						SendReply(context, _worldServerEndpoints.SetCountryCode(path, body));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/gacha/getGachaHomeInfo")) {
+						SendReply(context, _gachaEndpoints.GetGachaHomeInfo(path));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/gacha/playGacha")) {
+						SendReply(context, _gachaEndpoints.PlayGacha(path, body));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/shop/getEcItemList")) {
+						SendReply(context, _shopEndpoints.GetEcItemList(path));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/shop/checkBuyMyCard")) {
+						SendReply(context, _shopEndpoints.CheckBuyMyCard(path));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/shop/rewardCpi")) {
+						SendReply(context, _shopEndpoints.RewardCpi(path, body));
 					}
 					else if (req.HttpMethod == "GET" && path.StartsWith("/links/")) {
 						SendText(context, 200, "game server stand-in: the page of " + path.Substring("/links/".Length));

@@ -32,6 +32,13 @@ namespace GameServer
 		public string _countryCode = "";
 		// The mission left running, -1 none.
 		public int _missionId = -1;
+		// The gacha's goods (GachaEndpoints): conspiracy points, tickets by gacha id, and the kaizin cards by card number.
+		public int _conspiracyPoint;
+		public Dictionary<int, int> _gachaTickets = new Dictionary<int, int>();
+		public SortedDictionary<long, Entity.KaizinCard> _kaizinCards = new SortedDictionary<long, Entity.KaizinCard>();
+		// The shop's goods (ShopEndpoints): EC (bought currency) and money.
+		public int _ec;
+		public int _money;
 	}
 
 	public class ServerState
@@ -55,6 +62,9 @@ namespace GameServer
 		public long _lastAccountId;
 		public long _lastPlayerId;
 		public long _loginCount;
+		// The live event whose box gacha is open, 0 none; the last card number given.
+		public int _gachaEventNo;
+		public long _lastCardNo;
 
 		public ServerState(ServerOptions options)
 		{

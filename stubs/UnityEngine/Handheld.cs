@@ -17,5 +17,11 @@ namespace UnityEngine
 			Debug.Log("Handheld.PlayFullScreenMovie: " + path);
 			return true;
 		}
+
+		// The device's vibration: logged
+		public static void Vibrate()
+		{
+			Debug.Log("Handheld.Vibrate");
+		}
 	}
 }

@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of an action's numbers, as a slot pattern row gives them.
+/// </summary>
+public class ActionParam
+{
+}

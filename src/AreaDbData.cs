@@ -1,0 +1,7 @@
+/// <summary>
+/// A row of the area table (AreaDb): an area of the world's missions.
+/// </summary>
+public class AreaDbData
+{
+	public int id;
+}

@@ -1,0 +1,11 @@
+/// <summary>
+/// The thumbnail of a costume as a leader wears it (CostumeDb). Its art is not in this program, so
+/// the thumbnail is shown blank.
+/// </summary>
+public class CostumeThumbUiCtrl : UiCtrl
+{
+	public void ActivateAndUpdateUi(int costumeDbId, int leaderId)
+	{
+		Activate();
+	}
+}

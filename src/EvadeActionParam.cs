@@ -1,0 +1,6 @@
+/// <summary>
+/// The numbers of a provoke.
+/// </summary>
+public class EvadeActionParam : AttackActionParam
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The numbers of a special attack.
+/// </summary>
+public class SpecialActionParam : AttackActionParam
+{
+}

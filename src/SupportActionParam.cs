@@ -1,0 +1,6 @@
+/// <summary>
+/// The numbers of a support.
+/// </summary>
+public class SupportActionParam : AttackActionParam
+{
+}

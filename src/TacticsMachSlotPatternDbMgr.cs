@@ -1,0 +1,81 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// The tactics slot patterns, by id, and the odds sets that draw them.
+/// </summary>
+public class TacticsMachSlotPatternDbMgr
+{
+	private static TacticsMachSlotPatternDbMgr _instance;
+
+	private Dictionary<int, TacticsMachSlotPatternDbData> _dbDataDic = null;
+	private List<TacticsMachSlotPatternDbData> _dbDataList = null;
+
+	public static TacticsMachSlotPatternDbMgr Instance
+	{
+		get {
+			if(_instance == null) {
+				_instance = new TacticsMachSlotPatternDbMgr();
+			}
+			return _instance;
+		}
+	}
+
+	// Null for an id that is not in the table.
+	public TacticsMachSlotPatternDbData GetTmSlotPatternDataDb(int slotPatternDbId)
+	{
+		Load();
+		TacticsMachSlotPatternDbData dbData;
+		_dbDataDic.TryGetValue(slotPatternDbId, out dbData);
+		return dbData;
+	}
+
+	// InvalidPattern for an id that is not in the table.
+	public static TacticsMachSlotPattern GetTmSlotPattern(int slotPatternDbId)
+	{
+		TacticsMachSlotPatternDbData dbData = Instance.GetTmSlotPatternDataDb(slotPatternDbId);
+		return (dbData != null) ? dbData.pattern : TacticsMachSlotPattern.InvalidPattern;
+	}
+
+	// The first row of the pattern; -1 if there is none.
+	public static int GetTmSlotPatternId(TacticsMachSlotPattern tmSlotPattern)
+	{
+		Instance.Load();
+		foreach(TacticsMachSlotPatternDbData row in Instance._dbDataList) {
+			if(row.pattern == tmSlotPattern) {
+				return row.id;
+			}
+		}
+		return -1;
+	}
+
+	// Draws a pattern from the odds set by its weights (the auto weights under auto control).
+	public int GetRandomSlotPatternId(int slotPatternProbId, bool isAuto)
+	{
+		List<TacticsMachSlotPatternProbDbData> rows = Db.Instance.GetTable<List<TacticsMachSlotPatternProbDbData>>(DbId.TacticsMachSlotPatternProbDb);
+		List<int> slotPatternIdList = new List<int>();
+		List<float> accProbList = new List<float>();
+		float probSum = 0f;
+		foreach(TacticsMachSlotPatternProbDbData row in rows) {
+			if(row.id != slotPatternProbId) {
+				continue;
+			}
+			probSum += isAuto ? row.autoProb : row.prob;
+			slotPatternIdList.Add(row.slotPatternId);
+			accProbList.Add(probSum);
+		}
+		int index = ClientCommonFunc.GetRandomIndex(accProbList);
+		return (index >= 0) ? slotPatternIdList[index] : GetTmSlotPatternId(TacticsMachSlotPattern.IndivisualAction);
+	}
+
+	void Load()
+	{
+		if(_dbDataDic != null) {
+			return;
+		}
+		_dbDataDic = new Dictionary<int, TacticsMachSlotPatternDbData>();
+		_dbDataList = Db.Instance.GetTable<List<TacticsMachSlotPatternDbData>>(DbId.TacticsMachSlotPatternDb) ?? new List<TacticsMachSlotPatternDbData>();
+		foreach(TacticsMachSlotPatternDbData row in _dbDataList) {
+			_dbDataDic[row.id] = row;
+		}
+	}
+}
