@@ -34,8 +34,8 @@ public class GameHost
 		_clientView.AddComponent<ClientView>()._rootUi = _rootUi;
 
 		GameObject networkSystem = new GameObject("NetworkSystem");
-		// The object that the phone's activity sends its callbacks to (setUnityListerner); its AndroidToUnity component is not in the build yet
-		new GameObject("AndroidToUnity");
+		// The object that the phone's activity sends its callbacks to (setUnityListerner)
+		new GameObject("AndroidToUnity").AddComponent<AndroidToUnity>();
 		_client = new GameObject("Client");
 		Client client = _client.AddComponent<Client>();
 		client._clientView = _clientView;
@@ -96,7 +96,11 @@ public class GameHost
 		if (go == null)
 			_out.WriteLine("no active object named " + name);
 		else
+		{
+			// A tap is a touch of the screen too, for the frame after it
+			Input.PressMouseButton(0);
 			go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+		}
 	}
 
 	void Type(string name, string text)

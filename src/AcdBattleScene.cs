@@ -58,8 +58,8 @@ public class AcdBattleScene : BattleScene
 		MissionDbData missionDbData = MissionDbMgr.Instance.GetMissionDbData( _inGameScene._missionDataCl._id );
 		int missionLv = _inGameScene._missionLvMgr.GetMissionLv();
 		int dropSlotPatternDbId = missionDbData.dropSlotPatternDbId;
-		int cardEventId = missionDbData.GetCardEventId( missionLv, dropSlotPatternDbId );
-		MissionEventData missionEvent = MissionEventDbMgr.Instance.GetMissionEventData( cardEventId );
+		long cardEventId = missionDbData.GetCardEventId( missionLv, dropSlotPatternDbId );
+		MissionEventDbData missionEvent = MissionEventDbMgr.Instance.GetMissionEventData( cardEventId );
 
 		List<ProbData> probList = new List<ProbData>();
 		missionEvent.GetProbList( probList );

@@ -5,5 +5,6 @@ public class AgitDbData
 {
 	public int id;
 	public string nameCapId;
+	public string iconPath;        // the icon (texture path)
 	public int slotCount;
 }

@@ -7,4 +7,6 @@ public class AideDbData
 {
 	public int id;
 	public List<long> aideKaizinCardList;
+	// The voice lines that it says when the gacha gives a super rare card
+	public List<AideSoundDbData> gachaSuperRare;
 }

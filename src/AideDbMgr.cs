@@ -19,6 +19,14 @@ public class AideDbMgr
 		}
 	}
 
+	/// <summary>
+	/// The aide of the leader of that kaizin type (LeaderDb: leader 1 is Super, 2 Mechanic, 3 Occult).
+	/// </summary>
+	public AideDbData GetAideDataDb(KaizinType kaizinType)
+	{
+		return GetAideDataDb((int)kaizinType);
+	}
+
 	// Null for an id that is not in the table.
 	public AideDbData GetAideDataDb(int aideDbId)
 	{

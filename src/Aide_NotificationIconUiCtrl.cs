@@ -1,6 +1,4 @@
 using UnityEngine;
-using Sfx;
-using ClientConst;
 
 public class Aide_NotificationIconUiCtrl : HomeNotificationIconUiCtrl
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using SecureTypeForUnity;
 using Skill;
-using TableData;
 
 // 전투 카드 데이터 클래스
 public class BattleKaizinCard

@@ -459,7 +459,7 @@ public abstract class BattleKaizinCardDeck
             BattleKaizinCard battleKzCard = _deckKaizinCardList[idIndex];
             KaizinCardDbData dbData = KaizinCardDbMgr.Instance.GetKaizinCardDbData(battleKzCard._battleKaizinCardData._id);
 
-            KaizinType kaizinType = dbData.kaizinType;
+            KaizinType kaizinType = (KaizinType)dbData.kaizinType;
 
             // 改人タイプ数のカウントを利用。
             CalcKaizinTypeCount(kaizinType);
@@ -1077,7 +1077,7 @@ public abstract class BattleKaizinCardDeck
         {
             int value = skillAction._value;
 
-            if (skillAction._target == Skill.ApplyTarget.Self)
+            if (skillAction._target == Skill.ApplyTarget.MySelf)
             {
                 // 攻撃力
                 BattleKaizinCardSet kzCardSet = _battleKaizinCardSetList[skillAction._kzCardSetIndex];

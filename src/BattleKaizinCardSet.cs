@@ -30,7 +30,7 @@ public class BattleKaizinCardSet
 		{
 			// Only attack power is floored. For example, attack 12.7, skill 5 and deck skill 3
 			// give 12 + 5 + 3 = 20.
-			int addDamage = (int)Math.Floor(kaizin_card.GetAtkPower()) +  kaizin_card.GetSkillPower() + deckSkillAtk;
+			int addDamage = kaizin_card.GetAtkPower() +  kaizin_card.GetSkillPower() + deckSkillAtk;
 			damage += addDamage;
 		}
 
@@ -53,7 +53,7 @@ public class BattleKaizinCardSet
 				damage = battleMissionConditionDamageAdjust.AdjustTypeDamage(damage, kaizinCard._battleKaizinCardData._id);
 			}
 
-			CardAttackAction cardAttackAction = new CardAttackAction(kaizinCard._battleSlotIndex, damage, guts: 0);
+			CardAttackAction cardAttackAction = new CardAttackAction(kaizinCard._battleSlotIndex, damage);
 			cardAttackActionList.Add(cardAttackAction);
 		}
 	}
@@ -76,7 +76,7 @@ public class BattleKaizinCardSet
 				damage = battleMissionConditionDamageAdjust.AdjustTypeDamage(damage, kaizinCard._battleKaizinCardData._id);
 			}
 
-			CardAttackAction cardAttackAction = new CardAttackAction(kaizinCard._battleSlotIndex, damage, guts: 0);
+			CardAttackAction cardAttackAction = new CardAttackAction(kaizinCard._battleSlotIndex, damage);
 			cardAttackActionList.Add(cardAttackAction);
 		}
 	}

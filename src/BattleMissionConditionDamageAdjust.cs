@@ -18,7 +18,7 @@ public class BattleMissionConditionDamageAdjust
         KaizinCardDbData kaizinCardDbData = KaizinCardDbMgr.Instance.GetKaizinCardDbData(kaizinCardId);
         // Only cards whose type matches the mission condition are adjusted; any other card takes
         // the damage unchanged.
-        if (_kaizinType != kaizinCardDbData.kaizinType) {
+        if (_kaizinType != (KaizinType)kaizinCardDbData.kaizinType) {
             return adjustTypeDamage;
         }
         // Resistance is a fraction of the damage removed; for example 100 damage with resistance

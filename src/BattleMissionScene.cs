@@ -431,7 +431,7 @@ public class BattleMissionScene : BattleScene
                     string actions = ClientActionRecorder.GetClientActionData();
                     ClientActionRecorder.Clear();
 				    _missionAcquiredItemData.AddCoin(_battleRewardData._coin);
-				    long calcedCoin = _missionAcquiredItemData.GetCalcedMoneyFromCoin();
+				    long calcedCoin = _missionAcquiredItemData.GetCalcedMoneyFromCoin((int)MissionMode.Normal);
 
 				    MissionAcquiredItemCvData missionAcquiredItemCvData = new MissionAcquiredItemCvData(_battleRewardData._coin, calcedCoin, 0, new List<CardDataCv>(), new List<SecureTypeForUnity.SecureInt>(), new Dictionary<int, int>(), 0, new List<int>());
 				    MissionCompleteSvData missionCompleteSvData = new MissionCompleteSvData(_clientLogic._txNo, missionAcquiredItemCvData, addLife, null, false, actions);

@@ -27,6 +27,42 @@ public class BottomMenuUiCtrl : UiCtrl
 		_tickerUiPs._go.GetComponent<TickerUiCtrl>().Init();
 	}
 
+	protected override void InitEventHandler()
+	{
+		base.InitEventHandler();
+		CvEventMgr.HandleMoveUiEvent += HandleMoveUiEvent;
+	}
+
+	protected override void UninitEventHandler()
+	{
+		CvEventMgr.HandleMoveUiEvent -= HandleMoveUiEvent;
+		base.UninitEventHandler();
+	}
+
+	/// <summary>
+	/// The menus show on the screens of the tabs, and on no other (title, login, ...).
+	/// </summary>
+	public bool IsMenuScene(UiId uiId)
+	{
+		return System.Array.IndexOf(_sceneUiIdList, uiId) >= 0;
+	}
+
+	void HandleMoveUiEvent(System.Object eventSender, System.EventArgs eventArgs)
+	{
+		CvEventMgr.MoveUiEventArgs moveUiEventArgs = eventArgs as CvEventMgr.MoveUiEventArgs;
+		if (IsMenuScene(moveUiEventArgs._uiId))
+		{
+			if (IsActive() == false)
+			{
+				Activate();
+			}
+		}
+		else if (IsActive())
+		{
+			Deactivate();
+		}
+	}
+
 	void HandleSelectSceneMenuBtEvent(int index)
 	{
 		if (index < 0 || index >= _sceneUiIdList.Length)

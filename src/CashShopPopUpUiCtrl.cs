@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Entity;
-using RalratiaBilling;
 using UnityEngine;
 
 /// <summary>

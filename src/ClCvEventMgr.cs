@@ -416,6 +416,19 @@ public partial class ClCvEventMgr
 	// ************************************
 	// (cf)clInfoQueue.csから下のフォース起動
 	public static EventHandlerWithArgs	HandleUpdateAgitStatusEvent	= null;
+
+	public static void SendUpdateAgitStatusEvent(System.EventArgs eventArgs)
+	{
+		CallEventHandler(HandleUpdateAgitStatusEvent, eventArgs);
+	}
+
+	// The player's status has come anew (leader, figures): the parts that show it draw it again
+	public static EventHandlerWithArgs	HandleUpdatePlayerStatusEvent	= null;
+
+	public static void SendUpdatePlayerStatusEvent(System.EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleUpdatePlayerStatusEvent, eventArgs);
+	}
 	
 
     // ************************************
@@ -556,6 +569,17 @@ public partial class ClCvEventMgr
 	// ************************************
 	public static EventHandlerWithArgs HandleReqCmUiActivateDataEvent	= null;
 	public static EventHandlerWithArgs HandleResCmUiActivateDataEvent	= null;
+
+	public static void SendReqCmUiActivateDataEvent( EventHandlerWithArgs eventHandler )
+	{
+		ClCvEventMgr.SetEventHandler( ref ClCvEventMgr.HandleResCmUiActivateDataEvent, eventHandler );
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleReqCmUiActivateDataEvent, null );
+	}
+
+	public static void SendResCmUiActivateDataEvent( System.EventArgs eventArgs )
+	{
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleResCmUiActivateDataEvent, eventArgs );
+	}
 	
 	
 	// *****************************
@@ -579,6 +603,18 @@ public partial class ClCvEventMgr
 	// 演出データ返答を受ける処理をsetする
 	// INPUT	: EventHandlerWithArgs
 	public static EventHandlerWithArgs HandleResCmResultDataCvEvent		= null;
+
+	public static void SendReqCmResultDataCvEvent( System.EventArgs eventArgs, EventHandlerWithArgs eventHandler )
+	{
+		ClCvEventMgr.SetEventHandler( ref ClCvEventMgr.HandleResCmResultDataCvEvent, eventHandler );
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleReqCmResultDataCvEvent, eventArgs );
+	}
+
+	// The sender is the scene that worked the result out; the reply goes to the registered handler alone.
+	public static void SendResCmResultDataCvEvent( object sender, System.EventArgs eventArgs )
+	{
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleResCmResultDataCvEvent, eventArgs );
+	}
 	
 	
 	
@@ -609,11 +645,33 @@ public partial class ClCvEventMgr
 	public static EventHandlerWithArgs HandleReqMissionDataCvEvent = null; // 移動スタート時の移動情報取得
 	public static EventHandlerWithArgs HandleResMissionDataCvEvent = null;
 
+	public static void SendReqMissionDataCvEvent( System.EventArgs eventArgs, EventHandlerWithArgs eventHandler )
+	{
+		ClCvEventMgr.SetEventHandler( ref ClCvEventMgr.HandleResMissionDataCvEvent, eventHandler );
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleReqMissionDataCvEvent, eventArgs );
+	}
+
+	public static void SendResMissionDataCvEvent( System.EventArgs eventArgs )
+	{
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleResMissionDataCvEvent, eventArgs );
+	}
+
 
 
 
 	public static EventHandlerWithArgs HandleReqEnterMissionEvent	= null;
 	public static EventHandlerWithArgs HandleResEnterMissionEvent	= null;
+
+	public static void SendReqEnterMissionEvent( System.EventArgs eventArgs, EventHandlerWithArgs eventHandler )
+	{
+		ClCvEventMgr.SetEventHandler( ref ClCvEventMgr.HandleResEnterMissionEvent, eventHandler );
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleReqEnterMissionEvent, eventArgs );
+	}
+
+	public static void SendResEnterMissionEvent( System.EventArgs eventArgs )
+	{
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleResEnterMissionEvent, eventArgs );
+	}
 	
 	
 	
@@ -626,6 +684,17 @@ public partial class ClCvEventMgr
 	/// set the public request handler.
 	/// </summary>
 	private static EventHandlerWithArgs HandleResExitMissionEvent					= null;
+
+	public static void SendReqExitMissionEvent( System.EventArgs eventArgs, EventHandlerWithArgs eventHandler )
+	{
+		ClCvEventMgr.SetEventHandler( ref ClCvEventMgr.HandleResExitMissionEvent, eventHandler );
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleReqExitMissionEvent, eventArgs );
+	}
+
+	public static void SendResExitMissionEvent( System.EventArgs eventArgs )
+	{
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleResExitMissionEvent, eventArgs );
+	}
 	
 	
 	// ミッションを始める時に実行
@@ -633,11 +702,33 @@ public partial class ClCvEventMgr
 	
 	public static EventHandlerWithArgs HandleResProgressNextModeEvent				= null;
 
+	public static void SendReqProgressNextModeEvent( EventHandlerWithArgs eventHandler )
+	{
+		ClCvEventMgr.SetEventHandler( ref ClCvEventMgr.HandleResProgressNextModeEvent, eventHandler );
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleReqProgressNextModeEvent, null );
+	}
+
+	public static void SendResProgressNextModeEvent( System.EventArgs eventArgs )
+	{
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleResProgressNextModeEvent, eventArgs );
+	}
+
 
 
 
 	public static EventHandlerWithArgs HandleReqCaledMissionAcquiredItemEvent		= null;
 	public static EventHandlerWithArgs HandleResCaledMissionAcquiredItemEvent		= null;
+
+	public static void SendReqCaledMissionAcquiredItemEvent( EventHandlerWithArgs eventHandler )
+	{
+		ClCvEventMgr.SetEventHandler( ref ClCvEventMgr.HandleResCaledMissionAcquiredItemEvent, eventHandler );
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleReqCaledMissionAcquiredItemEvent, null );
+	}
+
+	public static void SendResCaledMissionAcquiredItemEvent( System.EventArgs eventArgs )
+	{
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleResCaledMissionAcquiredItemEvent, eventArgs );
+	}
 	
 	
 	// 通信の待ち時間の前のポップアップの表示のタイミング
@@ -667,6 +758,17 @@ public partial class ClCvEventMgr
 
 	// Response
 	protected static EventHandlerWithArgs HandleResCmStartSpinEvent		= null;
+
+	public static void SendReqCmStartSpinEvent( EventHandlerWithArgs eventHandler )
+	{
+		ClCvEventMgr.SetEventHandler( ref ClCvEventMgr.HandleResCmStartSpinEvent, eventHandler );
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleReqCmStartSpinEvent, null );
+	}
+
+	public static void SendResCmStartSpinEventArgs( System.EventArgs eventArgs )
+	{
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleResCmStartSpinEvent, eventArgs );
+	}
 	
 	
 		
@@ -693,6 +795,18 @@ public partial class ClCvEventMgr
 	// エナジー回復は、オブジェクトタッチで行われるもの
 	public static EventHandlerWithArgs	HandleReqResurrectFromEnergyEvent	= null;
 	public static EventHandlerWithArgs	HandleResResurrectFromEnergyEvent	= null;
+
+	// The handler replaces the last one even when null: the popup that asked before is gone (MissionFailUiCtrl's retry).
+	public static void SendReqResurrectFromEnergyEvent( System.EventArgs eventArgs, EventHandlerWithArgs eventHandler )
+	{
+		ClCvEventMgr.HandleResResurrectFromEnergyEvent = eventHandler;
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleReqResurrectFromEnergyEvent, eventArgs );
+	}
+
+	public static void SendResResurrectFromEnergyEvent( System.EventArgs eventArgs )
+	{
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleResResurrectFromEnergyEvent, eventArgs );
+	}
 	
 	
 	
@@ -713,9 +827,25 @@ public partial class ClCvEventMgr
 	//	UcDc27 
 	public static EventHandlerWithArgs HandleReqRequestFriendToOtherPlayerEvent = null;
 	public static EventHandlerWithArgs HandleResRequestFriendToOtherPlayerEvent	= null;
+
+	public static void SendReqRequestFriendToOtherPlayerEvent( System.EventArgs eventArgs, EventHandlerWithArgs eventHandler )
+	{
+		ClCvEventMgr.SetEventHandler( ref ClCvEventMgr.HandleResRequestFriendToOtherPlayerEvent, eventHandler );
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleReqRequestFriendToOtherPlayerEvent, eventArgs );
+	}
+
+	public static void SendResRequestFriendToOtherPlayerEvent( System.EventArgs eventArgs )
+	{
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleResRequestFriendToOtherPlayerEvent, eventArgs );
+	}
 	
 	// 出会い人　無視処理	UcDc27
 	public static EventHandlerWithArgs	HandleIgnoreOtherPlayerEvent		= null;
+
+	public static void SendIgnoreOtherPlayerEvent()
+	{
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleIgnoreOtherPlayerEvent, null );
+	}
 	
 	
 	
@@ -749,6 +879,17 @@ public partial class ClCvEventMgr
 	public static EventHandlerWithArgs HandleReqActivityMissionNormalItemsEvent	= null;
 	// 解析してデータながすのよ
 	public static EventHandlerWithArgs HandleResActivityMissionNormalItemsEvent	= null;
+
+	public static void SendReqActivityMissionNormalItemsEvent( EventHandlerWithArgs eventHandler )
+	{
+		ClCvEventMgr.SetEventHandler( ref ClCvEventMgr.HandleResActivityMissionNormalItemsEvent, eventHandler );
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleReqActivityMissionNormalItemsEvent, null );
+	}
+
+	public static void SendResActivityMissionNormalItemsEvent( System.EventArgs eventArgs )
+	{
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleResActivityMissionNormalItemsEvent, eventArgs );
+	}
 	
 
 	
@@ -758,6 +899,18 @@ public partial class ClCvEventMgr
 	// ************************************
 	public static EventHandlerWithArgs HandleReqTmResultDataCvEvent = null;
 	public static EventHandlerWithArgs HandleResTmResultDataCvEvent = null;
+	public static void SendReqTmResultDataCvEvent(EventHandlerWithArgs eventHandler, System.EventArgs eventArgs = null)
+	{
+		if(eventHandler != null)
+		{
+			HandleResTmResultDataCvEvent = eventHandler;
+		}
+		CallEventHandler(HandleReqTmResultDataCvEvent, eventArgs);
+	}
+	public static void SendResTmResultDataCvEvent(System.EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleResTmResultDataCvEvent, eventArgs);
+	}
 	
 	
 	
@@ -774,6 +927,18 @@ public partial class ClCvEventMgr
 	// INPUT		: NONE
 	public static EventHandlerWithArgs HandleReqAllOutAttackEvent 	= null;
 	private static EventHandlerWithArgs HandleResAllOutAttackEvent 	= null;
+	public static void SendReqAllOutAttackEvent(EventHandlerWithArgs eventHandler, System.EventArgs eventArgs = null)
+	{
+		if(eventHandler != null)
+		{
+			HandleResAllOutAttackEvent = eventHandler;
+		}
+		CallEventHandler(HandleReqAllOutAttackEvent, eventArgs);
+	}
+	public static void SendResAllOutAttackEvent(System.EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleResAllOutAttackEvent, eventArgs);
+	}
 	
 
 	
@@ -795,6 +960,16 @@ public partial class ClCvEventMgr
 	// INPUT : NONE
 	public static EventHandlerWithArgs HandleReqEnterAcdBattleEvent		= null;
 	public static EventHandlerWithArgs HandleResEnterAcdBattleEvent		= null;
+
+	public static void SendReqEnterAcdBattleEvent( System.EventArgs eventArgs, EventHandlerWithArgs eventHandler )
+	{
+		ClCvEventMgr.SetEventHandler( ref ClCvEventMgr.HandleResEnterAcdBattleEvent, eventHandler );
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleReqEnterAcdBattleEvent, eventArgs );
+	}
+	public static void SendResEnterAcdBattleEvent( System.EventArgs eventArgs )
+	{
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleResEnterAcdBattleEvent, eventArgs );
+	}
 	
 	
 	
@@ -805,12 +980,30 @@ public partial class ClCvEventMgr
 	// INPUT : NONE
 	public static EventHandlerWithArgs HandleReqExitAcdBattleEvent		= null;
 	private static EventHandlerWithArgs HandleResExitAcdBattleEvent		= null;
+	public static void SendReqExitAcdBattleEvent( System.EventArgs eventArgs, EventHandlerWithArgs eventHandler )
+	{
+		ClCvEventMgr.SetEventHandler( ref ClCvEventMgr.HandleResExitAcdBattleEvent, eventHandler );
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleReqExitAcdBattleEvent, eventArgs );
+	}
+	public static void SendResExitAcdBattleEvent( System.EventArgs eventArgs )
+	{
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleResExitAcdBattleEvent, eventArgs );
+	}
 	
 	
 	// INPUT 　: NONE
 	// コンクエスト途中で撤退して終了しますリクエスト
 	public static EventHandlerWithArgs HandleReqRetreatAcdBattleEvent	= null;
 	private static EventHandlerWithArgs HandleResRetreatAcdBattleEvent	= null;
+	public static void SendReqRetreatAcdBattleEvent( System.EventArgs eventArgs, EventHandlerWithArgs eventHandler )
+	{
+		ClCvEventMgr.SetEventHandler( ref ClCvEventMgr.HandleResRetreatAcdBattleEvent, eventHandler );
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleReqRetreatAcdBattleEvent, eventArgs );
+	}
+	public static void SendResRetreatAcdBattleEvent( System.EventArgs eventArgs )
+	{
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleResRetreatAcdBattleEvent, eventArgs );
+	}
 
 
 
@@ -827,17 +1020,44 @@ public partial class ClCvEventMgr
 	// INPUT : NONE
 	public static EventHandlerWithArgs HandleReqEnterBossBattleEvent		= null;
 	private static EventHandlerWithArgs HandleResEnterBossBattleEvent		= null;
+	public static void SendReqEnterBossBattleEvent( System.EventArgs eventArgs, EventHandlerWithArgs eventHandler )
+	{
+		ClCvEventMgr.SetEventHandler( ref ClCvEventMgr.HandleResEnterBossBattleEvent, eventHandler );
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleReqEnterBossBattleEvent, eventArgs );
+	}
+	public static void SendResEnterBossBattleEvent( System.EventArgs eventArgs )
+	{
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleResEnterBossBattleEvent, eventArgs );
+	}
 	
 	
 	// INPUT : NONE
 	public static EventHandlerWithArgs HandleReqExitBossBattleEvent			= null;
 	private static EventHandlerWithArgs HandleResExitBossBattleEvent		= null;
+	public static void SendReqExitBossBattleEvent( System.EventArgs eventArgs, EventHandlerWithArgs eventHandler )
+	{
+		ClCvEventMgr.SetEventHandler( ref ClCvEventMgr.HandleResExitBossBattleEvent, eventHandler );
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleReqExitBossBattleEvent, eventArgs );
+	}
+	public static void SendResExitBossBattleEvent( System.EventArgs eventArgs )
+	{
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleResExitBossBattleEvent, eventArgs );
+	}
 	
 	
 	// INPUT 　: NONE
 	// コンクエスト途中で撤退して終了しますリクエスト
 	public static EventHandlerWithArgs HandleReqRetreatBossBattleEvent		= null;
 	private static EventHandlerWithArgs HandleResRetreatBossBattleEvent		= null;
+	public static void SendReqRetreatBossBattleEvent( System.EventArgs eventArgs, EventHandlerWithArgs eventHandler )
+	{
+		ClCvEventMgr.SetEventHandler( ref ClCvEventMgr.HandleResRetreatBossBattleEvent, eventHandler );
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleReqRetreatBossBattleEvent, eventArgs );
+	}
+	public static void SendResRetreatBossBattleEvent( System.EventArgs eventArgs )
+	{
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleResRetreatBossBattleEvent, eventArgs );
+	}
 	
 	
 	
@@ -980,6 +1200,21 @@ public partial class ClCvEventMgr
 	
 	// カイジンカードデータの返事を受けてから処理するイベントをセットする
 	public static EventHandlerWithArgs	HandleResPartsCardListEvent			= null;
+
+	public static void SendReqPartsCardListEvent( EventHandlerWithArgs eventHandler, System.EventArgs eventArgs = null )
+	{
+		if( eventHandler != null )
+		{
+			HandleResPartsCardListEvent = eventHandler;
+		}
+
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleReqPartsCardListEvent, eventArgs );
+	}
+
+	public static void SendResPartsCardListEvent( System.EventArgs eventArgs )
+	{
+		ClCvEventMgr.CallEventHandler( HandleResPartsCardListEvent, eventArgs );
+	}
 	
 	
 	// ポジションを指定してパーツカードを装着するイベント
@@ -1001,6 +1236,11 @@ public partial class ClCvEventMgr
 	// 		cid				: int				: コスチューム番号
 	// 		ps				: int				: 装着済ポジション(空いていれば0, otherwise 装着済の場合は対象番号)
 	public static EventHandlerWithArgs	HandleEquipPartsCardEvent			= null;
+
+	public static void SendEquipPartsCardEvent( System.EventArgs eventArgs = null )
+	{
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleEquipPartsCardEvent, eventArgs );
+	}
 	
 	
 	// パーツを脱着するイベント
@@ -1010,12 +1250,28 @@ public partial class ClCvEventMgr
 	// void
 	// selectedPartsCardNo	: 外す対象のパーツカードNo
 	public static EventHandlerWithArgs	HandleUnequipPartsCardEvent			= null;
+
+	public static void SendUnequipPartsCardEvent( System.EventArgs eventArgs = null )
+	{
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleUnequipPartsCardEvent, eventArgs );
+	}
 	
 	
 	// EquipKaizinCardModalの戦記
 	//==========================
 	public static EventHandlerWithArgs HandleReqRecentDnaSetEvent		= null;
 	public static EventHandlerWithArgs HandleResRecentDnaSetEvent		= null;
+
+	public static void SendReqRecentDnaSetEvent( System.EventArgs eventArgs, EventHandlerWithArgs eventHandler )
+	{
+		SetEventHandler( ref HandleResRecentDnaSetEvent, eventHandler );
+		CallEventHandler( HandleReqRecentDnaSetEvent, eventArgs );
+	}
+
+	public static void SendResRecentDnaSetEvent( object eventSender, System.EventArgs eventArgs )
+	{
+		CallEventHandler( HandleResRecentDnaSetEvent, eventArgs );
+	}
 	
 	
 	// ==============================
@@ -1030,6 +1286,17 @@ public partial class ClCvEventMgr
 	// API Attribute	: PlayerApiAttribute
 	public static EventHandlerWithArgs	HandleReqStrikeTargetEvent			= null;
 	private static EventHandlerWithArgs HandleResStrikeTargetEvent			= null;
+
+	public static void SendReqStrikeTargetEvent( System.EventArgs eventArgs, EventHandlerWithArgs eventHandler )
+	{
+		SetEventHandler( ref HandleResStrikeTargetEvent, eventHandler );
+		CallEventHandler( HandleReqStrikeTargetEvent, eventArgs );
+	}
+
+	public static void SendResStrikeTargetEvent( System.EventArgs eventArgs )
+	{
+		CallEventHandler( HandleResStrikeTargetEvent, eventArgs );
+	}
 	
 	
 	
@@ -1070,6 +1337,11 @@ public partial class ClCvEventMgr
 	// 		sbo_info[戦記]
 	public static EventHandlerWithArgs	HandleReqStrikeTargetDetailDataEvent= null;
 	public static EventHandlerWithArgs 	HandleResStrikeTargetDetailDataEvent= null;
+
+	public static void SendResStrikeTargetDetailDataEvent( System.EventArgs eventArgs )
+	{
+		CallEventHandler( HandleResStrikeTargetDetailDataEvent, eventArgs );
+	}
 	
 	
 	
@@ -1085,6 +1357,11 @@ public partial class ClCvEventMgr
 	// called by DnaPvp Battle Result window
 	// INPUT : hashTable
 	public static EventHandlerWithArgs HandleReqBattleResultEvent = null;
+	// The reply goes to the handler that the request carries (ReqBattleResultEventArgs).
+	public static void SendReqBattleResultEvent(System.EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleReqBattleResultEvent, eventArgs);
+	}
 	
 	
 	
@@ -1114,11 +1391,21 @@ public partial class ClCvEventMgr
 	// ランキングバトルイベント状態取得
 	public static EventHandlerWithArgs	HandleReqRankingBattleEventStatusEvent	= null;
 	public static EventHandlerWithArgs	HandleResRankingBattleEventStatusEvent	= null;
+
+	public static void SendResRankingBattleEventStatusEvent( System.EventArgs eventArgs )
+	{
+		CallEventHandler( HandleResRankingBattleEventStatusEvent, eventArgs );
+	}
 	
 	
 	// ランキングバトルイベント掲示板の内容取得
 	public static EventHandlerWithArgs	HandleReqRankingBattleBoardEvent		= null;
 	public static EventHandlerWithArgs	HandleResRankingBattleBoardEvent		= null;
+
+	public static void SendResRankingBattleBoardEvent( System.EventArgs eventArgs )
+	{
+		CallEventHandler( HandleResRankingBattleBoardEvent, eventArgs );
+	}
 	
 	
 	// ==============================
@@ -1207,6 +1494,11 @@ public partial class ClCvEventMgr
 	// INPUT : WEBAPI.REQUESTDATA
 	public static EventHandlerWithArgs	HandleReqGachaKaizinCardEvent		= null;
 	public static EventHandlerWithArgs	HandleResGachaKaizinCardEvent		= null;
+
+	public static void SendResGachaKaizinCardEvent( System.EventArgs eventArgs )
+	{
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleResGachaKaizinCardEvent, eventArgs );
+	}
 	
 	
 	

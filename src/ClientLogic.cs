@@ -11,6 +11,11 @@ public class ClientLogic
 	// Set from the version check's result (Client.cs).
 	public bool _inviteOff = true;
 
+	// What the server last told of the player's home (HomeScene): the daily quest event (-1 none),
+	// the raids open to the player, the page of the event notice; the DNA sets (PvpScene)
+	public int _dailyQuestEvent = -1;
+	public string _eventWebUrl;
+
 	// The bank's lists of the last EC list (ShopScene): products, special packs and the time sale
 	public System.Collections.Generic.List<Entity.EcProduct> _ecProductList = new System.Collections.Generic.List<Entity.EcProduct>();
 	public System.Collections.Generic.List<Entity.ECPackageProduct> _eCPackageProduct = new System.Collections.Generic.List<Entity.ECPackageProduct>();
@@ -19,6 +24,43 @@ public class ClientLogic
 
 	// Turns the notices that the scenes send (ClCvEventMgr.SendNotifyMsgEvent) into pop-ups.
 	public NotifyMsgProcessor _notifyMsgProcessor = new NotifyMsgProcessor();
+
+	// The live events' battle effects (period buff type, attack multipliers).
+	public LiveEventMgr _liveEventMgr = new LiveEventMgr();
+
+	// The player's kaizin and parts cards, from the last lists (InventoryScene).
+	public KaizinCardMgr _kaizinCardMgr = new KaizinCardMgr();
+	public PartsCardMgr _partsCardMgr = new PartsCardMgr();
+
+	// The player's progress through the world, the items and DNA codes in use, the raids open and the card
+	// kinds owned (for a card's "new" mark), as the server reports them
+	public WorldData _worldData = new WorldData();
+	public NormalItemMgr _normalItemMgr = new NormalItemMgr();
+	public DnaCodeMgr _dnaCodeMgr = new DnaCodeMgr();
+	public int _raidCount = 0;
+	public System.Collections.Generic.HashSet<int> _cardDefIdHashSet = new System.Collections.Generic.HashSet<int>();
+
+	// The scenes, by id, as they are made (Scene's constructor)
+	private System.Collections.Generic.Dictionary<SceneId, Scene> _sceneDic = new System.Collections.Generic.Dictionary<SceneId, Scene>();
+	private long _lastTxNo = 0;
+
+	// A new number for each request that changes the player (the server takes each once).
+	public long _txNo
+	{
+		get { return ++_lastTxNo; }
+	}
+
+	public Scene GetScene(SceneId sceneId)
+	{
+		Scene scene;
+		_sceneDic.TryGetValue(sceneId, out scene);
+		return scene;
+	}
+
+	public void AddScene(Scene scene)
+	{
+		_sceneDic[scene._sceneId] = scene;
+	}
 
 	public void Init()
 	{
@@ -33,7 +75,15 @@ public class ClientLogic
 		new TitleScene(this).Init();
 		new WorldServerScene(this).Init();
 		new LogInScene(this).Init();
+		new HomeScene(this).Init();
+		new PvpScene(this).Init();
+		new InventoryScene(this).Init();
+		new ShopScene(this).Init();
 		new GachaScene(this).Init();
+		InGameScene inGameScene = new InGameScene(this);
+		inGameScene.Init();
+		new MissionScene(this, inGameScene).Init();
+		new AcdBattleScene(this, inGameScene).Init();
 	}
 
 	/// <summary>
@@ -45,11 +95,22 @@ public class ClientLogic
 	}
 
 	/// <summary>
-	/// Applies the changes that a server reply reports to the client's copy of the player. The
-	/// player keeps none of the changed values yet (money, exp, items...), so none is applied.
+	/// Applies the changes that a server reply reports to the client's copy of the player: the
+	/// energy, the exp, the item stacks and the areas' progress.
 	/// </summary>
 	public void UpdateUnifiedChanged(Entity.UnifiedChanged unifiedChanged)
 	{
+		if(unifiedChanged == null) {
+			return;
+		}
+		if(unifiedChanged.energy != null) {
+			_player.UpdateEnergy(unifiedChanged.energy.now, _player._maxEnergy);
+		}
+		if(unifiedChanged.exp != null) {
+			_player.UpdateExp(unifiedChanged.exp.now);
+		}
+		_normalItemMgr.UpdateItemStacks(unifiedChanged.normalItemStacks);
+		_worldData.UpdateAreas(unifiedChanged.areas);
 	}
 
 	/// <summary>
@@ -58,5 +119,13 @@ public class ClientLogic
 	public void SendUpdateTopMenuDataCvEvent()
 	{
 		ClCvEventMgr.SendUpdateTopMenuDataCvEvent();
+	}
+
+	/// <summary>
+	/// The server's time, which the client's clock follows from now on (TimeMgr).
+	/// </summary>
+	public void UpdateTimeSyncValues(Entity.TimeSyncValues timeSyncValues)
+	{
+		TimeMgr.UpdateServerDateTime(timeSyncValues.serverTime);
 	}
 }

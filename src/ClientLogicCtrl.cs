@@ -29,8 +29,7 @@ public class ClientLogicCtrl
 	/// </summary>
 	public LeaderDataCv GetLeaderDataCv()
 	{
-		Player player = _clientLogic._player;
-		return new LeaderDataCv(0, player._name, 0, 0, 0, 0, 0, player._countryCode);
+		return _clientLogic._player.GetLeaderDataCv();
 	}
 
 	public long GetPlayerId()
@@ -96,6 +95,21 @@ public class ClientLogicCtrl
 		return info != null ? info.maxConspiracyPoint : 0;
 	}
 
+	/// <summary>
+	/// The player's kaizin cards and the room for them, as the gacha info last told them.
+	/// </summary>
+	public int GetKaizinCardCount()
+	{
+		Entity.GachaHomeInfo info = _clientLogic._player._gachaHomeInfo;
+		return info != null ? info.kaizinCardCount : 0;
+	}
+
+	public int GetMaxKaizinCardCount()
+	{
+		Entity.GachaHomeInfo info = _clientLogic._player._gachaHomeInfo;
+		return info != null ? info.maxKaizinCardCount : 0;
+	}
+
 	public int GetEventGachaEventNo()
 	{
 		Entity.GachaHomeInfo info = _clientLogic._player._gachaHomeInfo;
@@ -105,6 +119,18 @@ public class ClientLogicCtrl
 	/// <summary>
 	/// Whether the live event of that number runs; the client knows only the event of the box gacha.
 	/// </summary>
+	// Whether a live event of the type (EventType) runs.
+	public bool IsExistEvent(int eventType)
+	{
+		return _clientLogic._liveEventMgr.IsExistEvent(eventType);
+	}
+
+	// The kaizin type that a live event's period buff favours; None while no such event runs.
+	public KaizinType GetCurPeriodBuffKaizinType()
+	{
+		return _clientLogic._liveEventMgr._periodBuffKaizinType;
+	}
+
 	public bool IsExistEventByNo(int eventNo)
 	{
 		return eventNo > 0 && eventNo == GetEventGachaEventNo() && EventGachaEnabled();
@@ -145,5 +171,57 @@ public class ClientLogicCtrl
 		Entity.GachaBoxInfo blank = new Entity.GachaBoxInfo();
 		blank.gachaId = gachaId;
 		return blank;
+	}
+
+	// The energy that entering the mission at the level takes (MissionScene.GetReqEnergy).
+	public int GetReqEnergy(int missionDbId, int missionLv)
+	{
+		MissionScene missionScene = _clientLogic.GetScene(SceneId.MissionScene) as MissionScene;
+		return missionScene.GetReqEnergy(missionDbId, missionLv);
+	}
+
+	// Whether the player has cleared the mission at that level (mode).
+	public bool IsMissionLvCleared(int missionDbId, int missionLv)
+	{
+		MissionData missionData = _clientLogic._worldData.GetMissionSvData(missionDbId);
+		return missionData != null && missionData._svData.clearedLv >= missionLv;
+	}
+
+	public int GetCurEnergy()
+	{
+		return _clientLogic._player._curEnergy;
+	}
+
+	public int GetMaxEnergy()
+	{
+		return _clientLogic._player._maxEnergy;
+	}
+
+	// Whether a live event's period buff favours a kaizin type now
+	public bool IsPeriodKaizinTypeBuff()
+	{
+		return GetCurPeriodBuffKaizinType() != KaizinType.None;
+	}
+
+	// The daily quest event running now, -1 none
+	public int IsDailyQuestEvent()
+	{
+		return _clientLogic._dailyQuestEvent;
+	}
+
+	public string GetEventWebUrl()
+	{
+		return _clientLogic._eventWebUrl;
+	}
+
+	// Null until the player's status has come
+	public Entity.AttendCalendar GetAttendCalendar()
+	{
+		return _clientLogic._player._attendCalendar;
+	}
+
+	public int GetRaidCount()
+	{
+		return _clientLogic._raidCount;
 	}
 }

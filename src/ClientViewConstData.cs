@@ -19,4 +19,8 @@ public class ClientViewConstData
 	public int RalratiaBannerUpdateGoogle;
 	public int RalratiaBannerPartTstore;
 	public int RalratiaBannerPartGoogle;
+
+	// The news banners that the host shows on the home screen (once a run), by market
+	public int RalratiaBannerFullNormalTstore;
+	public int RalratiaBannerNormalGoogle;
 }

@@ -223,4 +223,62 @@ public static class ClientViewFunc
 	{
 		return KaizinCardDbMgr.Instance.GetKaizinCardDbData(card._id) ?? new KaizinCardDbData();
 	}
+
+	// The inventory's orders of parts cards; ties go the newest (highest number) first.
+
+	public static int ComparePartsCardByAcquireTime(PartsCardDataCv a, PartsCardDataCv b)
+	{
+		int ret = b._acquiredTime.CompareTo(a._acquiredTime);
+		return ret != 0 ? ret : b._no.CompareTo(a._no);
+	}
+
+	public static int ComparePartsCardByOffenseFirst(PartsCardDataCv a, PartsCardDataCv b)
+	{
+		return ComparePartsCardThen(GetPartsCardDataDb(b).offensePower.CompareTo(GetPartsCardDataDb(a).offensePower), a, b);
+	}
+
+	public static int ComparePartsCardByDefenseFirst(PartsCardDataCv a, PartsCardDataCv b)
+	{
+		return ComparePartsCardThen(GetPartsCardDataDb(b).defensePower.CompareTo(GetPartsCardDataDb(a).defensePower), a, b);
+	}
+
+	public static int ComparePartsCardByBcFirst(PartsCardDataCv a, PartsCardDataCv b)
+	{
+		return ComparePartsCardThen(GetPartsCardDataDb(b).tacticalPoint.CompareTo(GetPartsCardDataDb(a).tacticalPoint), a, b);
+	}
+
+	// By category, the strongest of each first
+	public static int ComparePartsCardByCategoryFirst(PartsCardDataCv a, PartsCardDataCv b)
+	{
+		int ret = GetPartsCardDataDb(a).partsCategory.CompareTo(GetPartsCardDataDb(b).partsCategory);
+		return ret != 0 ? ret : ComparePartsCardThen(b.GetPartsCardAbility().CompareTo(a.GetPartsCardAbility()), a, b);
+	}
+
+	public static int ComparePartsCardByCategory(PartsCardDataCv a, PartsCardDataCv b)
+	{
+		return ComparePartsCardThen(GetPartsCardDataDb(a).partsCategory.CompareTo(GetPartsCardDataDb(b).partsCategory), a, b);
+	}
+
+	private static int ComparePartsCardThen(int ret, PartsCardDataCv a, PartsCardDataCv b)
+	{
+		return ret != 0 ? ret : ComparePartsCardByAcquireTime(a, b);
+	}
+
+	private static PartsCardDataDb GetPartsCardDataDb(PartsCardDataCv card)
+	{
+		return PartsCardDbMgr.Instance.GetPartsCardDataDb(card._id) ?? new PartsCardDataDb();
+	}
+
+	/// <summary>
+	/// A group ranking board's order: the higher score first, then the lower ranking.
+	/// </summary>
+	public static int CompareRankingByRankingBoardItem(Entity.RankingBoardItem a, Entity.RankingBoardItem b)
+	{
+		int ret = b.score.CompareTo(a.score);
+		if (ret == 0)
+		{
+			ret = a.ranking.CompareTo(b.ranking);
+		}
+		return ret;
+	}
 }

@@ -21,6 +21,16 @@ public enum CmSlotPattern
     SevenWow,
     ThreeDanger,
     Back,
+
+    // The mission logic's patterns (MissionScene, AcdBattleScene), after the effects' ones so that saved values keep their meaning
+    ThreeReplay,
+    ThreeSleep,
+    TwoSleep,
+    ThreeSearch,
+    ThreeSteal,
+    TwoDanger,
+    TwoSteal,
+    TwoSearch,
 }
 
 /// <summary>

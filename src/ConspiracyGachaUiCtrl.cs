@@ -262,6 +262,7 @@ public class ConspiracyGachaUiCtrl : UiCtrl
 	 */
 	public void HandleClickSerialConspiracyGachaBt()
 	{
+		if( !CheckEnableSerialConspiracyGacha() ) { return; }
 		ClCvEventMgr.SendReqSerialConspiracyGachaEvent( HandleResSerialConspiracyGachaEvent );
 	}
 
@@ -406,7 +407,7 @@ public class ConspiracyGachaUiCtrl : UiCtrl
 		
 		// ガチャ回数ポイント0
 		if(conspiracyCount <= 0){
-			ClientViewFunc.ActivateErrorPopUpUi(ErrorDefine.NOT_ENOUGH_CONSPIRACYPOINT);
+			ClientViewFunc.ActivateErrorPopUpUi(ClientErrorCode.NotEnoughConspiracyPoint);
 			isEnable = false;
 		}else if(emptyKaizinCardCount < conspiracyCount){
 			//改人カードオーバー

@@ -46,6 +46,11 @@ public static class CvEventMgr
 
 	public static EventHandlerWithArgs HandleWebToRootUiEvent = null;
 
+	public static void SendWebToRootUiEvent(EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleWebToRootUiEvent, eventArgs);
+	}
+
 	public static EventHandlerWithArgs HandleWebToMissionAcquiredItemCalUiEvent = null;
 
 	public static void SendWebToMissionAcquiredItemCalUiEvent(EventArgs eventArgs = null)
@@ -92,6 +97,14 @@ public static class CvEventMgr
 	}
 
 	public static event EventHandler HandlePushEvent = null;
+
+	// The unread counts have changed (UnreadCountMgr): the badges draw again
+	public static EventHandlerWithArgs HandleUpdateUnreadCountEvent = null;
+
+	public static void SendUpdateUnreadCountEvent(EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleUpdateUnreadCountEvent, eventArgs);
+	}
 
 	public static void SendPushEvent(object sender, PushEventArgs eventArgs)
 	{
@@ -195,6 +208,14 @@ public static class CvEventMgr
 		CallEventHandler(HandleUpdateHiramekiTicketEvent, eventArgs);
 	}
 
+	// The mission screen shows its coins again (after a revival)
+	public static EventHandlerWithArgs HandleUpdateMissionUiEvent = null;
+
+	public static void SendUpdateMissionUiEvent(EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleUpdateMissionUiEvent, eventArgs);
+	}
+
 	public static EventHandlerWithArgs HandleUpdateTopMenuUiEvent = null;
 
 	public static void SendUpdateTopMenuUiEvent(EventArgs eventArgs = null)
@@ -237,6 +258,27 @@ public static class CvEventMgr
 	public static void SendResCheckFailSellCardEvent(EventArgs eventArgs = null)
 	{
 		CallEventHandler(HandleResCheckFailSellCardEvent, eventArgs);
+	}
+
+	public static EventHandlerWithArgs HandleClickPartsCardThumbUiEvent = null;
+
+	public static void SendClickPartsCardThumbUiEvent(EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleClickPartsCardThumbUiEvent, eventArgs);
+	}
+
+	public static EventHandlerWithArgs HandleSetCheckedSellPartsEvent = null;
+
+	public static void SendSetCheckedSellPartsEvent(EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleSetCheckedSellPartsEvent, eventArgs);
+	}
+
+	public static EventHandlerWithArgs HandleResCheckFailSellPartsEvent = null;
+
+	public static void SendResCheckFailSellPartsEvent(EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleResCheckFailSellPartsEvent, eventArgs);
 	}
 
 
@@ -363,6 +405,28 @@ public static class CvEventMgr
 		public ClickKaizinCardThumbUiEventArgs(KaizinCardDataCv kaizinCardDataCv)
 		{
 			_kaizinCardDataCv = kaizinCardDataCv;
+		}
+	}
+
+	public class ClickPartsCardThumbUiEventArgs : EventArgs
+	{
+		public PartsCardDataCv _partsCardDataCv;
+
+		public ClickPartsCardThumbUiEventArgs(PartsCardDataCv partsCardDataCv)
+		{
+			_partsCardDataCv = partsCardDataCv;
+		}
+	}
+
+	public class SetCheckedSellPartsEventArgs : EventArgs
+	{
+		public bool _isChecked;
+		public int _index;
+
+		public SetCheckedSellPartsEventArgs(bool isChecked, int index)
+		{
+			_isChecked = isChecked;
+			_index = index;
 		}
 	}
 

@@ -29,6 +29,12 @@ public class Db
 		LoadText(dbId);
 	}
 
+	// The mission events of a mission are all in one table.
+	public void PreLoadMissionEvent(int missionId)
+	{
+		LoadText(DbId.MissionEventDb);
+	}
+
 	/// <summary>
 	/// The table as T (a list of rows or a dictionary), or null if it is not shipped.
 	/// </summary>

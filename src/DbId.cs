@@ -25,4 +25,13 @@ public enum DbId
 	KaizinSkillDb,
 	TacticsMachSlotPatternDb,
 	TacticsMachSlotPatternProbDb,
+	StageDb,
+	CmSlotPatternDb,
+	CmSlotPatternConditionDb,
+	MissionDropItemLvDb,
+	MissionEventDb,
+	LevelDb,
+	LeaderDb,
+	DnaSetDb,
+	DnaCodeDb,
 }

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Entity;
-using ClientServer;
 
 /// <summary>
 /// One currency pack row; shows price, name, icon and currency count with bonus.

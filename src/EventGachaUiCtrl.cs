@@ -283,9 +283,9 @@ public class EventGachaUiCtrl : UiCtrl
     public void HandleClickGachaBt()
     {
         List<BtData> btDataList = new List<BtData>();
-        btDataList.Add(new BtData(capStringId: "view_aquireable_card", cb: HandleClickViewCardBtCb, canUseBackKey: true));
-        btDataList.Add(new BtData(capStringId: "cancel", cb: HandleClickCancelBtCb, canUseBackKey: true));
-        btDataList.Add(new BtData(capStringId: "confirm", cb: HandleClickConfirmBtCb, canUseBackKey: true));
+        btDataList.Add(new BtData(btNameCapId: "view_aquireable_card", cb: HandleClickViewCardBtCb));
+        btDataList.Add(new BtData(btNameCapId: "cancel", cb: HandleClickCancelBtCb));
+        btDataList.Add(new BtData(btNameCapId: "confirm", cb: HandleClickConfirmBtCb));
 
         ClientViewConst._soundMgrCtrl.PlayEffectSound("system_new_popup");
 

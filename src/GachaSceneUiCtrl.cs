@@ -79,7 +79,7 @@ public class GachaSceneUiCtrl : SceneUiCtrl
                 }
                 else
                 {
-                    uiId = UiId.Gacha_PremiumGachaUi;
+                    uiId = UiId.Gacha_ConspiracyGachaUi;
                 }
                 
                 // Menu indices here must match the checkbox order in GachaMenuUiCtrl. For an id

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameDB;
 
 /// <summary>
 /// Exit prompt that shows the attendance reward for today's stamp.

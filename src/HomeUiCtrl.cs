@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Sfx;
 using System.Collections.Generic;
 using System.Linq;
 using Entity;
@@ -171,7 +170,7 @@ public class HomeUiCtrl : SceneUiCtrl
 
         if (GameWebLauncher.Instance.isWebLoaded)
         {
-            //Nop.
+            return; // the open web page takes the back key
         }
         else if (ClientConstDataMgr.Instance._marketType == MarketType.Tstore)
         {
@@ -325,7 +324,7 @@ public class HomeUiCtrl : SceneUiCtrl
 
         DateTime lastViewedTimeDaily = SaveMgr.LoadLastViewedTimeDailyRewardUi();
         DateTime nowTime = TimeMgr.GetCurServerDateTime();
-        TimeSpan distDaysLastView = nowTime - lastViewedTimeDaily;
+        TimeSpan distDaysLastView = nowTime.Date - lastViewedTimeDaily.Date;
 
         AttendCalendar dailyStamp = clCtrl.GetAttendCalendar();
         if (distDaysLastView.Days >= 1 && dailyStamp != null)

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Sfx;
 using System.Collections.Generic;
 using System.Linq;
 using Entity;

@@ -19,4 +19,11 @@ public class InGameSaveData
     public bool _isAcdBattle;
     public int _cmSlotPatternDbId;
     public List<BattleKaizinCardData> _opponentBattleKaizinCardDataList;
+    // The mission, its level, conquest value, spins, slot mode and DNA codes gained (MissionScene)
+    public int _missionId = -1;
+    public int _missionLv;
+    public int _conquestValue;
+    public int _accSpinCount;
+    public SmModeType _smModeType;
+    public List<int> _dnaCodeDbIdList;
 }

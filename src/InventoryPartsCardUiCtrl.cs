@@ -197,8 +197,8 @@ public class InventoryPartsCardUiCtrl : InventoryBaseUiCtrl {
 
 		// BC
 		case PartsCardSortMethod.Bc:
-			// The Bc method uses the category-first comparer.
-			this._partsCardDataCvList.Sort(ClientViewFunc.ComparePartsCardByCategoryFirst);
+			// The Bc method sorts by BC (it used the category-first comparer).
+			this._partsCardDataCvList.Sort(ClientViewFunc.ComparePartsCardByBcFirst);
 			break;
 
 		// カテゴリ順
@@ -257,7 +257,7 @@ public class InventoryPartsCardUiCtrl : InventoryBaseUiCtrl {
 
 		if (findIndex != -1) {
 			this._selectedPartsCardIndexList.RemoveAt(findIndex);
-			this._selectedPartsCardDataCvList.RemoveAt(findIndex);
+			this._selectedPartsCardDataCvList.RemoveAll(c => c._no == this._partsCardDataCvList[removedSellKaizinCardIndex]._no);
 		}
 	}
 

@@ -5,6 +5,7 @@ public class KaizinCardDbData
 {
 	public int id;
 	public string nameCapId;
+	public string portraitPath;    // the portrait (texture path)
 	// Its kind (KaizinType) and rarity now and at its last evolution (RarityType)
 	public int kaizinType;
 	public int rarityType;

@@ -66,6 +66,14 @@ public class KaizinCardDbMgr
 		return kaizinCardDbData.sellPrice + kaizinCardDbData.sellPricePerLv * (GetCurLv(kaizinCardDbId, extLv, accCal) - 1);
 	}
 
+	/// <summary>
+	/// The rarity of a card's rarityType code (KaizinCardDbData.rarityType).
+	/// </summary>
+	public static RarityType GetKaizinCardRarity(int rarityType)
+	{
+		return (RarityType)rarityType;
+	}
+
 	// Null for an id that is not in the table.
 	public KaizinCardDbData GetKaizinCardDbData(int kaizinCardDbId)
 	{

@@ -50,6 +50,8 @@ public class LogInScene : Scene
 				SetLoggedInPlayer(result.playerId);
 				_clientLogic._player.UpdateName(result.playerName);
 				_clientLogic._player.UpdateCountryCode(result.countryCode);
+				_clientLogic._player.UpdateExp(result.exp);
+				_clientLogic._player.UpdateEnergy(result.energy, result.maxEnergy);
 				_clientLogic._player.UpdateInitialized(true);
 			}
 

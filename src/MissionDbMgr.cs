@@ -19,6 +19,24 @@ public class MissionDbMgr
 		}
 	}
 
+	// A mission's id is its area, stage and number: 1101001 is mission 1 of stage 1101 in area 1.
+	public static int GetAreaDbId(int missionDbId)
+	{
+		return missionDbId / 1000000;
+	}
+
+	public static int GetStageDbId(int missionDbId)
+	{
+		return missionDbId / 1000;
+	}
+
+	// The missions in the table's order.
+	public List<MissionDbData> GetMissionDbDataList()
+	{
+		GetMissionDbData(-1);
+		return new List<MissionDbData>(_missionDbDataDic.Values);
+	}
+
 	// Null for an id that is not in the table.
 	public MissionDbData GetMissionDbData(int missionDbId)
 	{

@@ -15,6 +15,35 @@ public class Player
 	// The gacha's points, tickets and open tabs, as the server last told them (GachaScene); null until asked
 	public Entity.GachaHomeInfo _gachaHomeInfo { get; private set; }
 
+	// The exp, the leader card, the energy and its most, and the empire points, as the server reports them
+	public int _exp { get; private set; }
+	public int _leaderId { get; private set; }
+	public int _curEnergy { get; private set; }
+	public int _maxEnergy { get; private set; }
+	public int _empirePoint { get; private set; }
+
+	// A player who has not cleared a mission yet (no exp).
+	public bool IsBeginner()
+	{
+		return _exp == 0;
+	}
+
+	public void ConsumeEnergy(int energy)
+	{
+		_curEnergy -= energy;
+	}
+
+	public void UpdateEnergy(int curEnergy, int maxEnergy)
+	{
+		_curEnergy = curEnergy;
+		_maxEnergy = maxEnergy;
+	}
+
+	public void UpdateExp(int exp)
+	{
+		_exp = exp;
+	}
+
 	public LeaderInfoCvData GetLeaderInfoCvData()
 	{
 		LeaderInfoCvData leaderInfoCvData = new LeaderInfoCvData();
@@ -42,6 +71,17 @@ public class Player
 		_gachaHomeInfo = gachaHomeInfo;
 	}
 
+	/// <summary>
+	/// What the top menu shows: the player's figures (the player's status, HomeScene), and the card
+	/// count that the gacha info last told (0 before it).
+	/// </summary>
+	public TopMenuUiDataCv GetTopMenuUiCvData()
+	{
+		UserDataCv userDataCv = new UserDataCv(_name, _ec, _money, _curEnergy, _maxEnergy, _exp, _leaderId, _agitId, _costumeId);
+		int curKaizinCardCount = _gachaHomeInfo != null ? _gachaHomeInfo.kaizinCardCount : 0;
+		return new TopMenuUiDataCv(userDataCv, curKaizinCardCount);
+	}
+
 	// The player's EC (bought currency) and money, as the server last reported them
 	public int _ec { get; private set; }
 	public int _money { get; private set; }
@@ -58,4 +98,73 @@ public class Player
 	{
 		_money = money;
 	}
+
+	// The player's own kaizin type, battle energy, and the attack and defence that the costume and the
+	// parts cards add to every battle (the battle rules read them)
+	public KaizinType _kaizinType { get; private set; }
+	public int _curBattleEnergy { get; private set; }
+	public int _offensePower { get; private set; }
+	public int _defensePower { get; private set; }
+
+	public void UpdateBattleStatus(KaizinType kaizinType, int curBattleEnergy, int offensePower, int defensePower)
+	{
+		_kaizinType = kaizinType;
+		_curBattleEnergy = curBattleEnergy;
+		_offensePower = offensePower;
+		_defensePower = defensePower;
+	}
+
+	public int GetTotalOffensePower()
+	{
+		return _offensePower;
+	}
+
+	public int GetTotalDefensePower()
+	{
+		return _defensePower;
+	}
+
+	public void ConsumeBattleEnergy(int battleEnergy)
+	{
+		_curBattleEnergy = System.Math.Max(0, _curBattleEnergy - battleEnergy);
+	}
+
+	// The leader's costume and agit, and the month's attendance, as the server last reported them
+	// with the player's status (HomeScene)
+	public int _costumeId { get; private set; }
+	public int _agitId { get; private set; }
+	public Entity.AttendCalendar _attendCalendar { get; private set; }
+
+	/// <summary>
+	/// The player's status (HomeScene): the leader, the exp, the energy, the money, the EC and the
+	/// attendance.
+	/// </summary>
+	public void UpdateStatus(Entity.PlayerStatus playerStatus)
+	{
+		_leaderId = playerStatus.leaderId;
+		_name = playerStatus.name;
+		_costumeId = playerStatus.costumeId;
+		_agitId = playerStatus.agitId;
+		_countryCode = playerStatus.countryCode;
+		_exp = playerStatus.exp;
+		_curEnergy = playerStatus.curEnergy;
+		_maxEnergy = playerStatus.maxEnergy;
+		_money = playerStatus.money;
+		_ec = playerStatus.ec;
+		_empirePoint = playerStatus.ec;
+		_attendCalendar = playerStatus.attendCalendar;
+	}
+
+	/// <summary>
+	/// The leader's powers are those of the costume that it wears (CostumeDb), 0 for one not in the
+	/// table.
+	/// </summary>
+	public LeaderDataCv GetLeaderDataCv()
+	{
+		CostumeDbData costumeDbData = CostumeDbMgr.Instance.GetCostumeDbData(_costumeId, _leaderId);
+		int offensePower = (costumeDbData != null) ? costumeDbData.offensePower : 0;
+		int defensePower = (costumeDbData != null) ? costumeDbData.defensePower : 0;
+		return new LeaderDataCv(_leaderId, _name, _exp, _costumeId, _agitId, offensePower, defensePower, _countryCode);
+	}
+
 }

@@ -8,6 +8,23 @@ public class RewardTypeDbMgr
 {
 	private static RewardTypeDbMgr _instance;
 
+	/// <summary>
+	/// The server's reward types (RewardQuantity.type): 2 an item by its def id (normal item, kaizin
+	/// or parts card), 3 a costume, 4 an agit frame, 19 EC. The first commit gives no codes for the
+	/// others; they take free ones.
+	/// </summary>
+	public enum RewardType
+	{
+		PokerItem = 2,
+		CostumeCard = 3,
+		AgitFrame = 4,
+		Exp = 5,
+		BattleEnergy = 6,
+		UPPow = 7,
+		Item = 8,
+		ECPoint = 19,
+	}
+
 	private Dictionary<int, RewardTypeDbData> _rewardTypeDbDataDic = null;
 
 	public static RewardTypeDbMgr Instance
@@ -36,5 +53,11 @@ public class RewardTypeDbMgr
 		RewardTypeDbData rewardTypeDbData;
 		_rewardTypeDbDataDic.TryGetValue(rewardType, out rewardTypeDbData);
 		return rewardTypeDbData;
+	}
+
+	// The icon of a reward that is not known (ResourcesDb "icn_reward_invalid")
+	public string GetInvalidRewardIconPath()
+	{
+		return ResourcesDbMgr.GetPath("icn_reward_invalid");
 	}
 }

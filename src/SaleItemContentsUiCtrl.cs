@@ -1,6 +1,5 @@
 using UnityEngine;
 using Entity;
-using ClientServer;
 
 /// <summary>
 /// Sale row; all behaviour comes from ShopItemContentsUiCtrl.

@@ -12,6 +12,11 @@ public static class SaveMgr
 	private const string ACCOUNT_ID_KEY = "AccountId";
 	private const string PASSWORD_KEY = "Password";
 	private const string AUTO_MODE_KEY = "AutoMode";
+	private const string LAST_VIEWED_TIME_DAILY_REWARD_UI_KEY = "LastViewedTimeDailyRewardUi";
+	private const string MISSION_SAVE_KEY = "MissionSave";
+	private const string BATTLE_SAVE_KEY = "BattleSave";
+	private const string DEFEAT_ACD_BATTLE_KEY = "DefeatAcdBattle";
+	private const string OPEN_BATTLE_NEWBIE_HELPER_KEY = "OpenBattleNewbieHelper";
 
 	// The world server (0) until the player picks another.
 	public static int LoadNationType() {
@@ -66,8 +71,52 @@ public static class SaveMgr
 	}
 
 	// How the player last left the slot machine: spun by hand until set otherwise.
+	// When the daily stamp (the attendance) was last shown, in server time; MinValue never.
+	public static System.DateTime LoadLastViewedTimeDailyRewardUi() {
+		long ticks;
+		if(long.TryParse(PlayerPrefs.GetString(LAST_VIEWED_TIME_DAILY_REWARD_UI_KEY, ""), out ticks)) {
+			return new System.DateTime(ticks);
+		}
+		return System.DateTime.MinValue;
+	}
+
+	public static void SaveLastViewedTimeDailyRewardUi(System.DateTime viewedTime) {
+		PlayerPrefs.SetString(LAST_VIEWED_TIME_DAILY_REWARD_UI_KEY, viewedTime.Ticks.ToString());
+	}
+
 	public static SlotMachControlType LoadAutoMode() {
 		return (SlotMachControlType)PlayerPrefs.GetInt(AUTO_MODE_KEY, (int)SlotMachControlType.Manual);
+	}
+
+	// The running mission, kept to be taken up again (InGameScene.SaveMission).
+	public static void SaveMissionSaveData(InGameSaveData inGameSaveData) {
+		PlayerPrefs.SetString(MISSION_SAVE_KEY, JsonFx.Json.JsonWriter.Serialize(inGameSaveData));
+	}
+
+	public static void ClearMissionSaveData() {
+		PlayerPrefs.DeleteKey(MISSION_SAVE_KEY);
+	}
+
+	// The running battle's guts and row (AcdBattleScene), to take it up again after a restart.
+	public static void SaveBattle(BattleSaveData battleSaveData) {
+		PlayerPrefs.SetString(BATTLE_SAVE_KEY, JsonFx.Json.JsonWriter.Serialize(battleSaveData));
+	}
+
+	public static void ClearBattleSaveData() {
+		PlayerPrefs.DeleteKey(BATTLE_SAVE_KEY);
+	}
+
+	public static void SaveToDisk() {
+		PlayerPrefs.Save();
+	}
+
+	// A lost ACD battle, until the newbie help after the first battle has been shown.
+	public static void SaveDefeatAcdBattle() {
+		PlayerPrefs.SetInt(DEFEAT_ACD_BATTLE_KEY, 1);
+	}
+
+	public static bool IsSavedOpenBattleNewbieHelperKey() {
+		return PlayerPrefs.GetInt(OPEN_BATTLE_NEWBIE_HELPER_KEY, 0) != 0;
 	}
 
 	/// <summary>

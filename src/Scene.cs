@@ -11,6 +11,8 @@ public class Scene
 	{
 		_clientLogic = clientLogic;
 		_sceneId = sceneId;
+		// Other scenes find it by its id (ClientLogic.GetScene)
+		_clientLogic.AddScene(this);
 	}
 
 	public virtual void Init()

@@ -45,6 +45,47 @@ public class SceneEventUiNewCtrl : UiCtrl
 		}
 	}
 
+	// The tutorial is a scene event; none runs in this part of the program.
+	public bool IsDoingTutorial()
+	{
+		return _isDoingSceneEvent;
+	}
+
+	/// <summary>
+	/// The scene event of a mission's first play. The scene events are not in this part of the program, so
+	/// none starts.
+	/// </summary>
+	public void StartSceneEventActionData(int missionId)
+	{
+	}
+
+	// isIncludingQueued: also a scene event that waits to start; none does
+	public bool IsDoingSceneEvent(bool isIncludingQueued)
+	{
+		return _isDoingSceneEvent;
+	}
+
+	/// <summary>
+	/// The home screen has come up (after its move): the scene event that waits for it would start.
+	/// The scene events are not in this part of the program, so none does.
+	/// </summary>
+	public void NotifyHomeUiActivate_Post()
+	{
+	}
+
+	// A screen has come up that a scene event may wait for; none does
+	public void HandleActivateUiEvent(UiId uiId)
+	{
+	}
+
+	// The tutorial of the first DNA strike (against Akuratsu) is a scene event; none runs
+	public bool _isAkuratsuTutorial = false;
+
+	public bool CanActivateAkuratsuTutorialInDnaPvpPageUi()
+	{
+		return _isAkuratsuTutorial;
+	}
+
 	public void SetLastButtonIndicatorTriggered(bool isTriggered)
 	{
 		_isLastButtonIndicatorTriggered = isTriggered;

@@ -17,5 +17,6 @@ public enum SceneId
 	RaidScene,
 	RaidBattleScene,
 	ShopScene,
+	HomeScene,
 	InvalidId,
 }

@@ -18,6 +18,20 @@ public class SfxManager
 		}
 	}
 
+	/// <summary>
+	/// Loads the effect of that id: an object named as Unity names a prefab's copy ("gacha(Clone)"),
+	/// with its animation ("gacha_ani"), that tells cb when it has played out.
+	/// </summary>
+	public SfxContainer LoadSfxBySfxId(string sfxId, SfxEventCallbackType cb = null)
+	{
+		GameObject sfxGo = new GameObject(sfxId + "(Clone)");
+		Animation animation = sfxGo.AddComponent<Animation>();
+		animation[sfxId + "_ani"].enabled = true;
+		SfxContainer sfxContainer = sfxGo.AddComponent<SfxContainer>();
+		sfxContainer._eventCb = cb;
+		return sfxContainer;
+	}
+
 	public void UnloadSfx(SfxContainer sfxContainer)
 	{
 		if(sfxContainer == null) {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Entity;
-using ClientServer;
 
 /// <summary>
 /// Bank tab that shows either packs or the MyCard entry depending on the market.
@@ -125,6 +124,7 @@ public class ShopEmpireBankUiCtrl : UiCtrl {
 		base.UninitEventHandler();
 		
 		CvEventMgr.HandleApplicationForegroundEvent -= HandleApplicationForegroundEvent;
+		CvEventMgr.HandleShopEmpireBankUiUpdateEvent -= HandleShopEmpireBankUiUpdateEvent;
 	}
 	
 	protected override void HandleEscapeKeyEvent() {
@@ -263,6 +263,7 @@ public class ShopEmpireBankUiCtrl : UiCtrl {
 	}
 
 	void HandleApplicationForegroundEvent(System.EventArgs eventArgs) {
+		if( ClientConstDataMgr.Instance._marketType != MarketType.MyCard ) return;
 		ClCvEventMgr.SendReqCheckBuyMyCardEvent(eventArgs, HandleResCheckBuyMyCardEvent);
 	}
 

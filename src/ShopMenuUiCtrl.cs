@@ -40,13 +40,14 @@ public class ShopMenuUiCtrl : UiCtrl {
 	/// throws.
 	/// </summary>
 	public void SetChecked(int index) {
+		bool wasChecked = _menuCheckBoxList [index].isChecked;
 		foreach( UICheckbox checkbox in _menuCheckBoxList ) {
 			checkbox.isChecked = false;
 		}
 		_menuCheckBoxList [index].isChecked = true;
 
 		// Before the first checkbox callback only the boxes change, and no menu move happens.
-		if( _isNotFirst ) {
+		if( _isNotFirst && wasChecked ) {
 			_shopSceneUiCtrl.HandleClickMenuBtEvent(index);
 		}
 	}

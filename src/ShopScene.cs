@@ -31,6 +31,7 @@ public class ShopScene : Scene
 			EcItemListResult result = JsonReader.Deserialize<EcItemListResult>(res.recvString);
 			_clientLogic._player.UpdateEc(result.ec);
 			_clientLogic._player.UpdateMoney(result.money);
+			CvEventMgr.SendUpdateResourcesBarUiEvent();
 
 			_clientLogic._ecProductList = ToList(result.ecProducts);
 			_clientLogic._eCPackageProduct = ToList(result.packageProducts);

@@ -46,6 +46,26 @@ public class SoundMgrCtrl
 		}
 	}
 
+	/// <summary>
+	/// Stops the music that plays and plays the named music (Resources/Sound/Bgm), in a loop or once.
+	/// </summary>
+	public void PlayBgmAndStopPrevBgm(string bgmName, bool isLoop)
+	{
+		StopBgm();
+		AudioClip clip = LoadClip(BGM_PATH + bgmName);
+		if(clip != null) {
+			_bgmSource = SfxUtil.PlaySound(clip, isLoop);
+		}
+	}
+
+	/// <summary>
+	/// Plays a voice line, by its sound id (Resources/Sound/Voice).
+	/// </summary>
+	public void PlaySystemVoice(int soundDbId)
+	{
+		SfxUtil.PlaySound(LoadClip("Sound/Voice/" + soundDbId));
+	}
+
 	// Pauses the music while the app is in the background; PlayBgm plays it on.
 	public void PauseBgm()
 	{

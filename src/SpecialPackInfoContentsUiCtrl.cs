@@ -42,7 +42,7 @@ public class SpecialPackInfoContentsUiCtrl : UiCtrl {
   		resDbPath = costumeData.iconPath;
   	} else if( rewardQuantity.type == (int)RewardTypeDbMgr.RewardType.PokerItem ) {
   	    // PokerItem rows pick a table by the item id's category.
-  	    var type = ClientCommonFunc.GetItemCategoryType( rewardQuantity.id );
+  	    var type = (ItemCategoryType)ClientCommonFunc.GetItemCategoryType( rewardQuantity.id );
 
   	  if( type == ItemCategoryType.NormalItem ) {
   	  	NormalItemDbData normalItem = NormalItemDbMgr.Instance.GetNormalItemDbData( rewardQuantity.id );
@@ -101,7 +101,7 @@ public class SpecialPackInfoContentsUiCtrl : UiCtrl {
   		rewardItemName = CapDbMgr.GetCap( costumeData.nameCapId );
   		SpriteLoader.LoadSprite( _IconTx, costumeData.iconPath );
   	} else if( rewardQuantity.type == (int)RewardTypeDbMgr.RewardType.PokerItem ) {
-  		var type = ClientCommonFunc.GetItemCategoryType( rewardQuantity.id );
+  		var type = (ItemCategoryType)ClientCommonFunc.GetItemCategoryType( rewardQuantity.id );
 
   	  	if( type == ItemCategoryType.NormalItem ) {
   	  		NormalItemDbData normalItem = NormalItemDbMgr.Instance.GetNormalItemDbData( rewardQuantity.id );

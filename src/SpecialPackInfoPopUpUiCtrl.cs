@@ -33,7 +33,7 @@ public class SpecialPackInfoPopUpUiCtrl : PopUpUiCtrl {
     rewardQuantity.type = 19;
     rewardQuantity.id = -1;
     rewardQuantity.cnt = _specialPackInfoPopUpUiData._eCPackageProduct.ecOrigQuantity;
-    rewardQuantity.reason =  rewardQuantityList[0].reason;
+    rewardQuantity.reason =  rewardQuantityList.Count > 0 ? rewardQuantityList[0].reason : 0;
     rewardQuantityList.Insert( 0, rewardQuantity );
 
     int contentsCnt = rewardQuantityList.Count;
@@ -57,7 +57,7 @@ public class SpecialPackInfoPopUpUiCtrl : PopUpUiCtrl {
   	  int index = ProductIdDbMgr.Instance.GetIndex( _specialPackInfoPopUpUiData._eCPackageProduct.productCode );
   	  // Returns null when no entry has this index, and the next line then reads from null.
   	  EcItemCvData ecItemCvData = FindSpecialPackPrice( index );
-  	  price = ecItemCvData._price;
+  	  price = ( ecItemCvData != null ) ? ecItemCvData._price : string.Empty;
       _PriceBtLb.text = CapDbMgr.GetCap( "special_pack_price", new object[] { price } );
     }
   }//UpdateUi()
@@ -68,6 +68,7 @@ public class SpecialPackInfoPopUpUiCtrl : PopUpUiCtrl {
 
     // Parsed again on every call; no result is cached.
     EcItemCvData[] ecItemCvDataArr = JsonReader.Deserialize<EcItemCvData[]>( ClientViewConst._setting._empireBankDetail );
+    if( ecItemCvDataArr == null ) return null;
     foreach( EcItemCvData tempEcItemCvData in ecItemCvDataArr ) {
       if( tempEcItemCvData._index == index ) {
     	ecItemCvData = tempEcItemCvData;

@@ -124,7 +124,7 @@ public abstract class UserKaizinCardDeck : BattleKaizinCardDeck
 			// Position within the card's row of three. For example, card 4 gets slot 1.
 			int battleSlotIndex = i % 3;
 
-			CardAllOutAttack cardAllOutAttack = new CardAllOutAttack(i, battleSlotIndex, damage, guts: 0);
+			CardAllOutAttack cardAllOutAttack = new CardAllOutAttack(i, battleSlotIndex, damage);
 			cardAttackActionList.Add(cardAllOutAttack);
 		}
 
@@ -136,7 +136,7 @@ public abstract class UserKaizinCardDeck : BattleKaizinCardDeck
 		// action.
 		int allOutAttackBe = ConsumeAllOutAttackBe();
 
-		AllOutAttack attackAction = new AllOutAttack(_actorType, targetActorType, _slotMachType, -1, cardAttackActionList, _curKzCardSetIndex, allOutAttackBe, guts: 0);
+		AllOutAttack attackAction = new AllOutAttack(_actorType, targetActorType, _slotMachType, -1, cardAttackActionList, _curKzCardSetIndex, allOutAttackBe);
 		return attackAction;
 	}
 

@@ -5,5 +5,6 @@ namespace Entity
 	/// </summary>
 	public enum ClientActionType
 	{
+		CmSpin,
 	}
 }

@@ -11,5 +11,8 @@ namespace Entity
 		LOCKED = 3,
 		NO_ITEM = 4,
 		TOO_MANY = 5,
+		// A parts card: no kaizin card in a deck to wear it, or that card has no free slot of its category
+		NO_SLOT = 6,
+		NOT_EQUIPPED = 7,
 	}
 }

@@ -2,7 +2,7 @@ namespace Entity
 {
 	/// <summary>
 	/// The login result: the error code (LoginErrorType), the player's id, name and country, the mission left running (-1 none),
-	/// and whether the player has yet to choose a character.
+	/// whether the player has yet to choose a character, and the player's exp and energy.
 	/// </summary>
 	public class LoginResult
 	{
@@ -12,5 +12,9 @@ namespace Entity
 		public string countryCode;
 		public int missionId;
 		public bool needCharSelect;
+		// The player's exp, energy and most energy
+		public int exp;
+		public int energy;
+		public int maxEnergy;
 	}
 }

@@ -16,5 +16,8 @@ namespace Entity
 		public List<GiftBox> createdGifts;
 		public List<ItemStackChanged> normalItemStacks;
 		public List<DnaPieceQuantity> dnaPieces;
+		public IntChanged energy;
+		// The areas whose progress changed, whole
+		public List<AreaStatus> areas;
 	}
 }

@@ -19,7 +19,7 @@ namespace GameServer
 		public const int ConspiracyPointPerCard = 100;
 		public const int MaxSerialCount = 10;
 		public const int MaxConspiracyPoint = 5000;
-		public const int MaxKaizinCardCount = 100;
+		public const int MaxKaizinCardCount = InventoryEndpoints.MaxKaizinCardCount;
 
 		readonly ServerState _state;
 		readonly Random _random = new Random();
@@ -47,8 +47,9 @@ namespace GameServer
 
 		/// <summary>
 		/// The player's points, tickets and card room, and which tabs are open: the event tab while an event's box gacha is.
+		/// The box's card list is a page under links.
 		/// </summary>
-		public Entity.GachaHomeInfo GetGachaHomeInfo(string path)
+		public Entity.GachaHomeInfo GetGachaHomeInfo(string path, string links)
 		{
 			Player player = FindPlayer(path);
 			Entity.GachaHomeInfo info = new Entity.GachaHomeInfo();
@@ -64,7 +65,7 @@ namespace GameServer
 			}
 			info.gachaBoxInfos = new List<Entity.GachaBoxInfo>();
 			info.gachaBoxInfos.Add(new Entity.GachaBoxInfo { gachaId = SerialPremium, winner1 = FindWinner(player, 0),
-				winner2 = FindWinner(player, 1), cardReviewWebUrl = "/links/gacha/" + SerialPremium });
+				winner2 = FindWinner(player, 1), cardReviewWebUrl = links + "gachaBox/" + SerialPremium });
 			return info;
 		}
 
@@ -149,7 +150,8 @@ namespace GameServer
 			return index < winners.Count ? winners[index]._name : null;
 		}
 
-		// The card ids of the card table (Resources/Data/KaizinCardDb.json, as the client has it)
+		// The card ids of the card table (Resources/Data/KaizinCardDb.json, as the client has it) that a player can hold:
+		// those of a kaizin type (the enemies' cards have none)
 		List<int> GetCardIds()
 		{
 			if (_cardIds != null) {
@@ -160,7 +162,9 @@ namespace GameServer
 				string file = Path.Combine(dir.FullName, "Resources", "Data", "KaizinCardDb.json");
 				if (File.Exists(file)) {
 					foreach (JToken row in JArray.Parse(File.ReadAllText(file))) {
-						_cardIds.Add((int)row["id"]);
+						if (row["kaizinType"] != null && (int)row["kaizinType"] != 0) {
+							_cardIds.Add((int)row["id"]);
+						}
 					}
 					break;
 				}

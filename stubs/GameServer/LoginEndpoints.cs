@@ -68,6 +68,9 @@ namespace GameServer
 			result.missionId = player._missionId;
 			// The name comes with the character that the player chooses first
 			result.needCharSelect = string.IsNullOrEmpty(player._name);
+			result.exp = player._exp;
+			result.energy = MissionEndpoints.GetEnergy(player);
+			result.maxEnergy = MissionEndpoints.GetMaxEnergy(player);
 			return result;
 		}
 

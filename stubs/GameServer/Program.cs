@@ -3,8 +3,13 @@
 //                                              [--maintenance] [--maintenance-minutes M] [--dev-uuid UUID]...
 //                                              [--closed-nation N]... (a server, by nation, that takes no new accounts)
 //                                              [--account NATION:ID:PASSWORD:NAME[:LV]]... (a live account made before, with its player)
+//                                              [--gifts N] [--dna COMPITEMID:PIECENO[:COUNT]]... (the gifts and DNA pieces that those players hold)
+//                                              [--web-notice URL] (the event notice posted) [--live-event TYPE]... [--kaizin-type-buff TYPE]
 //                                              [--conspiracy-point N] [--gacha-ticket N] (what those players hold for the gacha)
 //                                              [--gacha-event NO] (the live event whose box gacha is open; none by default)
+//                                              [--kaizin-cards CARDID[@CAL][e][xCOUNT],...]... (the cards those players hold; e: in a deck)
+//                                              [--parts-cards CARDID[xCOUNT],...]... (the parts cards those players hold)
+//                                              [--energy N] (the energy those players have left; full by default)
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -22,9 +27,17 @@ namespace GameServer
 		public List<string> _devUuids = new List<string>();
 		public List<int> _closedNations = new List<int>();
 		public List<string> _accounts = new List<string>();
+		public int _gifts;
+		public List<string> _dnaPieces = new List<string>();
+		public string _webNoticeUrl;
+		public List<int> _liveEvents = new List<int>();
+		public int _kaizinTypeBuff;
 		public int _conspiracyPoint;
 		public int _gachaTicket;
 		public int _gachaEventNo;
+		public List<string> _kaizinCards = new List<string>();
+		public List<string> _partsCards = new List<string>();
+		public int _energy = -1;
 
 		public static ServerOptions Parse(string[] args)
 		{
@@ -40,9 +53,17 @@ namespace GameServer
 				case "--dev-uuid": options._devUuids.Add(Value(args, ref i)); break;
 				case "--closed-nation": options._closedNations.Add(int.Parse(Value(args, ref i))); break;
 				case "--account": options._accounts.Add(Value(args, ref i)); break;
+				case "--gifts": options._gifts = int.Parse(Value(args, ref i)); break;
+				case "--dna": options._dnaPieces.Add(Value(args, ref i)); break;
+				case "--web-notice": options._webNoticeUrl = Value(args, ref i); break;
+				case "--live-event": options._liveEvents.Add(int.Parse(Value(args, ref i))); break;
+				case "--kaizin-type-buff": options._kaizinTypeBuff = int.Parse(Value(args, ref i)); break;
 				case "--conspiracy-point": options._conspiracyPoint = int.Parse(Value(args, ref i)); break;
 				case "--gacha-ticket": options._gachaTicket = int.Parse(Value(args, ref i)); break;
 				case "--gacha-event": options._gachaEventNo = int.Parse(Value(args, ref i)); break;
+				case "--kaizin-cards": options._kaizinCards.Add(Value(args, ref i)); break;
+				case "--parts-cards": options._partsCards.Add(Value(args, ref i)); break;
+				case "--energy": options._energy = int.Parse(Value(args, ref i)); break;
 				default: throw new ArgumentException("unknown switch " + args[i]);
 				}
 			}

@@ -19,6 +19,10 @@ namespace GameServer
 		readonly WorldServerEndpoints _worldServerEndpoints;
 		readonly GachaEndpoints _gachaEndpoints;
 		readonly ShopEndpoints _shopEndpoints;
+		public readonly HomeEndpoints _homeEndpoints;
+		readonly InventoryEndpoints _inventoryEndpoints;
+		readonly MissionEndpoints _missionEndpoints;
+		readonly BattleEndpoints _battleEndpoints;
 		public int _port { get; private set; }
 		public string _url { get { return "http://127.0.0.1:" + _port; } }
 
@@ -34,6 +38,15 @@ namespace GameServer
 			_gachaEndpoints = new GachaEndpoints(_state);
 			_gachaEndpoints.SetUp(options);
 			_shopEndpoints = new ShopEndpoints(_state);
+			_homeEndpoints = new HomeEndpoints(_state, _shopEndpoints);
+			_homeEndpoints.SetUp(options);
+			_inventoryEndpoints = new InventoryEndpoints(_state);
+			_inventoryEndpoints.SetUp(options);
+			_missionEndpoints = new MissionEndpoints(_state);
+			_battleEndpoints = new BattleEndpoints(_state);
+			if (options._energy >= 0) {
+				_missionEndpoints.SetEnergy(options._energy);
+			}
 		}
 
 		/// <summary>
@@ -120,7 +133,7 @@ namespace GameServer
 						SendReply(context, _worldServerEndpoints.SetCountryCode(path, body));
 					}
 					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/gacha/getGachaHomeInfo")) {
-						SendReply(context, _gachaEndpoints.GetGachaHomeInfo(path));
+						SendReply(context, _gachaEndpoints.GetGachaHomeInfo(path, _url + "/links/"));
 					}
 					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/gacha/playGacha")) {
 						SendReply(context, _gachaEndpoints.PlayGacha(path, body));
@@ -133,6 +146,69 @@ namespace GameServer
 					}
 					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/shop/rewardCpi")) {
 						SendReply(context, _shopEndpoints.RewardCpi(path, body));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/miscBattle/begin")) {
+						SendReply(context, _battleEndpoints.Begin(path, body));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/miscBattle/end")) {
+						SendReply(context, _battleEndpoints.End(path, body));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/missionRoom/begin")) {
+						SendReply(context, _missionEndpoints.Begin(path, body));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && (path.EndsWith("/missionRoom/end") || path.EndsWith("/missionRoom/endDev"))) {
+						SendReply(context, _missionEndpoints.End(path, body));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/missionRoom/cancel")) {
+						SendReply(context, _missionEndpoints.Cancel(path));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/giveReward")) {
+						SendReply(context, _missionEndpoints.GiveReward(path, body));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/msgs/sendBefriendMsg")) {
+						SendReply(context, _missionEndpoints.SendBefriendMsg(path, body));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/findStrangers")) {
+						SendReply(context, _missionEndpoints.FindStrangers(path, body));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/kaizinCards/list")) {
+						SendReply(context, _inventoryEndpoints.KaizinCardList(path));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/items/sell")) {
+						SendReply(context, _inventoryEndpoints.Sell(path, body));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/items/lock")) {
+						SendReply(context, _inventoryEndpoints.Lock(path, body));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/items/breakDown")) {
+						SendReply(context, _inventoryEndpoints.BreakDown(path, body));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/partsCards/list")) {
+						SendReply(context, _inventoryEndpoints.PartsCardList(path));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/partsCards/equip")) {
+						SendReply(context, _inventoryEndpoints.EquipPartsCard(path, body));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/partsCards/unequip")) {
+						SendReply(context, _inventoryEndpoints.UnequipPartsCard(path, body));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/getPlayerStatus")) {
+						SendReply(context, _homeEndpoints.GetPlayerStatus(path));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/getAgitStatus")) {
+						SendReply(context, _homeEndpoints.GetAgitStatus(path));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/getWebNotice")) {
+						SendReply(context, _homeEndpoints.GetWebNotice(path));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/getLoginPopUp")) {
+						SendReply(context, _homeEndpoints.GetLoginPopUp(path));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/dnaSets/get")) {
+						SendReply(context, _homeEndpoints.GetDnaSets(path));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/findDnaPlayers")) {
+						SendReply(context, _homeEndpoints.FindDnaPlayers(path, body));
 					}
 					else if (req.HttpMethod == "GET" && path.StartsWith("/links/")) {
 						SendText(context, 200, "game server stand-in: the page of " + path.Substring("/links/".Length));

@@ -32,10 +32,36 @@ namespace GameServer
 		public string _countryCode = "";
 		// The mission left running, -1 none.
 		public int _missionId = -1;
+		// What the home screen counts of the player (HomeEndpoints).
+		public PlayerHome _home = new PlayerHome();
+		// The leader: its character, costume and agit (HomeEndpoints).
+		public int _leaderId = 1;
+		public int _costumeId = 1;
+		public int _agitId = 1;
+		// The battles against the game's enemies (BattleEndpoints): whether one runs, and how many ended.
+		public bool _inMiscBattle;
+		public int _miscBattleCount;
+		// The missions (MissionEndpoints): the level the running one is played in, the exp, the energy spent of the
+		// level's most, the areas' progress by area id, and the players who asked to be friends.
+		public int _missionLv;
+		public int _exp;
+		public int _energySpent;
+		public Dictionary<int, Entity.AreaStatus> _areas = new Dictionary<int, Entity.AreaStatus>();
+		public HashSet<long> _befriendRequests = new HashSet<long>();
+		// What missions gave besides cards, money and items: parts cards by id and DNA pieces by DNA code.
+		public List<int> _partsCardIds = new List<int>();
+		public Dictionary<int, int> _dnaPieces = new Dictionary<int, int>();
 		// The gacha's goods (GachaEndpoints): conspiracy points, tickets by gacha id, and the kaizin cards by card number.
 		public int _conspiracyPoint;
 		public Dictionary<int, int> _gachaTickets = new Dictionary<int, int>();
 		public SortedDictionary<long, Entity.KaizinCard> _kaizinCards = new SortedDictionary<long, Entity.KaizinCard>();
+		// The inventory (InventoryEndpoints): the card numbers that a deck holds and that are locked, and the normal items by id.
+		public HashSet<long> _equippedKaizinCardNos = new HashSet<long>();
+		public HashSet<long> _lockedKaizinCardNos = new HashSet<long>();
+		public Dictionary<int, int> _normalItems = new Dictionary<int, int>();
+		// The parts cards (card number: card id), and the kaizin card that wears each one worn (parts number: card number).
+		public SortedDictionary<long, int> _partsCards = new SortedDictionary<long, int>();
+		public Dictionary<long, long> _partsCardWearers = new Dictionary<long, long>();
 		// The shop's goods (ShopEndpoints): EC (bought currency) and money.
 		public int _ec;
 		public int _money;

@@ -116,6 +116,31 @@ namespace GameServer
 			return result;
 		}
 
+		/// <summary>
+		/// The billing server's confirmation of a store purchase that was paid: the product's EC with its bonus and event
+		/// bonus goes to the player, and the EC after is the answer (-1 for a product the bank does not sell). No route
+		/// reaches it, since the stand-in's store answers every purchase unpaid: only a test that makes the store answer
+		/// paid calls it.
+		/// </summary>
+		public int ConfirmPaidPurchase(long playerId, string productCode)
+		{
+			Player player = _state._players[playerId];
+			Entity.EcProduct product = GetEcProducts().Find(p => p.productCode == productCode);
+			if (product == null) {
+				return -1;
+			}
+			player._ec += GetEcCount(product);
+			return player._ec;
+		}
+
+		/// <summary>
+		/// The EC a product gives: its base and the whole part of its bonus and event bonus percents of the base.
+		/// </summary>
+		public static int GetEcCount(Entity.EcProduct product)
+		{
+			return product.ecOrigQuantity + product.ecOrigQuantity * (product.ecBonusPercent + product.ecEventBonusPercent) / 100;
+		}
+
 		static Entity.EcProduct EcProduct(string code, string name, int quantity, int bonus, int eventBonus)
 		{
 			Entity.EcProduct product = new Entity.EcProduct();

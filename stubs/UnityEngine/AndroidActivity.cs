@@ -24,8 +24,8 @@ namespace UnityEngine
 
 	// Stand-in of the phone's Android activity, the host program that the game's Java calls reach
 	// (UnityPlayer.currentActivity). Each call is logged and kept in Calls. Getters answer from this
-	// machine; a call that does something on the phone (billing, banners, mail, ...) only logs:
-	// billing never succeeds here.
+	// machine; a call that does something on the phone (banners, mail, ...) only logs. The store
+	// answers its init and its product details, and every purchase unpaid (ConfirmPaidPurchase).
 	public static class AndroidActivity
 	{
 		const string Activity = "activity";
@@ -41,6 +41,27 @@ namespace UnityEngine
 
 		// The object named in setUnityListerner, to which the activity sends its callbacks
 		public static string ListenerName { get; private set; }
+
+		// The store's (Google Play's, T store's) products, by product id: title and price as the store shows them
+		static readonly Dictionary<string, string[]> s_storeProducts = new Dictionary<string, string[]> {
+			{ "ec_pack_100", new[] { "EC 100", "$0.99" } }, { "0910000001", new[] { "EC 100", "1,100 won" } },
+			{ "ec_pack_550", new[] { "EC 550", "$4.99" } }, { "0910000002", new[] { "EC 550", "5,500 won" } },
+			{ "ec_pack_1200", new[] { "EC 1200", "$9.99" } }, { "0910000003", new[] { "EC 1200", "11,000 won" } },
+			{ "ec_pack_3000", new[] { "EC 3000", "$24.99" } }, { "0910000004", new[] { "EC 3000", "27,500 won" } },
+			{ "ec_special_pack", new[] { "Special pack", "$14.99" } }, { "0910000005", new[] { "Special pack", "16,500 won" } },
+			{ "ec_old_pack", new[] { "EC 250", "$2.99" } }, { "0910000006", new[] { "EC 250", "3,300 won" } },
+		};
+
+		// The products the game asked about (addSkuItemList, TstoreAddProductIdList): index -> product id
+		static readonly SortedDictionary<int, string> s_skus = new SortedDictionary<int, string>();
+
+		// The callbacks the activity sends, delivered on the next frame as the phone's UnitySendMessage does
+		static readonly List<string[]> s_pending = new List<string[]>();
+
+		// Every purchase is answered unpaid (BillingFail "EcNotCharge"). Only a test sets this: it takes the product id,
+		// has the billing server confirm it, and returns the EC that the server confirms; the purchase is then answered
+		// paid (BillingSuccess with that EC).
+		public static Func<string, string> ConfirmPaidPurchase { get; set; }
 
 		// The Java side's UnitySendMessage: a callback into the game
 		public static void UnitySendMessage(string objectName, string methodName, string message)
@@ -85,18 +106,82 @@ namespace UnityEngine
 					return Environment.GetEnvironmentVariable("GAME_LANGUAGE") ?? "en";
 				case "getModelName":
 					return "stand-in";
+				// The game's own exit (the exit pop-up's confirm): the activity finishes, and the program with it
+				case "RalratiaActivityExit":
+					Application.Quit();
+					break;
 				case "GetAppVersion":
 					return Environment.GetEnvironmentVariable("GAME_APP_VERSION") ?? "1.0.0";
 				case "getPhoneNumber":
 				case "getRegId":
 				case "getRalratiaLiveID":
 				case "getRalratiaLivePW":
-				case "GetItemDetail":
 					return string.Empty;
+				case "addSkuItemList":
+				case "TstoreAddProductIdList":
+					s_skus[System.Convert.ToInt32(call.Args[0])] = call.Args[1] as string;
+					break;
+				case "GetItemDetail":
+					return GetItemDetail();
+				case "TstoreGetItemDetail":
+					Post("TstoreItemDetails", GetItemDetail());
+					break;
+				case "ShopInit":
+				case "TstoreShopInit":
+					Post("ShopInitSuccess", string.Empty);
+					break;
+				case "BuyItem":
+				case "TstoreBuyItem":
+					Buy(call.Args.Length > 0 ? call.Args[0] as string : null);
+					break;
 				case "getSystemService":
 					return new AndroidJavaObject(call.Args.Length > 0 ? call.Args[0] as string : "service", true);
 			}
 			return Default(returnType);
+		}
+
+		// The store's details of the products asked about, as the game reads them (a JSON list of EcItemCvData); a
+		// product the store does not sell is left out
+		static string GetItemDetail()
+		{
+			List<string> items = new List<string>();
+			foreach (KeyValuePair<int, string> sku in s_skus)
+			{
+				string[] product;
+				if (sku.Value == null || !s_storeProducts.TryGetValue(sku.Value, out product)) continue;
+				items.Add("{\"_title\":\"" + product[0] + "\",\"_desc\":\"" + product[0] + "\",\"_price\":\"" + product[1] + "\",\"_index\":" + sku.Key + "}");
+			}
+			return "[" + string.Join(",", items) + "]";
+		}
+
+		static void Buy(string productId)
+		{
+			if (productId == null || !s_storeProducts.ContainsKey(productId))
+			{
+				Post("BillingFail", "billingError");
+				return;
+			}
+			if (ConfirmPaidPurchase == null)
+			{
+				Post("BillingFail", "EcNotCharge");
+				return;
+			}
+			Post("BillingSuccess", ConfirmPaidPurchase(productId));
+		}
+
+		// A callback to the listener, sent on the next frame
+		static void Post(string method, string message)
+		{
+			s_pending.Add(new[] { ListenerName ?? "AndroidToUnity", method, message });
+		}
+
+		// Sends the callbacks posted before this frame (PlayerLoop.Tick)
+		internal static void RunPending()
+		{
+			if (s_pending.Count == 0) return;
+			string[][] pending = s_pending.ToArray();
+			s_pending.Clear();
+			foreach (string[] p in pending) UnitySendMessage(p[0], p[1], p[2]);
 		}
 
 		static object Convert(object answer, Type type)
@@ -114,6 +199,9 @@ namespace UnityEngine
 		{
 			s_calls.Clear();
 			s_answers.Clear();
+			s_skus.Clear();
+			s_pending.Clear();
+			ConfirmPaidPurchase = null;
 			ListenerName = null;
 		}
 	}

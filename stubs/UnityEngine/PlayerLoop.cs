@@ -19,6 +19,7 @@ namespace UnityEngine
 			try
 			{
 				Lifecycle.RunStarts();
+				AndroidActivity.RunPending();
 				Lifecycle.RunMessage("Update");
 				Coroutine.RunPass();
 				InvokeScheduler.RunPass();

@@ -1,0 +1,10 @@
+namespace Entity
+{
+	/// <summary>
+	/// A request for a number of things (/players/{0}/findStrangers).
+	/// </summary>
+	public class QuantityParam
+	{
+		public int count;
+	}
+}

@@ -1,0 +1,97 @@
+// The game server stand-in (not the real server): the battles against the game's enemies, /players/{0}/miscBattle/begin
+// and /players/{0}/miscBattle/end. Each answers from the request and the players it keeps (ServerState); Server calls
+// it under its lock and sends the result back as JSON.
+using System.Collections.Generic;
+using System.Linq;
+using Newtonsoft.Json;
+
+namespace GameServer
+{
+	public class BattleEndpoints
+	{
+		// The most helpers that a battle brings, whatever the request asks
+		public const int MaxHelpers = 2;
+
+		readonly ServerState _state;
+
+		public BattleEndpoints(ServerState state)
+		{
+			_state = state;
+		}
+
+		/// <summary>
+		/// Starts a battle: the helpers are up to helperCnt other players of the same nation with equipped cards, the
+		/// first three of each, in player order. The player is in battle until the end.
+		/// </summary>
+		public Entity.BeginMiscBattleResult Begin(string path, string body)
+		{
+			Entity.BeginMiscBattleParam param = Parse<Entity.BeginMiscBattleParam>(body);
+			Player player = FindPlayer(path);
+			Account account = _state._accounts[player._accountId];
+			player._inMiscBattle = true;
+
+			Entity.BeginMiscBattleResult result = new Entity.BeginMiscBattleResult();
+			result.uc = new Entity.UnifiedChanged();
+			result.helpers = new List<Entity.BattlePlayer>();
+			int helperCnt = System.Math.Min(System.Math.Max(param.helperCnt, 0), MaxHelpers);
+			foreach (Player other in _state._players.Values.OrderBy(p => p._playerId)) {
+				if (result.helpers.Count >= helperCnt) {
+					break;
+				}
+				if (other == player || _state._accounts[other._accountId]._nation != account._nation) {
+					continue;
+				}
+				List<Entity.KaizinCard> cards = other._kaizinCards.Where(c => other._equippedKaizinCardNos.Contains(c.Key)).Select(c => c.Value).Take(3).ToList();
+				if (cards.Count == 0) {
+					continue;
+				}
+				Entity.BattlePlayer helper = new Entity.BattlePlayer();
+				helper.playerId = other._playerId;
+				helper.name = other._name;
+				helper.lv = other._lv;
+				helper.countryCode = other._countryCode;
+				helper.kaizinCards = cards;
+				helper.partsCards = new List<Entity.PartsCard>();
+				result.helpers.Add(helper);
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Ends the player's battle. A player who is in none is refused (no changes come back).
+		/// </summary>
+		public Entity.EndMiscBattleResult End(string path, string body)
+		{
+			Parse<Entity.EndMiscBattleParam>(body);
+			Player player = FindPlayer(path);
+			Entity.EndMiscBattleResult result = new Entity.EndMiscBattleResult();
+			if (!player._inMiscBattle) {
+				return result;
+			}
+			player._inMiscBattle = false;
+			player._miscBattleCount++;
+			result.uc = new Entity.UnifiedChanged();
+			return result;
+		}
+
+		Player FindPlayer(string path)
+		{
+			string[] parts = path.Split('/');
+			long playerId;
+			Player player;
+			if (parts.Length < 3 || !long.TryParse(parts[2], out playerId) || !_state._players.TryGetValue(playerId, out player)) {
+				throw new KeyNotFoundException("no player at " + path);
+			}
+			return player;
+		}
+
+		static T Parse<T>(string body) where T : class
+		{
+			T param = JsonConvert.DeserializeObject<T>(string.IsNullOrEmpty(body) ? "{}" : body);
+			if (param == null) {
+				throw new JsonSerializationException("no " + typeof(T).Name + " in the body");
+			}
+			return param;
+		}
+	}
+}

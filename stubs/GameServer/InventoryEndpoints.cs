@@ -1,0 +1,380 @@
+// The game server stand-in (not the real server): the inventory, /players/{0}/kaizinCards/list, /players/{0}/items/sell,
+// /players/{0}/items/lock, /players/{0}/items/breakDown, /players/{0}/partsCards/list, /players/{0}/partsCards/equip and
+// /players/{0}/partsCards/unequip. Each answers from the request and the player it keeps
+// (ServerState); Server calls it under its lock and sends the result back as JSON. The card rules (level, price, what a
+// break-down gives) come from the card table that the client has (Resources/Data/KaizinCardDb.json, PartsCardDb.json).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace GameServer
+{
+	public class InventoryEndpoints
+	{
+		// The item categories (the client's InventorySceneUiCtrl)
+		public const int KaizinCardCategory = 1;
+		public const int PartsCardCategory = 2;
+		// The most cards a sale or a break-down takes at once (the client's ClientLogicConstData.MaxSellCardCount)
+		public const int MaxItemsAtOnce = 10;
+		public const int MaxKaizinCardCount = 100;
+
+		readonly ServerState _state;
+		Dictionary<int, JObject> _cardRows;
+		Dictionary<int, JObject> _partsRows;
+
+		public InventoryEndpoints(ServerState state)
+		{
+			_state = state;
+		}
+
+		/// <summary>
+		/// The cards of the players made from the command line (--kaizin-cards), a comma list of CARDID[@CAL][e][xCOUNT]:
+		/// the card, its cal, e for one that a deck holds, and how many.
+		/// </summary>
+		public void SetUp(ServerOptions options)
+		{
+			foreach (Player player in _state._players.Values) {
+				foreach (string spec in options._kaizinCards) {
+					AddKaizinCards(player, spec);
+				}
+				foreach (string spec in options._partsCards) {
+					AddPartsCards(player, spec);
+				}
+			}
+		}
+
+		public void AddKaizinCards(Player player, string spec)
+		{
+			foreach (string item in spec.Split(',', StringSplitOptions.RemoveEmptyEntries)) {
+				Match match = Regex.Match(item.Trim(), @"^(\d+)(?:@(\d+))?(e)?(?:x(\d+))?$");
+				if (!match.Success) {
+					throw new FormatException("--kaizin-cards " + item + ": CARDID[@CAL][e][xCOUNT]");
+				}
+				int count = match.Groups[4].Success ? int.Parse(match.Groups[4].Value) : 1;
+				for (int i = 0; i < count; i++) {
+					Entity.KaizinCard card = new Entity.KaizinCard();
+					card.itemId = int.Parse(match.Groups[1].Value);
+					card.cal = match.Groups[2].Success ? long.Parse(match.Groups[2].Value) : 0;
+					long no = ++_state._lastCardNo;
+					player._kaizinCards[no] = card;
+					if (match.Groups[3].Success) {
+						player._equippedKaizinCardNos.Add(no);
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Parts cards (--parts-cards), a comma list of CARDID[xCOUNT].
+		/// </summary>
+		public void AddPartsCards(Player player, string spec)
+		{
+			foreach (string item in spec.Split(',', StringSplitOptions.RemoveEmptyEntries)) {
+				Match match = Regex.Match(item.Trim(), @"^(\d+)(?:x(\d+))?$");
+				if (!match.Success) {
+					throw new FormatException("--parts-cards " + item + ": CARDID[xCOUNT]");
+				}
+				int count = match.Groups[2].Success ? int.Parse(match.Groups[2].Value) : 1;
+				for (int i = 0; i < count; i++) {
+					player._partsCards[++_state._lastCardNo] = int.Parse(match.Groups[1].Value);
+				}
+			}
+		}
+
+		public Entity.PartsCardListResult PartsCardList(string path)
+		{
+			Player player = FindPlayer(path);
+			Entity.PartsCardListResult result = new Entity.PartsCardListResult();
+			result.partsCards = new List<Entity.OwnedPartsCard>();
+			foreach (KeyValuePair<long, int> pair in player._partsCards) {
+				Entity.OwnedPartsCard owned = new Entity.OwnedPartsCard();
+				owned.no = pair.Key;
+				owned.itemId = pair.Value;
+				owned.ctime = pair.Key;
+				long kaizinCardNo;
+				player._partsCardWearers.TryGetValue(pair.Key, out kaizinCardNo);
+				owned.kaizinCardNo = kaizinCardNo;
+				result.partsCards.Add(owned);
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Puts the parts card on the first kaizin card in a deck (by number) that wears none of its category: a card has
+		/// one slot a category.
+		/// </summary>
+		public Entity.EquipPartsCardResult EquipPartsCard(string path, string body)
+		{
+			Player player = FindPlayer(path);
+			Entity.EquipPartsCardParam param = Parse<Entity.EquipPartsCardParam>(body);
+			Entity.EquipPartsCardResult result = new Entity.EquipPartsCardResult();
+			if (!player._partsCards.ContainsKey(param.partsCardNo)) {
+				result.error = (int)Entity.ItemErrorType.NOT_OWNED;
+				return result;
+			}
+			if (player._partsCardWearers.ContainsKey(param.partsCardNo)) {
+				result.error = (int)Entity.ItemErrorType.EQUIPPED;
+				return result;
+			}
+			int category = PartsRowInt(player._partsCards[param.partsCardNo], "partsCategory", 0);
+			foreach (long kaizinCardNo in player._equippedKaizinCardNos.OrderBy(no => no)) {
+				bool isSlotTaken = player._partsCardWearers.Any(pair => pair.Value == kaizinCardNo
+					&& PartsRowInt(player._partsCards[pair.Key], "partsCategory", 0) == category);
+				if (!isSlotTaken) {
+					player._partsCardWearers[param.partsCardNo] = kaizinCardNo;
+					result.kaizinCardNo = kaizinCardNo;
+					return result;
+				}
+			}
+			result.error = (int)Entity.ItemErrorType.NO_SLOT;
+			return result;
+		}
+
+		public Entity.EquipPartsCardResult UnequipPartsCard(string path, string body)
+		{
+			Player player = FindPlayer(path);
+			Entity.EquipPartsCardParam param = Parse<Entity.EquipPartsCardParam>(body);
+			Entity.EquipPartsCardResult result = new Entity.EquipPartsCardResult();
+			if (!player._partsCards.ContainsKey(param.partsCardNo)) {
+				result.error = (int)Entity.ItemErrorType.NOT_OWNED;
+			}
+			else if (!player._partsCardWearers.Remove(param.partsCardNo)) {
+				result.error = (int)Entity.ItemErrorType.NOT_EQUIPPED;
+			}
+			return result;
+		}
+
+		public Entity.KaizinCardListResult KaizinCardList(string path)
+		{
+			Player player = FindPlayer(path);
+			Entity.KaizinCardListResult result = new Entity.KaizinCardListResult();
+			result.kaizinCards = new List<Entity.OwnedKaizinCard>();
+			result.maxKaizinCardCount = MaxKaizinCardCount;
+			foreach (KeyValuePair<long, Entity.KaizinCard> pair in player._kaizinCards) {
+				Entity.OwnedKaizinCard owned = new Entity.OwnedKaizinCard();
+				owned.no = pair.Key;
+				owned.itemId = pair.Value.itemId;
+				owned.extLv = pair.Value.extLv;
+				owned.cal = pair.Value.cal;
+				owned.cost = RowInt(pair.Value.itemId, "cost", 0);
+				owned.isEquipped = player._equippedKaizinCardNos.Contains(pair.Key);
+				owned.isLocked = player._lockedKaizinCardNos.Contains(pair.Key);
+				result.kaizinCards.Add(owned);
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Sells the cards: all of them or, when one is not the player's, is in a deck or is locked, none. The money is
+		/// the sum of the cards' prices at their level.
+		/// </summary>
+		public Entity.SellItemsResult Sell(string path, string body)
+		{
+			Player player = FindPlayer(path);
+			Entity.SellItemsParam param = Parse<Entity.SellItemsParam>(body);
+			Entity.SellItemsResult result = new Entity.SellItemsResult();
+			if (param.itemCategory == PartsCardCategory) {
+				return SellPartsCards(player, param);
+			}
+			result.error = (int)CheckCards(player, param);
+			if (result.error != 0) {
+				return result;
+			}
+			long price = 0;
+			foreach (long no in param.itemNos) {
+				Entity.KaizinCard card = player._kaizinCards[no];
+				price += GetSellPrice(card);
+				player._kaizinCards.Remove(no);
+			}
+			player._money += (int)price;
+			result.money = new Entity.LongChanged { now = player._money, delta = price };
+			return result;
+		}
+
+		// Parts cards sell as kaizin cards do, all or none: none that a card wears. Each goes for its row's price.
+		Entity.SellItemsResult SellPartsCards(Player player, Entity.SellItemsParam param)
+		{
+			Entity.SellItemsResult result = new Entity.SellItemsResult();
+			if (param.itemNos == null || param.itemNos.Count == 0) {
+				result.error = (int)Entity.ItemErrorType.NO_ITEM;
+			}
+			else if (param.itemNos.Count > MaxItemsAtOnce) {
+				result.error = (int)Entity.ItemErrorType.TOO_MANY;
+			}
+			else if (new HashSet<long>(param.itemNos).Count != param.itemNos.Count || param.itemNos.Any(no => !player._partsCards.ContainsKey(no))) {
+				result.error = (int)Entity.ItemErrorType.NOT_OWNED;
+			}
+			else if (param.itemNos.Any(no => player._partsCardWearers.ContainsKey(no))) {
+				result.error = (int)Entity.ItemErrorType.EQUIPPED;
+			}
+			if (result.error != 0) {
+				return result;
+			}
+			long price = 0;
+			foreach (long no in param.itemNos) {
+				price += PartsRowInt(player._partsCards[no], "sellPrice", 0);
+				player._partsCards.Remove(no);
+			}
+			player._money += (int)price;
+			result.money = new Entity.LongChanged { now = player._money, delta = price };
+			return result;
+		}
+
+		/// <summary>
+		/// Breaks the cards down, on the same terms as a sale: each gives the normal items that its row names.
+		/// </summary>
+		public Entity.SellItemsResult BreakDown(string path, string body)
+		{
+			Player player = FindPlayer(path);
+			Entity.SellItemsParam param = Parse<Entity.SellItemsParam>(body);
+			Entity.SellItemsResult result = new Entity.SellItemsResult();
+			result.error = (int)CheckCards(player, param);
+			if (result.error != 0) {
+				return result;
+			}
+			SortedDictionary<int, int> items = new SortedDictionary<int, int>();
+			foreach (long no in param.itemNos) {
+				Entity.KaizinCard card = player._kaizinCards[no];
+				int itemId = RowInt(card.itemId, "breakDownItemId", 0);
+				int count = RowInt(card.itemId, "breakDownItemCount", 0);
+				if (itemId > 0 && count > 0) {
+					items[itemId] = (items.ContainsKey(itemId) ? items[itemId] : 0) + count;
+				}
+				player._kaizinCards.Remove(no);
+			}
+			result.normalItemStacks = new List<Entity.ItemStackChanged>();
+			foreach (KeyValuePair<int, int> item in items) {
+				player._normalItems[item.Key] = (player._normalItems.ContainsKey(item.Key) ? player._normalItems[item.Key] : 0) + item.Value;
+				result.normalItemStacks.Add(new Entity.ItemStackChanged { itemId = item.Key, delta = item.Value });
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Locks the card, or unlocks it when it is locked.
+		/// </summary>
+		public Entity.LockItemResult Lock(string path, string body)
+		{
+			Player player = FindPlayer(path);
+			Entity.LockItemParam param = Parse<Entity.LockItemParam>(body);
+			Entity.LockItemResult result = new Entity.LockItemResult();
+			if (param.itemCategory != KaizinCardCategory || !player._kaizinCards.ContainsKey(param.itemNo)) {
+				result.error = (int)Entity.ItemErrorType.NOT_OWNED;
+				return result;
+			}
+			if (!player._lockedKaizinCardNos.Remove(param.itemNo)) {
+				player._lockedKaizinCardNos.Add(param.itemNo);
+			}
+			result.isLocked = player._lockedKaizinCardNos.Contains(param.itemNo);
+			return result;
+		}
+
+		Entity.ItemErrorType CheckCards(Player player, Entity.SellItemsParam param)
+		{
+			if (param.itemNos == null || param.itemNos.Count == 0) {
+				return Entity.ItemErrorType.NO_ITEM;
+			}
+			if (param.itemNos.Count > MaxItemsAtOnce) {
+				return Entity.ItemErrorType.TOO_MANY;
+			}
+			if (param.itemCategory != KaizinCardCategory || new HashSet<long>(param.itemNos).Count != param.itemNos.Count) {
+				return Entity.ItemErrorType.NOT_OWNED;
+			}
+			foreach (long no in param.itemNos) {
+				if (!player._kaizinCards.ContainsKey(no)) {
+					return Entity.ItemErrorType.NOT_OWNED;
+				}
+				if (player._equippedKaizinCardNos.Contains(no)) {
+					return Entity.ItemErrorType.EQUIPPED;
+				}
+				if (player._lockedKaizinCardNos.Contains(no)) {
+					return Entity.ItemErrorType.LOCKED;
+				}
+			}
+			return Entity.ItemErrorType.NONE;
+		}
+
+		// The price at the card's level: one level each calPerLv of cal, up to maxLv plus one an extension (the client's
+		// KaizinCardDbMgr.GetSellPriceIncludeLv)
+		public long GetSellPrice(Entity.KaizinCard card)
+		{
+			return GetSellPrice(card.itemId, card.extLv, card.cal);
+		}
+
+		public long GetSellPrice(int cardId, int extLv, long cal)
+		{
+			long lv = 1 + cal / Math.Max(1, RowInt(cardId, "calPerLv", 1));
+			lv = Math.Min(lv, RowInt(cardId, "maxLv", 1) + extLv);
+			return RowInt(cardId, "sellPrice", 0) + RowInt(cardId, "sellPricePerLv", 0) * (lv - 1);
+		}
+
+		int RowInt(int cardId, string field, int defaultValue)
+		{
+			JObject row;
+			if (!GetCardRows().TryGetValue(cardId, out row) || row[field] == null) {
+				return defaultValue;
+			}
+			return (int)row[field];
+		}
+
+		int PartsRowInt(int cardId, string field, int defaultValue)
+		{
+			if (_partsRows == null) {
+				_partsRows = ReadRows("PartsCardDb.json");
+			}
+			JObject row;
+			if (!_partsRows.TryGetValue(cardId, out row) || row[field] == null) {
+				return defaultValue;
+			}
+			return (int)row[field];
+		}
+
+		Dictionary<int, JObject> GetCardRows()
+		{
+			if (_cardRows == null) {
+				_cardRows = ReadRows("KaizinCardDb.json");
+			}
+			return _cardRows;
+		}
+
+		// The rows of a table as the client has it (Resources/Data/NAME), found above the program
+		static Dictionary<int, JObject> ReadRows(string name)
+		{
+			Dictionary<int, JObject> rows = new Dictionary<int, JObject>();
+			for (DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent) {
+				string file = Path.Combine(dir.FullName, "Resources", "Data", name);
+				if (File.Exists(file)) {
+					foreach (JObject row in JArray.Parse(File.ReadAllText(file))) {
+						rows[(int)row["id"]] = row;
+					}
+					break;
+				}
+			}
+			return rows;
+		}
+
+		Player FindPlayer(string path)
+		{
+			string[] parts = path.Split('/');
+			long playerId;
+			Player player;
+			if (parts.Length < 3 || !long.TryParse(parts[2], out playerId) || !_state._players.TryGetValue(playerId, out player)) {
+				throw new KeyNotFoundException("no player at " + path);
+			}
+			return player;
+		}
+
+		static T Parse<T>(string body) where T : class
+		{
+			T param = JsonConvert.DeserializeObject<T>(body);
+			if (param == null) {
+				throw new JsonSerializationException("no " + typeof(T).Name + " in the body");
+			}
+			return param;
+		}
+	}
+}

@@ -1,0 +1,264 @@
+// The game server stand-in (not the real server): the missions. /players/{0}/missionRoom/begin, /missionRoom/end (and
+// /endDev), /missionRoom/cancel, /giveReward (energy), /msgs/sendBefriendMsg and /findStrangers. Each answers from the
+// request and the players it keeps (ServerState), and the missions' table that the client ships (Resources/Data/MissionDb.json).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Newtonsoft.Json;
+
+namespace GameServer
+{
+	public class MissionEndpoints
+	{
+		// sendBefriendMsg's errors
+		public const int NoSuchPlayer = 1;
+		public const int Oneself = 2;
+		public const int AlreadyAsked = 3;
+
+		// The most energy of a level: 30 at level 1, 2 more a level (as the client's LevelDb)
+		public static int GetMaxEnergy(Player player)
+		{
+			return 28 + 2 * player._lv;
+		}
+
+		public static int GetEnergy(Player player)
+		{
+			return GetMaxEnergy(player) - player._energySpent;
+		}
+
+		// The mission's row as the server reads it from the table
+		class MissionRow
+		{
+			public int id;
+			public int reqEnergy;
+		}
+
+		readonly ServerState _state;
+		readonly Dictionary<int, MissionRow> _missions = new Dictionary<int, MissionRow>();
+
+		public MissionEndpoints(ServerState state)
+		{
+			_state = state;
+			string path = FindDataFile("MissionDb.json");
+			if (path != null) {
+				foreach (MissionRow row in JsonConvert.DeserializeObject<List<MissionRow>>(File.ReadAllText(path))) {
+					_missions[row.id] = row;
+				}
+			}
+		}
+
+		/// <summary>
+		/// The players that the command line gives less energy (--energy N): the energy that they have left.
+		/// </summary>
+		public void SetEnergy(int energy)
+		{
+			foreach (Player player in _state._players.Values) {
+				player._energySpent = Math.Max(0, GetMaxEnergy(player) - energy);
+			}
+		}
+
+		/// <summary>
+		/// Begins the mission: its energy is spent, it is the player's running mission at the level asked, and the room
+		/// holds as many strangers as asked (other players with a name). A mission that is not in the table, or more energy
+		/// than the player has, is refused.
+		/// </summary>
+		public Entity.BeginMissionResult Begin(string path, string body)
+		{
+			Entity.CreateMissionParam param = Parse<Entity.CreateMissionParam>(body);
+			Player player = FindPlayer(path);
+			MissionRow mission;
+			if (!_missions.TryGetValue(param.missionId, out mission)) {
+				throw new KeyNotFoundException("no mission " + param.missionId);
+			}
+			if (GetEnergy(player) < mission.reqEnergy) {
+				throw new InvalidOperationException("not enough energy for mission " + param.missionId);
+			}
+			player._energySpent += mission.reqEnergy;
+			player._missionId = param.missionId;
+			player._missionLv = param.lv;
+
+			Entity.BeginMissionResult result = new Entity.BeginMissionResult();
+			result.uc = new Entity.UnifiedChanged();
+			result.uc.energy = new Entity.IntChanged { now = GetEnergy(player), delta = -mission.reqEnergy };
+			result.room = new Entity.MissionRoom();
+			result.room.strangers = new List<Entity.FriendInfo>(FindStrangers(player, param.reqStrangers));
+			return result;
+		}
+
+		/// <summary>
+		/// Ends the running mission, cleared: the player gets what the client worked out (money with the clear money,
+		/// exp, kaizin and parts cards, DNA pieces, clear items) and the mission's clear counts in its area. No running
+		/// mission, no end.
+		/// </summary>
+		public Entity.UnifiedChanged End(string path, string body)
+		{
+			Entity.EndMissionParam param = Parse<Entity.EndMissionParam>(body);
+			Player player = FindPlayer(path);
+			if (player._missionId < 0) {
+				throw new InvalidOperationException("no mission running");
+			}
+			Entity.UnifiedChanged uc = new Entity.UnifiedChanged();
+
+			long money = param.money + param.clearMoney;
+			player._money += (int)money;
+			uc.money = new Entity.LongChanged { now = player._money, delta = money };
+			player._exp += param.exp;
+			uc.exp = new Entity.IntChanged { now = player._exp, delta = param.exp };
+
+			foreach (int cardId in param.kaizinCards ?? new List<int>()) {
+				player._kaizinCards[++_state._lastCardNo] = new Entity.KaizinCard { itemId = cardId };
+			}
+			player._partsCardIds.AddRange(param.partsCards ?? new List<int>());
+			foreach (Entity.DnaPieceQuantity piece in param.dnaPieces ?? new List<Entity.DnaPieceQuantity>()) {
+				int count;
+				player._dnaPieces.TryGetValue(piece.compItemId, out count);
+				player._dnaPieces[piece.compItemId] = count + 1;
+			}
+			uc.dnaPieces = param.dnaPieces;
+			uc.normalItemStacks = new List<Entity.ItemStackChanged>();
+			foreach (int itemId in param.clearItems ?? new List<int>()) {
+				int count;
+				player._normalItems.TryGetValue(itemId, out count);
+				player._normalItems[itemId] = count + 1;
+				uc.normalItemStacks.Add(new Entity.ItemStackChanged { itemId = itemId, delta = 1 });
+			}
+
+			uc.areas = new List<Entity.AreaStatus> { CountClear(player, player._missionId, player._missionLv) };
+			player._missionId = -1;
+			return uc;
+		}
+
+		/// <summary>
+		/// Leaves the running mission without a clear: nothing is given.
+		/// </summary>
+		public Entity.UnifiedChanged Cancel(string path)
+		{
+			Player player = FindPlayer(path);
+			player._missionId = -1;
+			return new Entity.UnifiedChanged();
+		}
+
+		/// <summary>
+		/// Spends energy (a revival in the running mission). The client may only spend: energy that it asks to gain, or
+		/// more than the player has, is refused.
+		/// </summary>
+		public Entity.UnifiedChanged GiveReward(string path, string body)
+		{
+			Entity.GiveRewardParam param = Parse<Entity.GiveRewardParam>(body);
+			Player player = FindPlayer(path);
+			if (param.energy > 0) {
+				throw new InvalidOperationException("energy is not given by the client");
+			}
+			if (GetEnergy(player) < -param.energy) {
+				throw new InvalidOperationException("not enough energy");
+			}
+			player._energySpent -= param.energy;
+			Entity.UnifiedChanged uc = new Entity.UnifiedChanged();
+			uc.energy = new Entity.IntChanged { now = GetEnergy(player), delta = param.energy };
+			return uc;
+		}
+
+		/// <summary>
+		/// Asks the recipient to be a friend: 0, or NoSuchPlayer, Oneself, AlreadyAsked.
+		/// </summary>
+		public Entity.SendBefriendMsgResult SendBefriendMsg(string path, string body)
+		{
+			Entity.SendBefriendMsgParam param = Parse<Entity.SendBefriendMsgParam>(body);
+			Player player = FindPlayer(path);
+			Entity.SendBefriendMsgResult result = new Entity.SendBefriendMsgResult();
+			Player recipient;
+			if (!_state._players.TryGetValue(param.recipientId, out recipient)) {
+				result.error = NoSuchPlayer;
+			}
+			else if (recipient == player) {
+				result.error = Oneself;
+			}
+			else if (!recipient._befriendRequests.Add(player._playerId)) {
+				result.error = AlreadyAsked;
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Other players with a name, as many as asked, those not asked to be friends yet first.
+		/// </summary>
+		public Entity.FriendInfo[] FindStrangers(string path, string body)
+		{
+			Entity.QuantityParam param = Parse<Entity.QuantityParam>(body);
+			return FindStrangers(FindPlayer(path), param.count).ToArray();
+		}
+
+		List<Entity.FriendInfo> FindStrangers(Player player, int count)
+		{
+			List<Player> others = new List<Player>();
+			foreach (Player other in _state._players.Values) {
+				if (other != player && !string.IsNullOrEmpty(other._name)) {
+					others.Add(other);
+				}
+			}
+			others.Sort((a, b) => a._befriendRequests.Contains(player._playerId).CompareTo(b._befriendRequests.Contains(player._playerId)));
+			List<Entity.FriendInfo> strangers = new List<Entity.FriendInfo>();
+			for (int i = 0; i < others.Count && i < count; i++) {
+				strangers.Add(new Entity.FriendInfo { playerId = others[i]._playerId, name = others[i]._name, lv = others[i]._lv });
+			}
+			return strangers;
+		}
+
+		// The mission's clear in its area (area, stage and mission by its id: 1101001 is stage 1101 of area 1); the area, whole
+		Entity.AreaStatus CountClear(Player player, int missionId, int missionLv)
+		{
+			int areaId = missionId / 1000000;
+			int stageId = missionId / 1000;
+			Entity.AreaStatus area;
+			if (!player._areas.TryGetValue(areaId, out area)) {
+				area = new Entity.AreaStatus { id = areaId };
+				player._areas[areaId] = area;
+			}
+			Entity.StageStatus stage = area.stages.Find(s => s.id == stageId);
+			if (stage == null) {
+				stage = new Entity.StageStatus { id = stageId };
+				area.stages.Add(stage);
+			}
+			Entity.MissionStatus mission = stage.missions.Find(m => m.id == missionId);
+			if (mission == null) {
+				mission = new Entity.MissionStatus { id = missionId };
+				stage.missions.Add(mission);
+			}
+			mission.repeat++;
+			mission.clearedLv = Math.Max(mission.clearedLv, missionLv);
+			return area;
+		}
+
+		Player FindPlayer(string path)
+		{
+			string[] parts = path.Split('/');
+			long playerId;
+			Player player;
+			if (parts.Length < 3 || !long.TryParse(parts[2], out playerId) || !_state._players.TryGetValue(playerId, out player)) {
+				throw new KeyNotFoundException("no player at " + path);
+			}
+			return player;
+		}
+
+		static T Parse<T>(string body) where T : class
+		{
+			T param = JsonConvert.DeserializeObject<T>(body);
+			if (param == null) {
+				throw new JsonSerializationException("no " + typeof(T).Name + " in the body");
+			}
+			return param;
+		}
+
+		// The client's data table: beside the program, or in the Resources folder of the tree it was built in.
+		static string FindDataFile(string name)
+		{
+			for (DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent) {
+				string path = Path.Combine(dir.FullName, "Resources", "Data", name);
+				if (File.Exists(path)) {
+					return path;
+				}
+			}
+			return null;
+		}
+	}
+}
