@@ -27,6 +27,6 @@ public class AcquiredPartsCardListItemUiCtrl : UiCtrl
     {
         // The first argument is -1 and only the database id is given, as no owned card is tied to
         // this row.
-        _partsCardThumbUiCtrl.UpdateUi(new PartsCardDataCv(-1, partsCardDbId));
+        _partsCardThumbUiCtrl.UpdateUi(new PartsCardDataCv(-1, partsCardDbId, false));
     }
 }

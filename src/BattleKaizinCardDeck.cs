@@ -410,7 +410,7 @@ public abstract class BattleKaizinCardDeck
         float counterActionRatio = GetActionBuffRatio(ActionType.Counter);
         if (counterActionRatio > 0f)
         {
-            counterActionPlus *= counterActionRatio;
+            counterActionPlus += counterActionRatio;
         }
 
         int tempOpponentDamage = opponentDamage;

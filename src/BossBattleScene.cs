@@ -213,7 +213,7 @@ public class BossBattleScene : BattleScene
 			ClientActionRecorder.Clear();
 
 			// ミッション終了
-			MissionCompleteSvData param = new MissionCompleteSvData( _clientLogic._txNo, null, missionLv, heroes, false, json );
+			MissionCompleteSvData param = new MissionCompleteSvData( _clientLogic._txNo, new MissionAcquiredItemCvData( 0, 0, 0, new List<CardDataCv>(), new List<SecureTypeForUnity.SecureInt>(), new Dictionary<int, int>(), 0, null ), missionLv, Array.ConvertAll( heroes, hero => (int)hero ), false, json );
 			string uri = "/players/{0}/missionRoom/end";
 			
 			if(RbDebug._setting._IsDevMode) {

@@ -84,6 +84,7 @@ public class ClientLogic
 		inGameScene.Init();
 		new MissionScene(this, inGameScene).Init();
 		new AcdBattleScene(this, inGameScene).Init();
+		new BossBattleScene(this, inGameScene).Init();
 	}
 
 	/// <summary>

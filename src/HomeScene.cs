@@ -10,10 +10,8 @@ using JsonFx.Json;
 /// </summary>
 public class HomeScene : Scene
 {
-	// The player whose status has come (a login makes a new one), and the requests that wait for
-	// the load in flight (null while none is in flight)
+	// The player whose status has come (a login makes a new one)
 	private Player _statusPlayer = null;
-	private List<CallbackType> _waitStatusCbList = null;
 
 	public HomeScene(ClientLogic clientLogic) : base(clientLogic, SceneId.HomeScene)
 	{
@@ -36,7 +34,7 @@ public class HomeScene : Scene
 			ClCvEventMgr.SendResTopMenuDataCvEvent(new ClCvEventMgr.ResTopMenuDataCvEventArgs(topMenuUiDataCv));
 		};
 
-		if (_statusPlayer == _clientLogic._player && _waitStatusCbList == null)
+		if (_statusPlayer == _clientLogic._player)
 		{
 			replyCb();
 		}
@@ -85,20 +83,11 @@ public class HomeScene : Scene
 	}
 
 	/// <summary>
-	/// Asks the server for the player's status, and runs cb once it has come; a request made
-	/// while one is in flight waits for that one. The view hears of the new status: the unread
-	/// counts (agit status), the top menu's figures and the leader.
+	/// Asks the server for the player's status, and runs cb once it has come. The view hears of
+	/// the new status: the unread counts (agit status), the top menu's figures and the leader.
 	/// </summary>
 	private void LoadPlayerStatus(CallbackType cb)
 	{
-		if (_waitStatusCbList != null)
-		{
-			_waitStatusCbList.Add(cb);
-			return;
-		}
-		_waitStatusCbList = new List<CallbackType>();
-		_waitStatusCbList.Add(cb);
-
 		Player player = _clientLogic._player;
 		string uri = ClientResource.GetUri("/players/{0}/getPlayerStatus", _clientLogic._accountClData._playerId);
 		ClientResource.Post(uri, delegate(Response res)
@@ -111,12 +100,7 @@ public class HomeScene : Scene
 			UpdateAgitStatus(playerStatus.agitStatus);
 			_statusPlayer = player;
 
-			List<CallbackType> waitStatusCbList = _waitStatusCbList;
-			_waitStatusCbList = null;
-			foreach (CallbackType waitStatusCb in waitStatusCbList)
-			{
-				waitStatusCb();
-			}
+			cb();
 
 			ClCvEventMgr.SendUpdateAgitStatusEvent(new ClCvEventMgr.ResAgitStatusEventArgs(playerStatus.agitStatus));
 			_clientLogic.SendUpdateTopMenuDataCvEvent();

@@ -8,4 +8,10 @@ public class KaizinCardThumbUiCtrl : UiCtrl
 	{
 		Activate();
 	}
+
+	// The card or item that a list row shows (its number and count do not change the thumbnail)
+	public void UpdateUi(KaizinCardDataCv kaizinCardDataCv)
+	{
+		ActivateAndUpdateUi(kaizinCardDataCv._id);
+	}
 }

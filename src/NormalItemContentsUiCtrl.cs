@@ -26,6 +26,6 @@ public class NormalItemContentsUiCtrl : UiCtrl
 
     public void UpdateUi(int normalItemDbId)
     {
-        _normalItemThumbUiCtrl.UpdateUi(new NormalItemCvData(normalItemDbId));
+        _normalItemThumbUiCtrl.UpdateUi(new NormalItemCvData(normalItemDbId, -1));
     }
 }

@@ -5,6 +5,7 @@ public class NormalItemDbData
 {
 	public int id;
 	public string nameCapId;
+	public string descCapId;
 	public string iconPath;        // the icon (texture path)
 	public int sellPrice;
 }

@@ -8,4 +8,10 @@ public class NormalItemThumbUiCtrl : UiCtrl
 	{
 		Activate();
 	}
+
+	// The card or item that a list row shows (its number and count do not change the thumbnail)
+	public void UpdateUi(NormalItemCvData normalItemCvData)
+	{
+		ActivateAndUpdateUi(normalItemCvData._id);
+	}
 }

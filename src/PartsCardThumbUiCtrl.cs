@@ -8,4 +8,10 @@ public class PartsCardThumbUiCtrl : UiCtrl
 	{
 		Activate();
 	}
+
+	// The card or item that a list row shows (its number and count do not change the thumbnail)
+	public void UpdateUi(PartsCardDataCv partsCardDataCv)
+	{
+		ActivateAndUpdateUi(partsCardDataCv._id);
+	}
 }

@@ -106,6 +106,16 @@ public class BattleRulesTest
 		// the evade: floor((30 + 10) x 0.5) = 20; the counter: floor(30 + 10 x 0.5) + floor(20 x 0.5) = 45
 		Assert.Equal(new[] { 20, 0, 45 }, turn.Cast<AttackActionCvData>().Select(t => t._damage));
 		Assert.Equal(120 - 65, (int)scene._opponentKaizinCardDeck._curGuts);
+
+		// a card's Counter buff (16000003: 0.5) raises the counter's share: floor(floor(20 x 0.5) x 1.5) = 15
+		scene = Battle(new[] { 16000003 }, new[] { 90000001 }, defense: 75);
+		turn = scene.ProcessBattleTurn(TwoProvoke);
+		Assert.Equal(floor(30 + 10 * 0.5) + 15, ((AttackActionCvData)turn[2])._damage);
+	}
+
+	static int floor(double value)
+	{
+		return (int)Math.Floor(value);
 	}
 
 	// Sleep heals the acting deck by its share of max guts; search steals the pattern's coin

@@ -211,4 +211,22 @@ public class InventoryTest
 			Assert.Empty(game._errors);
 		}
 	}
+
+	[Fact]
+	public void AWonPartsCardShowsInItsRewardPopup()
+	{
+		using (GameSession game = Enter("11000001"))
+		{
+			PopUpUiData popUpUiData = new PartsCardRewardUiData(UiId.PopUpUi_PartsCardReward, new CardDataCv(CardType.PartsCard, 20000002, true));
+			CvEventMgr.SendActivateQueuedPopUpUiEvent(new CvEventMgr.ActivateQueuedPopUpUiEventArgs(popUpUiData));
+			game.Run("wait 1");
+			string screen = game.Show();
+			Assert.Contains("[PartsCardRewardPopUpUi]", screen);
+			Assert.Contains("\"Drill Arm\"", screen);
+			Assert.Contains("\"ATK 45 DEF 5 BC 0\"", screen);
+			game.Run("tap PartsCardRewardPopUpUi", "wait 1");
+			Assert.DoesNotContain("[PartsCardRewardPopUpUi]", game.Show());
+			Assert.Empty(game._errors);
+		}
+	}
 }

@@ -7,9 +7,9 @@ using Xunit;
 [Collection("Engine")]
 public class ShopTest
 {
-	// A live account on the world server with a country and that EC, logged in and moved to the shop: the move that
-	// the bottom menu's shop tab makes (the home screen, where the menu shows, is not there yet)
-	internal static GameSession Enter(int ec, UiId childUiId = UiId.Shop_EmpireBankUi)
+	// A live account on the world server with a country and that EC, logged in, on the shop's bank tab: the home
+	// screen's shop tab opens the item screen, which is not there yet (its screen class is not in the first commit)
+	internal static GameSession Enter(int ec)
 	{
 		GameSession game = new GameSession(o => o._accounts.Add("0:kim01:pass1234:Kim"));
 		GetPlayer(game)._countryCode = "KR";
@@ -17,13 +17,10 @@ public class ShopTest
 		// The store's details are fetched once a launch; each session is a launch
 		ClientViewConst._setting._empireBankDetail = string.Empty;
 		game.Run("wait 3", "tap TitleSceneUi", "wait 2", "tap LiveLogInBt", "wait 1", "tap CancelBt", "wait 1",
-			"type AccountIdIn kim01", "type PasswordIn pass1234", "tap LoginBt", "wait 3");
-		WorldServerTest.AssertNoErrorButHome(game);
+			"type AccountIdIn kim01", "type PasswordIn pass1234", "tap LoginBt", "wait 3", "tap ShopTabBt", "wait 2");
+		Assert.All(game._errors, e => Assert.Contains("Shop_ItemUi", e));
 		game._errors.Clear();
-		// The move to the home screen, which is not there yet, failed half-way and left the root's move flag set
-		ClCvCommonInterface._rootUiCtrl._isLoadingSceneUi = false;
-		CvEventMgr.SendMoveUiEvent(null, new CvEventMgr.MoveUiEventArgs(UiId.ShopSceneUi, new ShopSceneUiData(childUiId)));
-		game.Run("wait 2");
+		game.Run("tap BankTabBt", "wait 2");
 		return game;
 	}
 
@@ -45,12 +42,8 @@ public class ShopTest
 	[Fact]
 	public void TheBankListsTheEcPacksAndABuyIsRefusedUnpaid()
 	{
-		// The shop tab opens on the item screen, which is not there yet (its screen class is not in the first commit)
-		using (GameSession game = Enter(30, UiId.Shop_ItemUi))
+		using (GameSession game = Enter(30))
 		{
-			Assert.All(game._errors, e => Assert.Contains("Shop_ItemUi", e));
-			game._errors.Clear();
-			game.Run("tap BankTabBt", "wait 2");
 			string screen = game.Show();
 			Assert.Contains("[Shop_EmpireBankUi]", screen);
 			Assert.Contains("\"30\"", Section(screen, "ShopSceneUi"));
@@ -123,12 +116,14 @@ public class ShopTest
 	[Fact]
 	public void TheSpecialPackPopupListsItsRewardsAndDatesAndItsBuyIsRefusedUnpaid()
 	{
-		using (GameSession game = Enter(0))
+		using (GameSession game = new GameSession(o => o._accounts.Add("0:kim01:pass1234:Kim")))
 		{
-			game.Run("tap TimeSaleCancelBt", "wait 1", "tap ConfirmBt", "wait 1");
+			GetPlayer(game)._countryCode = "KR";
+			ClientViewConst._setting._empireBankDetail = string.Empty;
+			// The home screen's special pack icon opens it, once the daily stamp card before it is closed
+			game.Run("wait 3", "tap TitleSceneUi", "wait 2", "tap LiveLogInBt", "wait 1", "tap CancelBt", "wait 1",
+				"type AccountIdIn kim01", "type PasswordIn pass1234", "tap LoginBt", "wait 3", "tap BackBt", "wait 1", "tap SpecialPackHomeIconBtUi0", "wait 1");
 			var pack = ClCvCommonInterface.Instance._clCtrl._clientLogic._eCPackageProduct.Single();
-			CvEventMgr.SendActivatePopUpEvent(new CvEventMgr.ActivatePopUpEventArgs(new SpecialPackInfoPopUpUiData(pack)));
-			game.Run("wait 1");
 			string screen = game.Show();
 			string popup = screen.Substring(screen.IndexOf("[SpecialPackInfoPopUpUi]"));
 			// The pack's own EC first, then its rewards

@@ -1,0 +1,7 @@
+/// <summary>
+/// The kinds of digits that NumberUiCtrl draws numbers in.
+/// </summary>
+public enum NumType
+{
+	Coin,
+}

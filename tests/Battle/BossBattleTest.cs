@@ -1,0 +1,77 @@
+using System.Collections.Generic;
+using System.Linq;
+using Xunit;
+
+// The boss battle that a boss mission starts, as the mission list and the battle screen ask for it (the screens are
+// not written yet: the test sends their requests, through the program as it runs, against the game server stand-in)
+[Collection("Engine")]
+public class BossBattleTest
+{
+	// Mission 1103001 is stage 3's boss: hero 90000002 (400 guts, AI 2)
+	static ClCvEventMgr.ResBattleResultEventArgs Fight(GameSession game, GameServer.Player player, string deck)
+	{
+		AcdBattleTest.EquipDeck(game, player, deck);
+		ClCvEventMgr.ResEnterBossBattleEventArgs enter = null;
+		ClCvEventMgr.SendReqEnterBossBattleEvent(new ClCvEventMgr.ReqEnterBossBattleEventArgs(1103001), e => enter = (ClCvEventMgr.ResEnterBossBattleEventArgs)e);
+		game.Run("wait 2");
+		Assert.Equal(1103001, player._missionId);
+		Assert.True(player._inMiscBattle);
+		Assert.Equal(400, enter._bossBattleUiDataNew._opponentBattleKaizinCardDeckData._maxGuts);
+
+		// the lever, turn by turn, until a side has no guts left
+		List<TacticsMachResultCvData> turns = new List<TacticsMachResultCvData>();
+		for (int i = 0; i < 20; i++) {
+			ClCvEventMgr.SendReqTmResultDataCvEvent(e => turns.Add(((ClCvEventMgr.ResTmResultDataCvEventArgs)e)._tacticsMachResultCvData));
+			if (turns.Last()._actionCvDataList.Count == 0)
+				break;
+		}
+		ClCvEventMgr.ResBattleResultEventArgs result = null;
+		ClCvEventMgr.SendReqBattleResultEvent(new ClCvEventMgr.ReqBattleResultEventArgs(false, e => result = (ClCvEventMgr.ResBattleResultEventArgs)e));
+		game.Run("wait 1");
+		Assert.Equal(BattleType.BossBattle, result._battleResultData._battleType);
+		Assert.False(player._inMiscBattle);
+		return result;
+	}
+
+	[Fact]
+	public void AStrongDeckBeatsTheBoss()
+	{
+		using (GameSession game = new GameSession())
+		{
+			GameServer.Player player = MissionTest.LoggedIn(game);
+			Assert.Equal(BattleResultType.Win, Fight(game, player, "15000001e,14000001e,13000001e")._battleResult);
+			Assert.Empty(game._errors);
+		}
+	}
+
+	// A stage 1 mission of area 1 played to its clear, so that the client knows the area as the boss's exit reads it
+	static void ClearFirstMission(GameSession game)
+	{
+		MissionTest.Enter(game, 1101001, 0);
+		for (int i = 0; i < 5; i++)
+			MissionTest.Spin(game, 1101001, 1, 1, 1);
+		ClCvEventMgr.ResCaledMissionAcquiredItemEventArgs result = null;
+		ClCvEventMgr.SendReqCaledMissionAcquiredItemEvent(e => result = (ClCvEventMgr.ResCaledMissionAcquiredItemEventArgs)e);
+		ClCvEventMgr.SendReqExitMissionEvent(new ClCvEventMgr.ReqExitMissionEventArgs(true, result._missionAcquiredItemCvData), e => { });
+		game.Run("wait 1");
+	}
+
+	// A lost boss battle cancels the mission on the server
+	[Fact]
+	public void AWeakDeckLosesAndTheMissionIsCancelled()
+	{
+		using (GameSession game = new GameSession())
+		{
+			GameServer.Player player = MissionTest.LoggedIn(game);
+			ClearFirstMission(game);
+			Assert.Equal(BattleResultType.Lose, Fight(game, player, "11000002e")._battleResult);
+
+			ClCvEventMgr.ResExitBossBattleEventArgs exit = null;
+			ClCvEventMgr.SendReqExitBossBattleEvent(new ClCvEventMgr.ReqExitBossBattleEventArgs(BattleType.BossBattle, BattleResultType.Lose), e => exit = (ClCvEventMgr.ResExitBossBattleEventArgs)e);
+			game.Run("wait 1");
+			Assert.Equal(BattleResultType.Lose, exit._battleResultType);
+			Assert.Equal(-1, player._missionId);
+			Assert.Empty(game._errors);
+		}
+	}
+}
