@@ -69,4 +69,34 @@ public class AcdBattleTest
 			Assert.Empty(game._errors);
 		}
 	}
+
+	// A lost battle drops the rewards and costs the danger pattern's coin penalty (or what the mission would have paid)
+	[Fact]
+	public void ALostBattleCostsTheCoinPenalty()
+	{
+		using (GameSession game = new GameSession())
+		{
+			GameServer.Player player = MissionTest.LoggedIn(game);
+			EquipDeck(game, player, "11000002e");
+			MissionTest.Enter(game, 1101001, 0);
+			EnterFromDanger(game, 1101001);
+			MissionRewardData missionReward = ((InGameScene)ClCvCommonInterface.Instance._clCtrl._clientLogic.GetScene(SceneId.InGameScene))._missionRewardData;
+			long penalty = (missionReward._cmPaneltyCoin > 0) ? missionReward._cmPaneltyCoin : (missionReward._cmPaneltyCoin != -1 ? missionReward._cmResultCoin : 0);
+
+			for (int i = 0; i < 20; i++) {
+				TacticsMachResultCvData turn = null;
+				ClCvEventMgr.SendReqTmResultDataCvEvent(e => turn = ((ClCvEventMgr.ResTmResultDataCvEventArgs)e)._tacticsMachResultCvData);
+				if (turn._actionCvDataList.Count == 0)
+					break;
+			}
+			ClCvEventMgr.ResBattleResultEventArgs result = null;
+			ClCvEventMgr.SendReqBattleResultEvent(new ClCvEventMgr.ReqBattleResultEventArgs(false, e => result = (ClCvEventMgr.ResBattleResultEventArgs)e));
+			game.Run("wait 1");
+			Assert.Equal(BattleResultType.Lose, result._battleResult);
+			Assert.Empty(result._battleResultData._battleRewardData._kaizinCardIdList);
+			Assert.True(penalty > 0);
+			Assert.Equal(-penalty, (long)result._battleResultData._battleRewardData._coin);
+			Assert.Empty(game._errors);
+		}
+	}
 }
