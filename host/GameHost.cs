@@ -69,10 +69,18 @@ public class GameHost
 		case "show":
 			_out.Write(Show());
 			break;
+		// The phone's callbacks (device PushCall JSON, device onGamepause, device onReStart UnLock) and a web page's message
+		case "device":
+			AndroidActivity.SendToGame(words.Length > 1 ? words[1] : "", words.Length > 2 ? words[2] : "");
+			break;
+		case "page":
+			if (!WebViewObject.PostPageMessage(words.Length > 1 ? words[1] : ""))
+				_out.WriteLine("no page shows");
+			break;
 		case "quit":
 			return false;
 		default:
-			_out.WriteLine("commands: tap NAME | type NAME TEXT | key escape | wait SECONDS | show | quit");
+			_out.WriteLine("commands: tap NAME | type NAME TEXT | key escape | wait SECONDS | show | device METHOD [ARG] | page MESSAGE | quit");
 			break;
 		}
 		PlayerLoop.Tick(FrameSec);
@@ -99,6 +107,7 @@ public class GameHost
 		{
 			// A tap is a touch of the screen too, for the frame after it
 			Input.PressMouseButton(0);
+			go = UICamera.GetTouched(go);
 			go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 		}
 	}

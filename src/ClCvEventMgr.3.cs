@@ -995,15 +995,23 @@ public partial class ClCvEventMgr
 		public SmModeType _smModeType;
 		public List<int> _slotIdList;
 		public Dictionary<SlotMatchLineType, List<int>> _slotIdListDict;
+		// A tutorial's forced results (RbCmdMissionBattleInfo)
+		public int _forcedConquestValue;
+		public bool _forcedDnaGet;
+		public bool _forcedCardReward;
+		public string _cardRewardArgs;
 
 		/// <summary>
-		/// Only the first four parameters are stored by this constructor; the shown body reads none
-		/// of the others.
+		/// The forced parameters (a tutorial's RbCmdMissionBattleInfo) are stored as given.
 		/// </summary>
 		public ReqCmResultDataCvEventArgs(int missionId, SmModeType smModeType, List<int> slotIdList = null, Dictionary<SlotMatchLineType, List<int>> slotIdListDict = null, int forcedConquestValue = 0, bool forcedDnaGet = false, bool forcedCardReward = false, string cardRewardArgs = "")
 		{
 			this._missionId = missionId;
 			this._smModeType = smModeType;
+			this._forcedConquestValue = forcedConquestValue;
+			this._forcedDnaGet = forcedDnaGet;
+			this._forcedCardReward = forcedCardReward;
+			this._cardRewardArgs = cardRewardArgs;
 
 			// A null slotIdList leaves _slotIdList null rather than empty, so readers must
 			// null-check it. A non-null list is copied, so later edits by the caller do not reach

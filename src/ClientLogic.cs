@@ -80,6 +80,8 @@ public class ClientLogic
 		new InventoryScene(this).Init();
 		new ShopScene(this).Init();
 		new GachaScene(this).Init();
+		new PresentScene(this).Init();
+		new CommunityScene(this).Init();
 		InGameScene inGameScene = new InGameScene(this);
 		inGameScene.Init();
 		new MissionScene(this, inGameScene).Init();

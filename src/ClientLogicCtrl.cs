@@ -37,6 +37,19 @@ public class ClientLogicCtrl
 		return _clientLogic._accountClData._playerId;
 	}
 
+	public int GetInvitedFriendCount()
+	{
+		return _clientLogic._player._invitedFriendCount;
+	}
+
+	/// <summary>
+	/// The LiveEventDb row (its banner and art) of the live event of that type.
+	/// </summary>
+	public int GetLiveEventAssetId(byte liveEventType)
+	{
+		return LiveEventDbMgr.Instance.GetLiveEventDbIdByType(liveEventType);
+	}
+
 	public int GetEc()
 	{
 		return _clientLogic._player._ec;
@@ -108,6 +121,24 @@ public class ClientLogicCtrl
 	{
 		Entity.GachaHomeInfo info = _clientLogic._player._gachaHomeInfo;
 		return info != null ? info.maxKaizinCardCount : 0;
+	}
+
+	/// <summary>
+	/// Whether one more kaizin card has room, as far as the client knows the cards (the gacha info);
+	/// while it knows no room (no gacha info yet) the server decides (the gift's accept).
+	/// </summary>
+	public bool CanAddKaizinCardToInventory()
+	{
+		int maxKaizinCardCount = GetMaxKaizinCardCount();
+		return maxKaizinCardCount <= 0 || GetKaizinCardCount() < maxKaizinCardCount;
+	}
+
+	/// <summary>
+	/// The client knows no room for parts cards, so the server decides.
+	/// </summary>
+	public bool CanAddPartsCardToInventory()
+	{
+		return true;
 	}
 
 	public int GetEventGachaEventNo()

@@ -36,5 +36,7 @@ public static class ClientViewConst
 		_urlData._snsUrl = result.snsUrl;
 		_urlData._fbInviteBanner = result.fbInviteBanner;
 		_urlData._lostAccountUrl = result.lostAccountUrl;
+		_urlData._userReviewUrl = result.userReviewUrl;
+		_urlData._lineButtonUrl = result.lineButtonUrl;
 	}
 }

@@ -23,4 +23,7 @@ public class ClientViewConstData
 	// The news banners that the host shows on the home screen (once a run), by market
 	public int RalratiaBannerFullNormalTstore;
 	public int RalratiaBannerNormalGoogle;
+
+	public int MaxCommentLetterCount;          // the longest comment a player may write
+	public string GvSupportData;               // the support page's query: {0} device id, {1} the market's CPI app key
 }

@@ -269,6 +269,27 @@ public static class ClientViewFunc
 		return PartsCardDbMgr.Instance.GetPartsCardDataDb(card._id) ?? new PartsCardDataDb();
 	}
 
+	// The invite code's letters (no 0/O, 1/I look-alikes), and the odd number by which the player id is
+	// mixed (an odd number: each id below 2^40 has its own code, which its inverse reads back)
+	private const string INVITE_CODE_LETTERS = "ABCDEFGHJKLMNPQRSTUVWXYZ23456789";
+	private const long INVITE_CODE_MUL = 0x9e3779b97f;
+	private const long INVITE_CODE_MASK = (1L << 40) - 1;
+
+	/// <summary>
+	/// The invite code of a player: 8 letters, 5 bits each, of the player id mixed (ids below 2^40).
+	/// </summary>
+	public static string encodePlayerId(long playerId)
+	{
+		long value = unchecked(playerId * INVITE_CODE_MUL) & INVITE_CODE_MASK;
+		char[] code = new char[8];
+		for (int i = code.Length - 1; i >= 0; i--)
+		{
+			code[i] = INVITE_CODE_LETTERS[(int)(value & 31)];
+			value >>= 5;
+		}
+		return new string(code);
+	}
+
 	/// <summary>
 	/// A group ranking board's order: the higher score first, then the lower ranking.
 	/// </summary>

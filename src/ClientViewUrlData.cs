@@ -13,4 +13,6 @@ public class ClientViewUrlData
 	public string _userReviewUrl;
 	public string _lineButtonUrl;
 	public string _buyMyCardUrl;        // the MyCard payment page (MyCard market only)
+	public string _gvSupportUrl;        // the publisher's support and terms pages (Korean only; the version check hands none out here)
+	public string _gvTermsUrl;
 }

@@ -1,4 +1,3 @@
-using RalratiaBilling;
 using UnityEngine;
 
 /// <summary>
@@ -48,7 +47,7 @@ public class ContactPopUpUiCtrl : PopUpUiCtrl
         // For any other market type the id stays empty and an empty string is copied.
         string id = string.Empty;
 
-        if (ClientConstDataMgr.Instance._marketType == MarketType.None)
+        if (ClientConstDataMgr.Instance._marketType == MarketType.None || ClientConstDataMgr.Instance._marketType == MarketType.GooglePlay)
         {
             id = UnityToAndroid.getUUID();
         }
@@ -79,7 +78,7 @@ public class ContactPopUpUiCtrl : PopUpUiCtrl
         // For any other market type subUrl stays empty and only the base support URL is opened.
         string subUrl = string.Empty;
 
-        if (ClientConstDataMgr.Instance._marketType == MarketType.None)
+        if (ClientConstDataMgr.Instance._marketType == MarketType.None || ClientConstDataMgr.Instance._marketType == MarketType.GooglePlay)
         {
             // The format fills the device id into {0} and the market's app key into {1}.
             subUrl = string.Format(ClientViewConst._data.GvSupportData, UnityToAndroid.getUUID(), ClientViewConst._data.CpiAppkeyGoogle);

@@ -6,6 +6,7 @@ public class CostumeDbData
 	public int id;
 	public int leaderId;
 	public string nameCapId;
+	public string descCapId;
 	public string iconPath;        // the icon (texture path)
 	public int offensePower;
 	public int defensePower;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameDB;
 
 /// <summary>
 /// Costume summary with name, attack, defense and description, plus up to _btCtrlList.Length action

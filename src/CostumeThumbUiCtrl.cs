@@ -4,8 +4,12 @@
 /// </summary>
 public class CostumeThumbUiCtrl : UiCtrl
 {
-	public void ActivateAndUpdateUi(int costumeDbId, int leaderId)
+	public void ActivateAndUpdateUi(int costumeDbId, long leaderId)
 	{
 		Activate();
+	}
+
+	public void UpdateUi(CostumeDataCv costumeDataCv)
+	{
 	}
 }

@@ -106,6 +106,14 @@ public static class CvEventMgr
 		CallEventHandler(HandleUpdateUnreadCountEvent, eventArgs);
 	}
 
+	// The community screen's message list has come again (ClCvEventMgr.ResMsgDataEventArgs)
+	public static EventHandlerWithArgs HandleUpdateCommunitySceneUiEvent = null;
+
+	public static void SendUpdateCommunitySceneUiEvent(EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleUpdateCommunitySceneUiEvent, eventArgs);
+	}
+
 	public static void SendPushEvent(object sender, PushEventArgs eventArgs)
 	{
 		if(HandlePushEvent != null)
@@ -162,6 +170,31 @@ public static class CvEventMgr
 		public bool _isSuccess;
 
 		public ResAndroidShopInitEventArgs(bool isSuccess)
+		{
+			_isSuccess = isSuccess;
+		}
+	}
+
+	// The iOS store's init (RalratiaiOSListener.ShopInit); its answer goes to the one who asked
+	public static EventHandlerWithArgs HandleReqIosShopInitEvent = null;
+	static EventHandlerWithArgs HandleResIosShopInitEvent = null;
+
+	public static void SendReqIosShopInitEvent(EventArgs eventArgs, EventHandlerWithArgs handleResIosShopInitEvent)
+	{
+		HandleResIosShopInitEvent = handleResIosShopInitEvent;
+		CallEventHandler(HandleReqIosShopInitEvent, eventArgs);
+	}
+
+	public static void SendResIosShopInitEvent(EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleResIosShopInitEvent, eventArgs);
+	}
+
+	public class ResIosShopInitEventArgs : EventArgs
+	{
+		public bool _isSuccess;
+
+		public ResIosShopInitEventArgs(bool isSuccess)
 		{
 			_isSuccess = isSuccess;
 		}
@@ -354,6 +387,14 @@ public static class CvEventMgr
 
 	public class PushEventArgs : EventArgs
 	{
+		// The kinds of push (Entity.PushMessage.type) that the iOS listener tells apart
+		public enum EnumType
+		{
+			NONE = 0,
+			ACT = 1,
+			SPECIAL_PACK = 2,
+		}
+
 		public string _pushMsg;
 
 		public PushEventArgs(string pushMsg)

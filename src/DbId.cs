@@ -34,4 +34,7 @@ public enum DbId
 	LeaderDb,
 	DnaSetDb,
 	DnaCodeDb,
+	WebPageUrlDb,
+	CurseFilterDb,
+	LiveEventDb,
 }

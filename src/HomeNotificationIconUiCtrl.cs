@@ -36,6 +36,11 @@ public class HomeNotificationIconUiCtrl : UiCtrl
             CvEventMgr.SendMoveUiEvent(this, new CvEventMgr.MoveUiEventArgs(UiId.DailyQuestSceneUi, null, null));
             return;
         }
+        if (_type == HomeNotificationType.Gift)
+        {
+            CvEventMgr.SendMoveUiEvent(this, new CvEventMgr.MoveUiEventArgs(UiId.PresentSceneUi, null, null));
+            return;
+        }
 		PopUpUiData popUpUiData = new MsgPopUpUiData(UiId.PopUpUi_Msg, "Under Construction");
         CvEventMgr.SendActivatePopUpEvent(new CvEventMgr.ActivatePopUpEventArgs(popUpUiData));
     }

@@ -11,5 +11,6 @@ public class InviteScene_ClipBoardCopy_BtCtrl : InviteScene_BtCtrl {
 	}
 	
 	void OnClick() {
+		this._plugin.ClipBoardCopy(this._inviteSceneUi._inviteCodeLb.text);
 	}
 }

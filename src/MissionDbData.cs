@@ -20,7 +20,8 @@ public class MissionDbData
 	public List<int> clearMoneyList = new List<int>();      // by mission level, as the following lists
 	public List<int> coinPerSpinList = new List<int>();
 	public List<int> exchangeRateList = new List<int>();    // money for a coin left at the end
-	public List<long> cardEventIdList = new List<long>();   // MissionEventDb draws of the card patterns
+	public List<long> cardEventIdList = new List<long>();   // MissionEventDb draws of the kaizin card patterns
+	public List<long> partsEventIdList = new List<long>();  // MissionEventDb draws of the parts card patterns
 	public List<long> enemyEventIdList = new List<long>();  // MissionEventDb draws of the ACD battles' enemies
 	public long dnaEventId;                                 // MissionEventDb draw of the conquest events' DNA codes
 
@@ -34,9 +35,13 @@ public class MissionDbData
 		return exchangeRateList[missionLv];
 	}
 
-	// The same draw for every pattern of the level; the pattern gives the card's kind.
+	// The draw of the level for the pattern's kind of card.
 	public long GetCardEventId(int missionLv, int slotPatternId)
 	{
+		CmSlotPatternDataDb pattern = CmSlotPatternDbMgr.Instance.GetCmSlotPatternDataDb(cmSlotPatternGrpId, slotPatternId);
+		if(pattern != null && pattern.eventType == MissionEventType.PartsCardReward) {
+			return partsEventIdList[missionLv];
+		}
 		return cardEventIdList[missionLv];
 	}
 

@@ -131,6 +131,9 @@ public partial class MissionScene : Scene {
             if (this._isMaximumMode) {
                 this._inGameScene._missionRewardData._conquestValue = 0;
             }
+            else if (args._forcedConquestValue > 0) {
+                this._inGameScene._missionRewardData._conquestValue = args._forcedConquestValue;
+            }
             else {
                 this._inGameScene._missionRewardData._conquestValue = cmSlotPatternDataDb.rewardConquestPoint;
             }

@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -73,10 +74,15 @@ public class MissionUiCtrl : UiCtrl
 
 		Dictionary<SlotMatchLineType, List<int>> stops = new Dictionary<SlotMatchLineType, List<int>>();
 		stops[SlotMatchLineType.Top] = new List<int>(TopStops);
-		stops[SlotMatchLineType.Center] = GetStops(_nextSlotPatternId);
+		// A tutorial's spin stops on its scripted pattern, with its forced results (issue 17)
+		RbCmdMissionBattleInfo forced = GetSceneEventUiCtrl().GetForcedMissionBattleInfo();
+		int forcedSlotPatternId = GetSceneEventUiCtrl().GetForcedSlotPatternId(MissionDbMgr.Instance.GetMissionDbData(_missionId).cmSlotPatternGrpId);
+		stops[SlotMatchLineType.Center] = GetStops(forcedSlotPatternId >= 0 ? forcedSlotPatternId : _nextSlotPatternId);
 		stops[SlotMatchLineType.Bottom] = new List<int>(BottomStops);
 		_reelLb.text = string.Join(" ", stops[SlotMatchLineType.Center]);
-		ClCvEventMgr.SendReqCmResultDataCvEvent(new ClCvEventMgr.ReqCmResultDataCvEventArgs(_missionId, SmModeType.NewNormal, null, stops), HandleResCmResultDataCvEvent);
+		ClCvEventMgr.SendReqCmResultDataCvEvent((forced != null)
+			? new ClCvEventMgr.ReqCmResultDataCvEventArgs(_missionId, SmModeType.NewNormal, null, stops, forced.conquestValue, forced.forcedDnaGet, forced.forcedCardReward, forced.cardRewardArgs)
+			: new ClCvEventMgr.ReqCmResultDataCvEventArgs(_missionId, SmModeType.NewNormal, null, stops), HandleResCmResultDataCvEvent);
 	}
 
 	// The centre line that makes the pattern: matchCount of its slot, the rest of other slots, none twice
@@ -127,7 +133,15 @@ public class MissionUiCtrl : UiCtrl
 		}
 		_resultLb.text = text;
 
-		if (args._isLvCleared && !_isCleared)
+		StartCoroutine(ProcessResult(args._isLvCleared));
+	}
+
+	// The spin's coins are added once its result is sent: the screen shows them a frame later
+	IEnumerator ProcessResult(bool isLvCleared)
+	{
+		yield return null;
+
+		if (isLvCleared && !_isCleared)
 		{
 			_isCleared = true;
 			ClCvEventMgr.SendReqCaledMissionAcquiredItemEvent(HandleResCaledMissionAcquiredItemEvent);

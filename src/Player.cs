@@ -84,6 +84,8 @@ public class Player
 
 	// The player's EC (bought currency) and money, as the server last reported them
 	public int _ec { get; private set; }
+	// The players who started with this player's invite code (the invite screen)
+	public int _invitedFriendCount { get; private set; }
 	public int _money { get; private set; }
 
 	/// <summary>
@@ -153,6 +155,7 @@ public class Player
 		_ec = playerStatus.ec;
 		_empirePoint = playerStatus.ec;
 		_attendCalendar = playerStatus.attendCalendar;
+		_invitedFriendCount = playerStatus.invitedFriendCount;
 	}
 
 	/// <summary>

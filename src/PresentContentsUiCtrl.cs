@@ -294,7 +294,7 @@ public class PresentContentsUiCtrl : UiCtrl
 		delegate(EventArgs eventArgs)
 		{
 			ClCvEventMgr.ResAcceptGiftEventArgs currentEventArgs = eventArgs as ClCvEventMgr.ResAcceptGiftEventArgs;
-			if(currentEventArgs._errors == null)
+			if(currentEventArgs._errors != null && currentEventArgs._errors.Count == 0)
 			{
 				string name = string.Empty;
 				// The icon and name are worked out again to fill the received-item message.
@@ -306,6 +306,11 @@ public class PresentContentsUiCtrl : UiCtrl
 					new MsgPopUpUiData(UiId.PopUpUi_Msg, str, null, MsgPopUpUiType.CloseByTouch, null);
 
 				CvEventMgr.SendActivateQueuedPopUpUiEvent(new CvEventMgr.ActivateQueuedPopUpUiEventArgs(popUpUiData));
+			}
+			else
+			{
+				int error = (currentEventArgs._errors != null && currentEventArgs._errors.Count > 0) ? currentEventArgs._errors[0] : 0;
+				CvEventMgr.SendActivateQueuedPopUpUiEvent(new CvEventMgr.ActivateQueuedPopUpUiEventArgs(new MsgPopUpUiData(UiId.PopUpUi_Msg, CapDbMgr.GetCap("gift_error_" + error), null, MsgPopUpUiType.CloseByTouch, null)));
 			}
 			
 			// The caller's callback runs whether or not the server reported errors.

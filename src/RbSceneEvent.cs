@@ -181,6 +181,8 @@ public class RbSceneEvent : MonoBehaviour, System.ICloneable
 		cloned.notClearType							= this.notClearType;
 		cloned.skipable								= this.skipable;
 		cloned.followingSceneEvent					= this.followingSceneEvent;
+		cloned.rbSceneEventText						= this.rbSceneEventText;
+		cloned.sceneEventKey						= this.sceneEventKey;
 
 		cloned.commandList = new List<RbCommand>();
 

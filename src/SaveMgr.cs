@@ -11,6 +11,7 @@ public static class SaveMgr
 	private const string ACCOUNT_TYPE_KEY = "AccountType";
 	private const string ACCOUNT_ID_KEY = "AccountId";
 	private const string PASSWORD_KEY = "Password";
+	private const string DEVICE_TOKEN_KEY = "DeviceToken";
 	private const string AUTO_MODE_KEY = "AutoMode";
 	private const string LAST_VIEWED_TIME_DAILY_REWARD_UI_KEY = "LastViewedTimeDailyRewardUi";
 	private const string MISSION_SAVE_KEY = "MissionSave";
@@ -64,6 +65,11 @@ public static class SaveMgr
 	// The live account's password as it is sent, hashed (MD5, hex).
 	public static void SavePassword(string passwordHash) {
 		PlayerPrefs.SetString(PASSWORD_KEY, passwordHash);
+	}
+
+	// The iOS device's push token (RalratiaiOSListener).
+	public static void SaveDeviceToken(string deviceToken) {
+		PlayerPrefs.SetString(DEVICE_TOKEN_KEY, deviceToken);
 	}
 
 	public static bool IsExistAccountId() {

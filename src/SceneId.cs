@@ -18,5 +18,7 @@ public enum SceneId
 	RaidBattleScene,
 	ShopScene,
 	HomeScene,
+	PresentScene,
+	CommunityScene,
 	InvalidId,
 }

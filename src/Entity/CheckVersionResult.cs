@@ -24,5 +24,7 @@ namespace Entity
 		public string snsUrl;
 		public string fbInviteBanner;
 		public string lostAccountUrl;
+		public string userReviewUrl;    // the game's page in the store, for a review
+		public string lineButtonUrl;    // LINE's share link, to which the message is added
 	}
 }

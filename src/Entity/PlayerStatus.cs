@@ -24,6 +24,7 @@ namespace Entity
 		public List<int> liveEvents;
 		public int kaizinTypeBuff;
 		public int dailyQuestEvent;
+		public int invitedFriendCount;   // the players who started with this player's invite code
 		public TimeSyncValues timeSyncValues;
 	}
 }

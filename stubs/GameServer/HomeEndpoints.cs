@@ -138,6 +138,7 @@ namespace GameServer
 			result.agitStatus = GetAgitStatus(path);
 			result.liveEvents = new List<int>(_liveEvents);
 			result.kaizinTypeBuff = _kaizinTypeBuff;
+			result.invitedFriendCount = player._invitedFriendCount;
 			// The stand-in runs no daily quest event
 			result.dailyQuestEvent = -1;
 			result.timeSyncValues = new Entity.TimeSyncValues { serverTime = ToServerTime(now) };

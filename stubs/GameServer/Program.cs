@@ -4,6 +4,8 @@
 //                                              [--closed-nation N]... (a server, by nation, that takes no new accounts)
 //                                              [--account NATION:ID:PASSWORD:NAME[:LV]]... (a live account made before, with its player)
 //                                              [--gifts N] [--dna COMPITEMID:PIECENO[:COUNT]]... (the gifts and DNA pieces that those players hold)
+//                                              [--gift TYPE:ID:COUNT[:GIFTTYPE]]... (a gift of one reward for those players: 1 money, 2 an item or card, 3 a costume, 19 EC, 20 conspiracy points; why: 7 a collection reward)
+//                                              [--comment SENDER_PLAYER_ID:TEXT]... (a comment from that player to each other one)
 //                                              [--web-notice URL] (the event notice posted) [--live-event TYPE]... [--kaizin-type-buff TYPE]
 //                                              [--conspiracy-point N] [--gacha-ticket N] (what those players hold for the gacha)
 //                                              [--gacha-event NO] (the live event whose box gacha is open; none by default)
@@ -28,6 +30,8 @@ namespace GameServer
 		public List<int> _closedNations = new List<int>();
 		public List<string> _accounts = new List<string>();
 		public int _gifts;
+		public List<string> _giftSpecs = new List<string>();
+		public List<string> _commentSpecs = new List<string>();
 		public List<string> _dnaPieces = new List<string>();
 		public string _webNoticeUrl;
 		public List<int> _liveEvents = new List<int>();
@@ -54,6 +58,8 @@ namespace GameServer
 				case "--closed-nation": options._closedNations.Add(int.Parse(Value(args, ref i))); break;
 				case "--account": options._accounts.Add(Value(args, ref i)); break;
 				case "--gifts": options._gifts = int.Parse(Value(args, ref i)); break;
+				case "--gift": options._giftSpecs.Add(Value(args, ref i)); break;
+				case "--comment": options._commentSpecs.Add(Value(args, ref i)); break;
 				case "--dna": options._dnaPieces.Add(Value(args, ref i)); break;
 				case "--web-notice": options._webNoticeUrl = Value(args, ref i); break;
 				case "--live-event": options._liveEvents.Add(int.Parse(Value(args, ref i))); break;

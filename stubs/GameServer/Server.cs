@@ -23,6 +23,8 @@ namespace GameServer
 		readonly InventoryEndpoints _inventoryEndpoints;
 		readonly MissionEndpoints _missionEndpoints;
 		readonly BattleEndpoints _battleEndpoints;
+		public readonly GiftEndpoints _giftEndpoints;
+		public readonly CommunityEndpoints _communityEndpoints;
 		public int _port { get; private set; }
 		public string _url { get { return "http://127.0.0.1:" + _port; } }
 
@@ -44,6 +46,10 @@ namespace GameServer
 			_inventoryEndpoints.SetUp(options);
 			_missionEndpoints = new MissionEndpoints(_state);
 			_battleEndpoints = new BattleEndpoints(_state);
+			_giftEndpoints = new GiftEndpoints(_state);
+			_giftEndpoints.SetUp(options);
+			_communityEndpoints = new CommunityEndpoints(_state);
+			_communityEndpoints.SetUp(options._commentSpecs);
 			if (options._energy >= 0) {
 				_missionEndpoints.SetEnergy(options._energy);
 			}
@@ -165,6 +171,12 @@ namespace GameServer
 					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/giveReward")) {
 						SendReply(context, _missionEndpoints.GiveReward(path, body));
 					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/msgs/sendComment")) {
+						SendReply(context, _communityEndpoints.SendComment(path, body));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/msgs/list")) {
+						SendReply(context, _communityEndpoints.List(path));
+					}
 					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/msgs/sendBefriendMsg")) {
 						SendReply(context, _missionEndpoints.SendBefriendMsg(path, body));
 					}
@@ -209,6 +221,12 @@ namespace GameServer
 					}
 					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/findDnaPlayers")) {
 						SendReply(context, _homeEndpoints.FindDnaPlayers(path, body));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/gifts/list")) {
+						SendReply(context, _giftEndpoints.List(path));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/gifts/accept")) {
+						SendReply(context, _giftEndpoints.Accept(path, body));
 					}
 					else if (req.HttpMethod == "GET" && path.StartsWith("/links/")) {
 						SendText(context, 200, "game server stand-in: the page of " + path.Substring("/links/".Length));
@@ -260,6 +278,8 @@ namespace GameServer
 			result.snsUrl = links + "sns";
 			result.fbInviteBanner = links + "fbInviteBanner";
 			result.lostAccountUrl = links + "lostAccount?";
+			result.userReviewUrl = links + "store/review";
+			result.lineButtonUrl = links + "line/msg/text/";
 			SendReply(context, result);
 		}
 

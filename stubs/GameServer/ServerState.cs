@@ -65,6 +65,10 @@ namespace GameServer
 		// The shop's goods (ShopEndpoints): EC (bought currency) and money.
 		public int _ec;
 		public int _money;
+		// The players who started with this player's invite code
+		public int _invitedFriendCount;
+		// The costumes that gifts gave (GiftEndpoints), by costume id
+		public List<int> _costumeIds = new List<int>();
 	}
 
 	public class ServerState

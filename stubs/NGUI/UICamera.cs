@@ -25,6 +25,21 @@ public class UICamera : MonoBehaviour
 		}
 	}
 
+	// A full-screen collider in front of the screens (a scene event's cover): while it is up, a touch reaches
+	// only the cover itself and what lies under its opening; any other touch lands on the cover.
+	public static GameObject cover = null;
+	public static GameObject coverOpening = null;
+
+	// The object that a touch on go reaches
+	public static GameObject GetTouched(GameObject go)
+	{
+		if (cover == null || !cover.activeInHierarchy || go == null)
+			return go;
+		if (go.transform.IsChildOf(cover.transform) || (coverOpening != null && go.transform.IsChildOf(coverOpening.transform)))
+			return go;
+		return cover;
+	}
+
 	void Awake()
 	{
 		mList.Add(this);

@@ -42,6 +42,16 @@ namespace UnityEngine
 		// The object named in setUnityListerner, to which the activity sends its callbacks
 		public static string ListenerName { get; private set; }
 
+		// The text that the game put on the phone's clipboard (ClipBoardCopy, or the clipboard service's setText)
+		public static string Clipboard { get; private set; }
+
+		// The phone's side of a callback that a test or the typed input asks for (a push, a pause, a resume, a gift):
+		// sent to the listener at once, as the activity's UnitySendMessage does
+		public static void SendToGame(string method, string message)
+		{
+			UnitySendMessage(ListenerName ?? "AndroidToUnity", method, message);
+		}
+
 		// The store's (Google Play's, T store's) products, by product id: title and price as the store shows them
 		static readonly Dictionary<string, string[]> s_storeProducts = new Dictionary<string, string[]> {
 			{ "ec_pack_100", new[] { "EC 100", "$0.99" } }, { "0910000001", new[] { "EC 100", "1,100 won" } },
@@ -92,6 +102,7 @@ namespace UnityEngine
 
 			object answer;
 			if (s_answers.TryGetValue(method, out answer)) return Convert(answer, returnType);
+			if (target == "clipboard" && method == "setText") Clipboard = call.Args.Length > 0 ? call.Args[0] as string : null;
 			if (target != Activity) return Default(returnType);
 
 			switch (method)
@@ -133,6 +144,9 @@ namespace UnityEngine
 				case "BuyItem":
 				case "TstoreBuyItem":
 					Buy(call.Args.Length > 0 ? call.Args[0] as string : null);
+					break;
+				case "ClipBoardCopy":
+					Clipboard = call.Args.Length > 0 ? call.Args[0] as string : null;
 					break;
 				case "getSystemService":
 					return new AndroidJavaObject(call.Args.Length > 0 ? call.Args[0] as string : "service", true);
@@ -203,6 +217,7 @@ namespace UnityEngine
 			s_pending.Clear();
 			ConfirmPaidPurchase = null;
 			ListenerName = null;
+			Clipboard = null;
 		}
 	}
 }

@@ -199,6 +199,18 @@ namespace UnityEngine
 				foreach (JToken item in (JArray)value) list.Add(Convert(item, element, root, path));
 				return list;
 			}
+			// A [Serializable] class given as an object is set field by field, so that its own references resolve
+			if (value is JObject && type.IsClass && type.IsDefined(typeof(SerializableAttribute), false) && type.GetConstructor(Type.EmptyTypes) != null)
+			{
+				object obj = Activator.CreateInstance(type);
+				foreach (KeyValuePair<string, JToken> field in (JObject)value)
+				{
+					FieldInfo f = type.GetField(field.Key, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+					if (f == null) return ToValue(value, type);
+					f.SetValue(obj, Convert(field.Value, f.FieldType, root, path));
+				}
+				return obj;
+			}
 			return ToValue(value, type);
 		}
 

@@ -20,6 +20,18 @@ public class WebViewObject : MonoBehaviour
 	// The object that the plugin tells of the page's close
 	public GameObject ownerObj;
 
+	// The page showing now sends a message to the game, as its script would through the plugin's bridge: the
+	// owner's HandleEvent (WebLauncher) takes it. False when no page shows.
+	public static bool PostPageMessage(string msg)
+	{
+		if (s_current == null || s_current.ownerObj == null) return false;
+		Debug.Log("WebViewObject: page message " + msg);
+		s_current.ownerObj.SendMessage("HandleEvent", msg);
+		return true;
+	}
+
+	static WebViewObject s_current;
+
 	Callback _callback;
 	string _page;
 	bool _isVisible;
@@ -47,6 +59,7 @@ public class WebViewObject : MonoBehaviour
 		}
 		_isVisible = visibility;
 		Current = visibility ? _page : null;
+		s_current = visibility ? this : null;
 	}
 
 	// No page runs here, so no script does anything
@@ -72,6 +85,7 @@ public class WebViewObject : MonoBehaviour
 			Debug.Log("WebViewObject: closed");
 			_isVisible = false;
 			Current = null;
+			s_current = null;
 		}
 	}
 
@@ -80,5 +94,6 @@ public class WebViewObject : MonoBehaviour
 	{
 		s_shown.Clear();
 		Current = null;
+		s_current = null;
 	}
 }

@@ -175,7 +175,7 @@ public class HomeTest
 		{
 			AddPlayer(game, "Alice");
 			LogInToHome(game);
-			game.Run("tap BackBt", "wait 1", "tap GiftBt", "wait 1");
+			game.Run("tap BackBt", "wait 1", "tap RaidBt", "wait 1");
 			Assert.Contains("Under Construction", Block(game.Show(), "MsgPopUpUi"));
 		}
 	}

@@ -11,6 +11,9 @@ public class LoginTest
 	// this part of the program does not hold: the move there finds no screen
 	internal static void AssertMovedToCharSelect(GameSession game)
 	{
+		// The intro plays first, a line a tap (issue 17)
+		for (int i = 0; i < 10 && ClCvCommonInterface._sceneEvtUiCtrl.IsDoingSceneEvent(); i++)
+			game.Run("tap SceneEventCoverBt", "wait 1");
 		Assert.Equal(UiId.CharSelectUi, ClCvCommonInterface._rootUiCtrl._curSceneUiId);
 		Assert.All(game._errors, e => Assert.Contains("CharSelectUi", e));
 	}

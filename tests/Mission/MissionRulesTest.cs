@@ -56,26 +56,26 @@ public class MissionRulesTest
 		using (GameSession game = new GameSession())
 		{
 			MissionTest.LoggedIn(game);
-			MissionTest.Enter(game, 1101001, 0);
+			MissionTest.Enter(game, 1101002, 0);
 			ClCvEventMgr.ResCmResultDataCvEventArgs spin = null;
 			for (int i = 0; i < 40 && (spin == null || !spin._isMaximumMode); i++) {
-				spin = MissionTest.Spin(game, 1101001, 7, 7, 7);
+				spin = MissionTest.Spin(game, 1101002, 7, 7, 7);
 				Assert.IsType<DnaCodeGetCvData>(((CmResultDataCv)spin._smResultDataCv)._conquestEventCvData);
 			}
 			Assert.True(spin._isMaximumMode);
 			Assert.Equal(0, spin._maximumModeComboCount);
-			long coin = MissionTest.Coin(game, 1101001);
+			long coin = MissionTest.Coin(game, 1101002);
 
 			// Two more bonuses, without the spins' cost: combo 2, 30 coins won in the mode
-			spin = MissionTest.Spin(game, 1101001, 7, 7, 7);
-			spin = MissionTest.Spin(game, 1101001, 7, 7, 7);
+			spin = MissionTest.Spin(game, 1101002, 7, 7, 7);
+			spin = MissionTest.Spin(game, 1101002, 7, 7, 7);
 			Assert.Equal(2, spin._maximumModeComboCount);
-			Assert.Equal(coin + 20, MissionTest.Coin(game, 1101001));
+			Assert.Equal(coin + 20, MissionTest.Coin(game, 1101002));
 
 			// A miss ends it: the mode's coins again, once (combo - 1)
-			spin = MissionTest.Spin(game, 1101001, 2, 4, 5);
+			spin = MissionTest.Spin(game, 1101002, 2, 4, 5);
 			Assert.False(spin._isMaximumMode);
-			Assert.Equal(coin + 20 + 30, MissionTest.Coin(game, 1101001));
+			Assert.Equal(coin + 20 + 30, MissionTest.Coin(game, 1101002));
 		}
 	}
 

@@ -8,8 +8,16 @@ using Xunit;
 public class ShopTest
 {
 	// A live account on the world server with a country and that EC, logged in, on the shop's bank tab: the home
-	// screen's shop tab opens the item screen, which is not there yet (its screen class is not in the first commit)
+	// screen's shop tab opens the item screen first
 	internal static GameSession Enter(int ec)
+	{
+		GameSession game = Open(ec);
+		game.Run("tap BankTabBt", "wait 2");
+		return game;
+	}
+
+	// The same account, logged in, on the shop's item screen
+	internal static GameSession Open(int ec)
 	{
 		GameSession game = new GameSession(o => o._accounts.Add("0:kim01:pass1234:Kim"));
 		GetPlayer(game)._countryCode = "KR";
@@ -18,10 +26,22 @@ public class ShopTest
 		ClientViewConst._setting._empireBankDetail = string.Empty;
 		game.Run("wait 3", "tap TitleSceneUi", "wait 2", "tap LiveLogInBt", "wait 1", "tap CancelBt", "wait 1",
 			"type AccountIdIn kim01", "type PasswordIn pass1234", "tap LoginBt", "wait 3", "tap ShopTabBt", "wait 2");
-		Assert.All(game._errors, e => Assert.Contains("Shop_ItemUi", e));
-		game._errors.Clear();
-		game.Run("tap BankTabBt", "wait 2");
+		Assert.Empty(game._errors);
 		return game;
+	}
+
+	[Fact]
+	public void TheShopTabOpensTheItemScreenWithTheSpecialPacksAndTheTimeSale()
+	{
+		using (GameSession game = Open(0))
+		{
+			string screen = game.Show();
+			Assert.Contains("\"Special pack\"", Section(screen, "PackageItemContentsUi0"));
+			Assert.Contains("\"1500 EC\"", Section(screen, "PackageItemContentsUi0"));
+			Assert.Contains("\"$3.49\"", Section(screen, "SaleItemContentsUi0"));
+			Assert.Contains("\"30% off\"", Section(screen, "SaleItemContentsUi0"));
+			Assert.DoesNotContain("[Shop_EmpireBankUi]", screen);
+		}
 	}
 
 	internal static GameServer.Player GetPlayer(GameSession game)

@@ -1,0 +1,7 @@
+/// <summary>
+/// The tabs of the community screen.
+/// </summary>
+public enum CommunityTabButtonType
+{
+	News,
+}

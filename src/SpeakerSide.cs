@@ -1,0 +1,6 @@
+//! スピーカーの立ち位置
+public enum SpeakerSide
+{
+	Left,
+	Right,
+}
