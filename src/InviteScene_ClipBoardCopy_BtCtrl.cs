@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// OnClick does nothing, so the copy button has no effect.
+/// Copies the invite code to the phone's clipboard.
 /// </summary>
 public class InviteScene_ClipBoardCopy_BtCtrl : InviteScene_BtCtrl {
 	//ネイティブ

@@ -17,6 +17,8 @@ public class GachaSceneTest
 		GachaTest.GetPlayer(game)._countryCode = "KR";
 		game.Run("wait 3", "tap TitleSceneUi", "wait 2", "tap LiveLogInBt", "wait 1", "tap CancelBt", "wait 1",
 			"type AccountIdIn kim01", "type PasswordIn pass1234", "tap LoginBt", "wait 3");
+		// Home opens with the daily stamp card over it
+		game.Run("tap BackBt", "wait 1");
 		bool isInfo = false;
 		ClCvEventMgr.SendReqGetInfoEvent_ShopGachaUi(null, delegate(EventArgs e) { isInfo = true; });
 		game.Run("wait 1");

@@ -22,6 +22,8 @@ public class GachaTest
 		GetPlayer(game)._countryCode = "KR";
 		game.Run("wait 3", "tap TitleSceneUi", "wait 2", "tap LiveLogInBt", "wait 1", "tap CancelBt", "wait 1",
 			"type AccountIdIn kim01", "type PasswordIn pass1234", "tap LoginBt", "wait 3");
+		// Home opens with the daily stamp card over it
+		game.Run("tap BackBt", "wait 1");
 		game.Run("tap GachaTabBt", "wait 2");
 		return game;
 	}
