@@ -73,7 +73,7 @@ public class GachaSceneUiCtrl : SceneUiCtrl
             {
                 if (uiData != null)
                 {
-                    // With no scene data the premium gacha screen is the default.
+                    // With no scene data the conspiracy gacha screen is the default.
                     _gachaSceneUiData = uiData as GachaSceneUiData;
                     uiId = _gachaSceneUiData._initChildUiId;
                 }

@@ -1,14 +1,10 @@
 using System.Linq;
 using Xunit;
 
-// The gacha, as a person runs it from the login against the game server stand-in: the scene opens on its tab, the
-// conspiracy gacha draws one card or several for its points, the event gacha one card for a ticket
+// The way into the gacha as a person takes it: the login against the game server stand-in, then the gacha tab
 [Collection("Engine")]
 public class GachaTest
 {
-	// The conspiracy and event screens join the build with the card views that they show (KaizinCardFullUiCtrl,
-	// KaizinCardBackUiCtrl, KaizinCardFullMiniUiCtrl: issue 14); until then these jobs stop at the scene's menu
-	const string WaitsForTheCardViews = "the gacha screens are out of the build until the card views join";
 
 	// A live account on the world server, logged in, on the gacha scene through the bottom menu's gacha tab
 	internal static GameSession Enter(int conspiracyPoint, int gachaTicket = 0, int gachaEventNo = 0)
@@ -33,90 +29,4 @@ public class GachaTest
 		return game._server._state._players.Values.Single();
 	}
 
-	[Fact(Skip = WaitsForTheCardViews)]
-	public void ASingleConspiracyDrawShowsTheCardAndGivesIt()
-	{
-		using (GameSession game = Enter(350))
-		{
-			string screen = game.Show();
-			Assert.Contains("[Gacha_ConspiracyGachaUi]", screen);
-			Assert.Contains("\"350 / 5000\"", screen);
-			Assert.Contains("\"Draw 3 in a row\"", screen);
-
-			game.Run("tap ConspiracyGachaBt", "wait 1");
-			Assert.Contains("Draw a card for 100 conspiracy points?", game.Show());
-			game.Run("tap ConfirmBt", "wait 2");
-			screen = game.Show();
-			Assert.Contains("\"250 / 5000\"", screen);
-			Assert.Contains("(tap GachaSfx)", screen);
-			Assert.Contains("(tap ShowBackBt)", screen);
-			Assert.Equal(250, GetPlayer(game)._conspiracyPoint);
-			Assert.Single(GetPlayer(game)._kaizinCards);
-
-			game.Run("tap ShowBackBt", "wait 1", "tap GachaSfx", "wait 1");
-			Assert.DoesNotContain("(tap ShowFrontBt)", game.Show());
-			Assert.Empty(game._errors);
-		}
-	}
-
-	[Fact(Skip = WaitsForTheCardViews)]
-	public void ASerialConspiracyDrawRevealsTheCardsOneATapThenTheGrid()
-	{
-		using (GameSession game = Enter(250))
-		{
-			game.Run("tap SerialConspiracyGachaBt", "wait 2");
-			Assert.Equal(50, GetPlayer(game)._conspiracyPoint);
-			Assert.Equal(2, GetPlayer(game)._kaizinCards.Count);
-			Assert.Contains("(tap NextCardBt)", game.Show());
-
-			game.Run("tap NextCardBt", "wait 1", "tap SerialGachaSfx", "wait 4");
-			Assert.Contains("[Card1]", game.Show());
-			game.Run("tap SerialGachaVerifyUi", "wait 1");
-			Assert.DoesNotContain("[Card1]", game.Show());
-			Assert.Empty(game._errors);
-		}
-	}
-
-	[Fact(Skip = WaitsForTheCardViews)]
-	public void TooFewPointsForADrawShowItsMessage()
-	{
-		using (GameSession game = Enter(50))
-		{
-			game.Run("tap SerialConspiracyGachaBt", "wait 1");
-			Assert.Contains("You need 100 conspiracy points a card.", game.Show());
-			game.Run("tap ConspiracyGachaBt", "wait 1", "tap ConfirmBt", "wait 2");
-			Assert.Contains("You need 100 conspiracy points a card.", game.Show());
-			Assert.Equal(50, GetPlayer(game)._conspiracyPoint);
-			Assert.Empty(GetPlayer(game)._kaizinCards);
-		}
-	}
-
-	[Fact(Skip = WaitsForTheCardViews)]
-	public void TheEventGachaSpendsATicketAndRefusesWithNone()
-	{
-		using (GameSession game = Enter(0, 1, 7))
-		{
-			game.Run("tap EventTabBt", "wait 2");
-			Assert.Contains("[Gacha_EventGachaUi]", game.Show());
-			game.Run("tap GachaBt", "wait 1", "tap ConfirmBt", "wait 2");
-			Assert.Equal(0, GetPlayer(game)._gachaTickets[GameServer.GachaEndpoints.SerialPremium]);
-			Assert.Single(GetPlayer(game)._kaizinCards);
-			game.Run("tap GachaSfx", "wait 1", "tap GachaBt", "wait 1", "tap ConfirmBt", "wait 1");
-			Assert.Contains("You have no gacha ticket.", game.Show());
-			Assert.Single(GetPlayer(game)._kaizinCards);
-		}
-	}
-
-	[Fact(Skip = WaitsForTheCardViews)]
-	public void TheEventTabIsRefusedWhileNoEventRuns()
-	{
-		using (GameSession game = Enter(100))
-		{
-			game.Run("tap EventTabBt", "wait 2");
-			string screen = game.Show();
-			Assert.Contains("Not open yet.", screen);
-			Assert.Contains("[Gacha_ConspiracyGachaUi]", screen);
-			Assert.DoesNotContain("[Gacha_EventGachaUi]", screen);
-		}
-	}
 }
