@@ -25,8 +25,8 @@ namespace GameServer
 		/// </summary>
 		public Entity.BeginMiscBattleResult Begin(string path, string body)
 		{
-			Entity.BeginMiscBattleParam param = Parse<Entity.BeginMiscBattleParam>(body);
-			Player player = FindPlayer(path);
+			Entity.BeginMiscBattleParam param = ServerState.Parse<Entity.BeginMiscBattleParam>(body);
+			Player player = _state.FindPlayer(path);
 			Account account = _state._accounts[player._accountId];
 			player._inMiscBattle = true;
 
@@ -62,8 +62,8 @@ namespace GameServer
 		/// </summary>
 		public Entity.EndMiscBattleResult End(string path, string body)
 		{
-			Parse<Entity.EndMiscBattleParam>(body);
-			Player player = FindPlayer(path);
+			ServerState.Parse<Entity.EndMiscBattleParam>(body);
+			Player player = _state.FindPlayer(path);
 			Entity.EndMiscBattleResult result = new Entity.EndMiscBattleResult();
 			if (!player._inMiscBattle) {
 				return result;
@@ -72,26 +72,6 @@ namespace GameServer
 			player._miscBattleCount++;
 			result.uc = new Entity.UnifiedChanged();
 			return result;
-		}
-
-		Player FindPlayer(string path)
-		{
-			string[] parts = path.Split('/');
-			long playerId;
-			Player player;
-			if (parts.Length < 3 || !long.TryParse(parts[2], out playerId) || !_state._players.TryGetValue(playerId, out player)) {
-				throw new KeyNotFoundException("no player at " + path);
-			}
-			return player;
-		}
-
-		static T Parse<T>(string body) where T : class
-		{
-			T param = JsonConvert.DeserializeObject<T>(string.IsNullOrEmpty(body) ? "{}" : body);
-			if (param == null) {
-				throw new JsonSerializationException("no " + typeof(T).Name + " in the body");
-			}
-			return param;
 		}
 	}
 }

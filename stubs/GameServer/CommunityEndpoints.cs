@@ -62,7 +62,7 @@ namespace GameServer
 		public Entity.MsgListResult List(string path)
 		{
 			Entity.MsgListResult result = new Entity.MsgListResult();
-			Player player = FindPlayer(path);
+			Player player = _state.FindPlayer(path);
 			result.comments = GetComments(player._playerId);
 			DateTime lastPointDay;
 			result.commentPointToday = !_lastPointDays.TryGetValue(player._playerId, out lastPointDay) || lastPointDay < DateTime.UtcNow.Date;
@@ -72,8 +72,8 @@ namespace GameServer
 
 		public Entity.SendCommentResult SendComment(string path, string body)
 		{
-			Player sender = FindPlayer(path);
-			Entity.SendCommentParam param = Parse<Entity.SendCommentParam>(body);
+			Player sender = _state.FindPlayer(path);
+			Entity.SendCommentParam param = ServerState.Parse<Entity.SendCommentParam>(body);
 			Entity.SendCommentResult result = new Entity.SendCommentResult();
 			result.deletedMsgIds = new List<long>();
 
@@ -133,26 +133,6 @@ namespace GameServer
 		static long ToTimeStamp(DateTime utc)
 		{
 			return (long)(utc - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalMilliseconds;
-		}
-
-		Player FindPlayer(string path)
-		{
-			string[] parts = path.Split('/');
-			long playerId;
-			Player player;
-			if (parts.Length < 3 || !long.TryParse(parts[2], out playerId) || !_state._players.TryGetValue(playerId, out player)) {
-				throw new KeyNotFoundException("no player at " + path);
-			}
-			return player;
-		}
-
-		static T Parse<T>(string body) where T : class
-		{
-			T param = JsonConvert.DeserializeObject<T>(body);
-			if (param == null) {
-				throw new JsonSerializationException("no " + typeof(T).Name + " in the body");
-			}
-			return param;
 		}
 	}
 }

@@ -51,7 +51,7 @@ namespace GameServer
 		/// </summary>
 		public Entity.GachaHomeInfo GetGachaHomeInfo(string path, string links)
 		{
-			Player player = FindPlayer(path);
+			Player player = _state.FindPlayer(path);
 			Entity.GachaHomeInfo info = new Entity.GachaHomeInfo();
 			info.conspiracyPoint = player._conspiracyPoint;
 			info.maxConspiracyPoint = MaxConspiracyPoint;
@@ -76,8 +76,8 @@ namespace GameServer
 		/// </summary>
 		public Entity.PlayGachaResult PlayGacha(string path, string body)
 		{
-			Entity.PlayGachaParam param = Parse<Entity.PlayGachaParam>(body);
-			Player player = FindPlayer(path);
+			Entity.PlayGachaParam param = ServerState.Parse<Entity.PlayGachaParam>(body);
+			Player player = _state.FindPlayer(path);
 			Entity.PlayGachaResult result = new Entity.PlayGachaResult();
 			result.error = (int)CheckGacha(player, param);
 			if (result.error == (int)Entity.GachaErrorType.NONE) {
@@ -173,27 +173,6 @@ namespace GameServer
 				throw new FileNotFoundException("no card table (Resources/Data/KaizinCardDb.json) above " + AppContext.BaseDirectory);
 			}
 			return _cardIds;
-		}
-
-		// The player of /players/{id}/...
-		Player FindPlayer(string path)
-		{
-			string[] parts = path.Split('/');
-			long playerId;
-			Player player;
-			if (parts.Length < 3 || !long.TryParse(parts[2], out playerId) || !_state._players.TryGetValue(playerId, out player)) {
-				throw new KeyNotFoundException("no player at " + path);
-			}
-			return player;
-		}
-
-		static T Parse<T>(string body) where T : class
-		{
-			T param = JsonConvert.DeserializeObject<T>(body);
-			if (param == null) {
-				throw new JsonSerializationException("no " + typeof(T).Name + " in the body");
-			}
-			return param;
 		}
 	}
 }

@@ -65,7 +65,7 @@ namespace GameServer
 
 		public Entity.GiftListResult List(string path)
 		{
-			Player player = FindPlayer(path);
+			Player player = _state.FindPlayer(path);
 			GiveIds(player);
 			Entity.GiftListResult result = new Entity.GiftListResult();
 			result.gifts = new List<Entity.GiftBox>(player._home._gifts);
@@ -74,8 +74,8 @@ namespace GameServer
 
 		public Entity.AcceptGiftResult Accept(string path, string body)
 		{
-			Player player = FindPlayer(path);
-			Entity.AcceptGiftParam param = Parse<Entity.AcceptGiftParam>(body);
+			Player player = _state.FindPlayer(path);
+			Entity.AcceptGiftParam param = ServerState.Parse<Entity.AcceptGiftParam>(body);
 			GiveIds(player);
 			Entity.AcceptGiftResult result = new Entity.AcceptGiftResult();
 			result.removedGifts = new List<long>();
@@ -172,26 +172,6 @@ namespace GameServer
 					gift.time = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalMilliseconds;
 				}
 			}
-		}
-
-		Player FindPlayer(string path)
-		{
-			string[] parts = path.Split('/');
-			long playerId;
-			Player player;
-			if (parts.Length < 3 || !long.TryParse(parts[2], out playerId) || !_state._players.TryGetValue(playerId, out player)) {
-				throw new KeyNotFoundException("no player at " + path);
-			}
-			return player;
-		}
-
-		static T Parse<T>(string body) where T : class
-		{
-			T param = JsonConvert.DeserializeObject<T>(body);
-			if (param == null) {
-				throw new JsonSerializationException("no " + typeof(T).Name + " in the body");
-			}
-			return param;
 		}
 	}
 }

@@ -118,7 +118,7 @@ namespace GameServer
 		/// </summary>
 		public Entity.PlayerStatus GetPlayerStatus(string path)
 		{
-			Player player = FindPlayer(path);
+			Player player = _state.FindPlayer(path);
 			DateTime now = _clock();
 			Attend(player, now);
 			player._exp = Math.Max(player._exp, GetLevelExp(player._lv));
@@ -151,7 +151,7 @@ namespace GameServer
 		/// </summary>
 		public Entity.AgitStatus GetAgitStatus(string path)
 		{
-			Player player = FindPlayer(path);
+			Player player = _state.FindPlayer(path);
 			PlayerHome home = player._home;
 			Entity.AgitStatus result = new Entity.AgitStatus();
 			result.giftsCount = home._gifts.Count;
@@ -174,7 +174,7 @@ namespace GameServer
 		/// </summary>
 		public Entity.WebNoticeResult GetWebNotice(string path)
 		{
-			Player player = FindPlayer(path);
+			Player player = _state.FindPlayer(path);
 			DateTime today = _clock().Date;
 			Entity.WebNoticeResult result = new Entity.WebNoticeResult();
 			result.url = _webNoticeUrl;
@@ -190,7 +190,7 @@ namespace GameServer
 		/// </summary>
 		public Entity.LoginPopUpResult GetLoginPopUp(string path)
 		{
-			Player player = FindPlayer(path);
+			Player player = _state.FindPlayer(path);
 			DateTime today = _clock().Date;
 			Entity.LoginPopUpResult result = new Entity.LoginPopUpResult();
 			result.dayConnect = player._home._lastConnectDay < today;
@@ -201,7 +201,7 @@ namespace GameServer
 		// The player's DNA sets
 		public Entity.DnaSet[] GetDnaSets(string path)
 		{
-			Player player = FindPlayer(path);
+			Player player = _state.FindPlayer(path);
 			return new List<Entity.DnaSet>(player._home._dnaSets.Values).ToArray();
 		}
 
@@ -211,8 +211,8 @@ namespace GameServer
 		/// </summary>
 		public Entity.SimpleBattlePlayer[] FindDnaPlayers(string path, string body)
 		{
-			Entity.FindDnaPlayersParam param = Parse<Entity.FindDnaPlayersParam>(body);
-			Player player = FindPlayer(path);
+			Entity.FindDnaPlayersParam param = ServerState.Parse<Entity.FindDnaPlayersParam>(body);
+			Player player = _state.FindPlayer(path);
 			List<Entity.SimpleBattlePlayer> result = new List<Entity.SimpleBattlePlayer>();
 			foreach (Player other in _state._players.Values) {
 				if (result.Count >= param.count) {
@@ -322,27 +322,6 @@ namespace GameServer
 		static long ToServerTime(DateTime time)
 		{
 			return (long)(time - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalMilliseconds;
-		}
-
-		// The player of /players/{id}/...
-		Player FindPlayer(string path)
-		{
-			string[] parts = path.Split('/');
-			long playerId;
-			Player player;
-			if (parts.Length < 3 || !long.TryParse(parts[2], out playerId) || !_state._players.TryGetValue(playerId, out player)) {
-				throw new KeyNotFoundException("no player at " + path);
-			}
-			return player;
-		}
-
-		static T Parse<T>(string body) where T : class
-		{
-			T param = JsonConvert.DeserializeObject<T>(body);
-			if (param == null) {
-				throw new JsonSerializationException("no " + typeof(T).Name + " in the body");
-			}
-			return param;
 		}
 	}
 }

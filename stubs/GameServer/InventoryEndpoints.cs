@@ -87,7 +87,7 @@ namespace GameServer
 
 		public Entity.PartsCardListResult PartsCardList(string path)
 		{
-			Player player = FindPlayer(path);
+			Player player = _state.FindPlayer(path);
 			Entity.PartsCardListResult result = new Entity.PartsCardListResult();
 			result.partsCards = new List<Entity.OwnedPartsCard>();
 			foreach (KeyValuePair<long, int> pair in player._partsCards) {
@@ -109,8 +109,8 @@ namespace GameServer
 		/// </summary>
 		public Entity.EquipPartsCardResult EquipPartsCard(string path, string body)
 		{
-			Player player = FindPlayer(path);
-			Entity.EquipPartsCardParam param = Parse<Entity.EquipPartsCardParam>(body);
+			Player player = _state.FindPlayer(path);
+			Entity.EquipPartsCardParam param = ServerState.Parse<Entity.EquipPartsCardParam>(body);
 			Entity.EquipPartsCardResult result = new Entity.EquipPartsCardResult();
 			if (!player._partsCards.ContainsKey(param.partsCardNo)) {
 				result.error = (int)Entity.ItemErrorType.NOT_OWNED;
@@ -136,8 +136,8 @@ namespace GameServer
 
 		public Entity.EquipPartsCardResult UnequipPartsCard(string path, string body)
 		{
-			Player player = FindPlayer(path);
-			Entity.EquipPartsCardParam param = Parse<Entity.EquipPartsCardParam>(body);
+			Player player = _state.FindPlayer(path);
+			Entity.EquipPartsCardParam param = ServerState.Parse<Entity.EquipPartsCardParam>(body);
 			Entity.EquipPartsCardResult result = new Entity.EquipPartsCardResult();
 			if (!player._partsCards.ContainsKey(param.partsCardNo)) {
 				result.error = (int)Entity.ItemErrorType.NOT_OWNED;
@@ -150,7 +150,7 @@ namespace GameServer
 
 		public Entity.KaizinCardListResult KaizinCardList(string path)
 		{
-			Player player = FindPlayer(path);
+			Player player = _state.FindPlayer(path);
 			Entity.KaizinCardListResult result = new Entity.KaizinCardListResult();
 			result.kaizinCards = new List<Entity.OwnedKaizinCard>();
 			result.maxKaizinCardCount = MaxKaizinCardCount;
@@ -174,8 +174,8 @@ namespace GameServer
 		/// </summary>
 		public Entity.SellItemsResult Sell(string path, string body)
 		{
-			Player player = FindPlayer(path);
-			Entity.SellItemsParam param = Parse<Entity.SellItemsParam>(body);
+			Player player = _state.FindPlayer(path);
+			Entity.SellItemsParam param = ServerState.Parse<Entity.SellItemsParam>(body);
 			Entity.SellItemsResult result = new Entity.SellItemsResult();
 			if (param.itemCategory == PartsCardCategory) {
 				return SellPartsCards(player, param);
@@ -229,8 +229,8 @@ namespace GameServer
 		/// </summary>
 		public Entity.SellItemsResult BreakDown(string path, string body)
 		{
-			Player player = FindPlayer(path);
-			Entity.SellItemsParam param = Parse<Entity.SellItemsParam>(body);
+			Player player = _state.FindPlayer(path);
+			Entity.SellItemsParam param = ServerState.Parse<Entity.SellItemsParam>(body);
 			Entity.SellItemsResult result = new Entity.SellItemsResult();
 			result.error = (int)CheckCards(player, param);
 			if (result.error != 0) {
@@ -259,8 +259,8 @@ namespace GameServer
 		/// </summary>
 		public Entity.LockItemResult Lock(string path, string body)
 		{
-			Player player = FindPlayer(path);
-			Entity.LockItemParam param = Parse<Entity.LockItemParam>(body);
+			Player player = _state.FindPlayer(path);
+			Entity.LockItemParam param = ServerState.Parse<Entity.LockItemParam>(body);
 			Entity.LockItemResult result = new Entity.LockItemResult();
 			if (param.itemCategory != KaizinCardCategory || !player._kaizinCards.ContainsKey(param.itemNo)) {
 				result.error = (int)Entity.ItemErrorType.NOT_OWNED;
@@ -355,26 +355,6 @@ namespace GameServer
 				}
 			}
 			return rows;
-		}
-
-		Player FindPlayer(string path)
-		{
-			string[] parts = path.Split('/');
-			long playerId;
-			Player player;
-			if (parts.Length < 3 || !long.TryParse(parts[2], out playerId) || !_state._players.TryGetValue(playerId, out player)) {
-				throw new KeyNotFoundException("no player at " + path);
-			}
-			return player;
-		}
-
-		static T Parse<T>(string body) where T : class
-		{
-			T param = JsonConvert.DeserializeObject<T>(body);
-			if (param == null) {
-				throw new JsonSerializationException("no " + typeof(T).Name + " in the body");
-			}
-			return param;
 		}
 	}
 }

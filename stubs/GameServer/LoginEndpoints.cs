@@ -40,7 +40,7 @@ namespace GameServer
 		/// </summary>
 		public Entity.LoginResult Login(string body)
 		{
-			Entity.LoginParam param = Parse<Entity.LoginParam>(body);
+			Entity.LoginParam param = ServerState.Parse<Entity.LoginParam>(body);
 			Entity.LoginResult result = new Entity.LoginResult();
 			result.missionId = -1;
 
@@ -81,7 +81,7 @@ namespace GameServer
 		/// </summary>
 		public Entity.CreateAccountResult CreateAccount(string body)
 		{
-			Entity.CreateAccountParam param = Parse<Entity.CreateAccountParam>(body);
+			Entity.CreateAccountParam param = ServerState.Parse<Entity.CreateAccountParam>(body);
 			Entity.CreateAccountResult result = new Entity.CreateAccountResult();
 
 			if (_state._closedNations.Contains(param.nation)) {
@@ -121,7 +121,7 @@ namespace GameServer
 		/// </summary>
 		public Entity.FindAccountResult FindAccount(string body)
 		{
-			Entity.FindAccountParam param = Parse<Entity.FindAccountParam>(body);
+			Entity.FindAccountParam param = ServerState.Parse<Entity.FindAccountParam>(body);
 			Entity.FindAccountResult result = new Entity.FindAccountResult();
 			result.idType = -1;
 
@@ -139,7 +139,7 @@ namespace GameServer
 		/// </summary>
 		public Entity.ChangePasswordResult ChangePassword(string body)
 		{
-			Entity.ChangePasswordParam param = Parse<Entity.ChangePasswordParam>(body);
+			Entity.ChangePasswordParam param = ServerState.Parse<Entity.ChangePasswordParam>(body);
 			Entity.ChangePasswordResult result = new Entity.ChangePasswordResult();
 
 			if (string.IsNullOrEmpty(param.passwd) || !s_passwordRule.IsMatch(param.passwd)) {
@@ -173,15 +173,6 @@ namespace GameServer
 				}
 			}
 			return last;
-		}
-
-		static T Parse<T>(string body) where T : class
-		{
-			T param = JsonConvert.DeserializeObject<T>(body);
-			if (param == null) {
-				throw new JsonSerializationException("no " + typeof(T).Name + " in the body");
-			}
-			return param;
 		}
 
 		static string Md5Hex(string text)

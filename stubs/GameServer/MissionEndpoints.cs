@@ -64,8 +64,8 @@ namespace GameServer
 		/// </summary>
 		public Entity.BeginMissionResult Begin(string path, string body)
 		{
-			Entity.CreateMissionParam param = Parse<Entity.CreateMissionParam>(body);
-			Player player = FindPlayer(path);
+			Entity.CreateMissionParam param = ServerState.Parse<Entity.CreateMissionParam>(body);
+			Player player = _state.FindPlayer(path);
 			MissionRow mission;
 			if (!_missions.TryGetValue(param.missionId, out mission)) {
 				throw new KeyNotFoundException("no mission " + param.missionId);
@@ -92,8 +92,8 @@ namespace GameServer
 		/// </summary>
 		public Entity.UnifiedChanged End(string path, string body)
 		{
-			Entity.EndMissionParam param = Parse<Entity.EndMissionParam>(body);
-			Player player = FindPlayer(path);
+			Entity.EndMissionParam param = ServerState.Parse<Entity.EndMissionParam>(body);
+			Player player = _state.FindPlayer(path);
 			if (player._missionId < 0) {
 				throw new InvalidOperationException("no mission running");
 			}
@@ -133,7 +133,7 @@ namespace GameServer
 		/// </summary>
 		public Entity.UnifiedChanged Cancel(string path)
 		{
-			Player player = FindPlayer(path);
+			Player player = _state.FindPlayer(path);
 			player._missionId = -1;
 			return new Entity.UnifiedChanged();
 		}
@@ -144,8 +144,8 @@ namespace GameServer
 		/// </summary>
 		public Entity.UnifiedChanged GiveReward(string path, string body)
 		{
-			Entity.GiveRewardParam param = Parse<Entity.GiveRewardParam>(body);
-			Player player = FindPlayer(path);
+			Entity.GiveRewardParam param = ServerState.Parse<Entity.GiveRewardParam>(body);
+			Player player = _state.FindPlayer(path);
 			if (param.energy > 0) {
 				throw new InvalidOperationException("energy is not given by the client");
 			}
@@ -163,8 +163,8 @@ namespace GameServer
 		/// </summary>
 		public Entity.SendBefriendMsgResult SendBefriendMsg(string path, string body)
 		{
-			Entity.SendBefriendMsgParam param = Parse<Entity.SendBefriendMsgParam>(body);
-			Player player = FindPlayer(path);
+			Entity.SendBefriendMsgParam param = ServerState.Parse<Entity.SendBefriendMsgParam>(body);
+			Player player = _state.FindPlayer(path);
 			Entity.SendBefriendMsgResult result = new Entity.SendBefriendMsgResult();
 			Player recipient;
 			if (!_state._players.TryGetValue(param.recipientId, out recipient)) {
@@ -184,8 +184,8 @@ namespace GameServer
 		/// </summary>
 		public Entity.FriendInfo[] FindStrangers(string path, string body)
 		{
-			Entity.QuantityParam param = Parse<Entity.QuantityParam>(body);
-			return FindStrangers(FindPlayer(path), param.count).ToArray();
+			Entity.QuantityParam param = ServerState.Parse<Entity.QuantityParam>(body);
+			return FindStrangers(_state.FindPlayer(path), param.count).ToArray();
 		}
 
 		List<Entity.FriendInfo> FindStrangers(Player player, int count)
@@ -227,26 +227,6 @@ namespace GameServer
 			mission.repeat++;
 			mission.clearedLv = Math.Max(mission.clearedLv, missionLv);
 			return area;
-		}
-
-		Player FindPlayer(string path)
-		{
-			string[] parts = path.Split('/');
-			long playerId;
-			Player player;
-			if (parts.Length < 3 || !long.TryParse(parts[2], out playerId) || !_state._players.TryGetValue(playerId, out player)) {
-				throw new KeyNotFoundException("no player at " + path);
-			}
-			return player;
-		}
-
-		static T Parse<T>(string body) where T : class
-		{
-			T param = JsonConvert.DeserializeObject<T>(body);
-			if (param == null) {
-				throw new JsonSerializationException("no " + typeof(T).Name + " in the body");
-			}
-			return param;
 		}
 
 		// The client's data table: beside the program, or in the Resources folder of the tree it was built in.

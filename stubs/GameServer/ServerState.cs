@@ -2,6 +2,7 @@
 // set on a real server (maintenance, a forced update, the developers' devices).
 using System;
 using System.Collections.Generic;
+using Newtonsoft.Json;
 
 namespace GameServer
 {
@@ -172,6 +173,28 @@ namespace GameServer
 			account._playerId = playerId;
 			_accounts[account._accountId] = account;
 			return account;
+		}
+
+		// The player of /players/{id}/...
+		public Player FindPlayer(string path)
+		{
+			string[] parts = path.Split('/');
+			long playerId;
+			Player player;
+			if (parts.Length < 3 || !long.TryParse(parts[2], out playerId) || !_players.TryGetValue(playerId, out player)) {
+				throw new KeyNotFoundException("no player at " + path);
+			}
+			return player;
+		}
+
+		// A request's JSON body; an empty body reads as {}
+		public static T Parse<T>(string body) where T : class
+		{
+			T param = JsonConvert.DeserializeObject<T>(string.IsNullOrEmpty(body) ? "{}" : body);
+			if (param == null) {
+				throw new JsonSerializationException("no " + typeof(T).Name + " in the body");
+			}
+			return param;
 		}
 	}
 }

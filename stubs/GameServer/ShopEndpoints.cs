@@ -50,7 +50,7 @@ namespace GameServer
 		/// </summary>
 		public Entity.EcItemListResult GetEcItemList(string path)
 		{
-			Player player = FindPlayer(path);
+			Player player = _state.FindPlayer(path);
 			Entity.EcItemListResult result = new Entity.EcItemListResult();
 			result.ec = player._ec;
 			result.money = player._money;
@@ -93,7 +93,7 @@ namespace GameServer
 		/// </summary>
 		public Entity.CheckBuyCacheMyCardResult CheckBuyMyCard(string path)
 		{
-			Player player = FindPlayer(path);
+			Player player = _state.FindPlayer(path);
 			Entity.CheckBuyCacheMyCardResult result = new Entity.CheckBuyCacheMyCardResult();
 			result.error = MyCardNoPurchase;
 			result.buyCnt = 0;
@@ -107,8 +107,8 @@ namespace GameServer
 		/// </summary>
 		public Entity.RewardCpiResult RewardCpi(string path, string body)
 		{
-			Entity.RewardCpiParam param = Parse<Entity.RewardCpiParam>(body);
-			Player player = FindPlayer(path);
+			Entity.RewardCpiParam param = ServerState.Parse<Entity.RewardCpiParam>(body);
+			Player player = _state.FindPlayer(path);
 			Entity.RewardCpiResult result = new Entity.RewardCpiResult();
 			result.delta = 0;
 			result.finalEC = player._ec;
@@ -156,26 +156,6 @@ namespace GameServer
 		static long ToServerTime(DateTime time)
 		{
 			return (long)(time - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalMilliseconds;
-		}
-
-		Player FindPlayer(string path)
-		{
-			string[] parts = path.Split('/');
-			long playerId;
-			Player player;
-			if (parts.Length < 3 || !long.TryParse(parts[2], out playerId) || !_state._players.TryGetValue(playerId, out player)) {
-				throw new KeyNotFoundException("no player at " + path);
-			}
-			return player;
-		}
-
-		static T Parse<T>(string body) where T : class
-		{
-			T param = JsonConvert.DeserializeObject<T>(body);
-			if (param == null) {
-				throw new JsonSerializationException("no " + typeof(T).Name + " in the body");
-			}
-			return param;
 		}
 	}
 }

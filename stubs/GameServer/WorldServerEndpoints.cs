@@ -54,9 +54,9 @@ namespace GameServer
 		/// </summary>
 		public Entity.ServerMigrationResult StartServerMigration(string path, string body)
 		{
-			Entity.StartServerMigrationParam param = Parse<Entity.StartServerMigrationParam>(body);
+			Entity.StartServerMigrationParam param = ServerState.Parse<Entity.StartServerMigrationParam>(body);
 			Entity.ServerMigrationResult result = new Entity.ServerMigrationResult();
-			Player player = FindPlayer(path);
+			Player player = _state.FindPlayer(path);
 
 			Account account = FindRegionalAccount(player._playerId);
 			if (account == null) {
@@ -110,25 +110,13 @@ namespace GameServer
 		/// </summary>
 		public Entity.SetCountryCodeResult SetCountryCode(string path, string body)
 		{
-			Entity.SetCountryCodeParam param = Parse<Entity.SetCountryCodeParam>(body);
-			Player player = FindPlayer(path);
+			Entity.SetCountryCodeParam param = ServerState.Parse<Entity.SetCountryCodeParam>(body);
+			Player player = _state.FindPlayer(path);
 			player._countryCode = param.countryCode ?? "";
 
 			Entity.SetCountryCodeResult result = new Entity.SetCountryCodeResult();
 			result.countryCode = player._countryCode;
 			return result;
-		}
-
-		// The player of /players/{id}/...
-		Player FindPlayer(string path)
-		{
-			string[] parts = path.Split('/');
-			long playerId;
-			Player player;
-			if (parts.Length < 3 || !long.TryParse(parts[2], out playerId) || !_state._players.TryGetValue(playerId, out player)) {
-				throw new KeyNotFoundException("no player at " + path);
-			}
-			return player;
 		}
 
 		// The account on a regional server that plays the player and logged in last, or null
@@ -175,15 +163,6 @@ namespace GameServer
 		static string Md5Hex(string text)
 		{
 			return Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(text))).ToLowerInvariant();
-		}
-
-		static T Parse<T>(string body) where T : class
-		{
-			T param = JsonConvert.DeserializeObject<T>(body);
-			if (param == null) {
-				throw new JsonSerializationException("no " + typeof(T).Name + " in the body");
-			}
-			return param;
 		}
 	}
 }
