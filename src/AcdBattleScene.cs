@@ -59,7 +59,7 @@ public class AcdBattleScene : BattleScene
 		int missionLv = _inGameScene._missionLvMgr.GetMissionLv();
 		int dropSlotPatternDbId = missionDbData.dropSlotPatternDbId;
 		long cardEventId = missionDbData.GetCardEventId( missionLv, dropSlotPatternDbId );
-		MissionEventDbData missionEvent = MissionEventDbMgr.Instance.GetMissionEventData( cardEventId );
+		MissionEventData missionEvent = MissionEventDbMgr.Instance.GetMissionEventData( cardEventId );
 
 		List<ProbData> probList = new List<ProbData>();
 		missionEvent.GetProbList( probList );

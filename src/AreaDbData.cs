@@ -4,4 +4,7 @@
 public class AreaDbData
 {
 	public int id;
+	public string nameCapId;
+	public string descCapId;
+	public string iconPath;
 }

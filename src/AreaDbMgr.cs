@@ -8,6 +8,7 @@ public class AreaDbMgr
 	private static AreaDbMgr _instance;
 
 	private Dictionary<int, AreaDbData> _areaDbDataDic = null;
+	private List<AreaDbData> _rows = null;
 
 	public static AreaDbMgr Instance
 	{
@@ -24,16 +25,27 @@ public class AreaDbMgr
 	/// </summary>
 	public bool IsExistAreaDbData(int areaDbId)
 	{
+		GetAreaDbDataList();
+		return _areaDbDataDic.ContainsKey(areaDbId);
+	}
+
+	// The areas in the table's order, the order they open in.
+	public List<AreaDbData> GetAreaDbDataList()
+	{
 		if(_areaDbDataDic == null) {
 			_areaDbDataDic = new Dictionary<int, AreaDbData>();
-			List<AreaDbData> rows = Db.Instance.GetTable<List<AreaDbData>>(DbId.AreaDb);
-			if(rows != null) {
-				foreach(AreaDbData row in rows) {
-					_areaDbDataDic[row.id] = row;
-				}
+			_rows = Db.Instance.GetTable<List<AreaDbData>>(DbId.AreaDb) ?? new List<AreaDbData>();
+			foreach(AreaDbData row in _rows) {
+				_areaDbDataDic[row.id] = row;
 			}
 		}
+		return _rows;
+	}
 
-		return _areaDbDataDic.ContainsKey(areaDbId);
+	// The area before it, whose clear opens it; null for the first.
+	public AreaDbData GetPrevAreaDbData(int areaDbId)
+	{
+		int index = GetAreaDbDataList().FindIndex(row => row.id == areaDbId);
+		return (index > 0) ? _rows[index - 1] : null;
 	}
 }

@@ -333,7 +333,7 @@ public class BattleMissionSceneUiCtrl : BattleUiCtrl
 			KaizinCardDeckUiCtrl	tmpKaizinCardDeckUiCtrl		= null;
 			
 			// The losing side plays its die action; the next step waits for it to finish.
-			if( battleResultData._resultType == BattleResultType.OpponentLose )
+			if( battleResultData._resultType == BattleResultType.Win )
 			{
 				tmpKaizinCardDeckUiCtrl	= _opponentKaizinCardDeckUiCtrl;
 			}
@@ -343,7 +343,7 @@ public class BattleMissionSceneUiCtrl : BattleUiCtrl
 			}
 			
 			tmpKaizinCardDeckUiCtrl.StartDieAction( new CallbackType( () => {
-				if( battleResultData._resultType == BattleResultType.OpponentLose )
+				if( battleResultData._resultType == BattleResultType.Win )
 				{
 					if( resultData._battleMissionState == BattleMissionState.Reward )
 					{

@@ -72,6 +72,12 @@ public abstract class BattleScene : Scene
 		return GetKaizinCardDeck((targetActorType == TargetActorType.User) ? ActorType.User : ActorType.Opponent);
 	}
 
+	// The battle energy that a request spent, as its changes tell (0 where they tell none).
+	public int CalcSpentBattleEnergy(Entity.UnifiedChanged uc)
+	{
+		return (uc != null && uc.battleEnergy != null) ? -uc.battleEnergy.delta : 0;
+	}
+
 	public void UpdateComsumedBattleEnergy(int battleEnergy)
 	{
 		_consumedBattleEnergy += battleEnergy;
@@ -110,6 +116,11 @@ public abstract class BattleScene : Scene
 	/// </summary>
 	protected virtual void HandleReqTmResultDataCvEvent(EventArgs eventArgs)
 	{
+		// Both sides standing again (a battle mission's next round, or its continue): the battle goes on.
+		if (_userKaizinCardDeck.IsAlive() && _opponentKaizinCardDeck.IsAlive())
+		{
+			_battleResult = BattleResultType.InvalidResultType;
+		}
 		int slotPatternId = GetRandomSlotPatternId();
 		List<ActionCvData> actionCvDataList = ProcessBattleTurn(slotPatternId);
 

@@ -29,6 +29,7 @@ public class BossBattleUiCtrl : BattleUiCtrl
 
         _userKaizinCardDeckUiCtrl = _BattlerKaizinCardDeckUiPs._go.GetComponent<BattlerKaizinCardDeckUiCtrl>();
         _userKaizinCardDeckUiCtrl.Init(new UserKaizinCardDeckUiInitData(this));
+        _opponentKaizinCardDeckUiCtrl = _bossKaizinCardDeckUiCtrl;
     }
 
     protected override void InitEventHandler() {

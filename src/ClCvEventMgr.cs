@@ -477,6 +477,17 @@ public partial class ClCvEventMgr
 	// 返答受けるイベント
 	// NOTE:DiffPct2 → Pct2
 	public static EventHandlerWithArgs HandleResUseItemEvent		= null;
+
+	public static void SendReqUseItemEvent( System.EventArgs eventArgs, EventHandlerWithArgs eventHandler )
+	{
+		SetEventHandler( ref HandleResUseItemEvent, eventHandler );
+		CallEventHandler( HandleReqUseItemEvent, eventArgs );
+	}
+
+	public static void SendResUseItemEvent( System.EventArgs eventArgs )
+	{
+		CallEventHandler( HandleResUseItemEvent, eventArgs );
+	}
 	
 	
 	// ************************************
@@ -519,6 +530,17 @@ public partial class ClCvEventMgr
 	// (cf)clInfoQueue.csから下のフォース起動
 	public static EventHandlerWithArgs HandleReqUpdateAreaDataEvent		= null;
 	public static EventHandlerWithArgs HandleResUpdateAreaDataEvent		= null;
+
+	public static void SendReqUpdateAreaDataEvent( System.EventArgs eventArgs, EventHandlerWithArgs eventHandler )
+	{
+		ClCvEventMgr.SetEventHandler( ref ClCvEventMgr.HandleResUpdateAreaDataEvent, eventHandler );
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleReqUpdateAreaDataEvent, eventArgs );
+	}
+
+	public static void SendResUpdateAreaDataEvent( System.EventArgs eventArgs )
+	{
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleResUpdateAreaDataEvent, eventArgs );
+	}
 	
 	
 	
@@ -899,7 +921,7 @@ public partial class ClCvEventMgr
 	// ************************************
 	public static EventHandlerWithArgs HandleReqTmResultDataCvEvent = null;
 	public static EventHandlerWithArgs HandleResTmResultDataCvEvent = null;
-	public static void SendReqTmResultDataCvEvent(EventHandlerWithArgs eventHandler, System.EventArgs eventArgs = null)
+	public static void SendReqTmResultDataCvEvent(System.EventArgs eventArgs, EventHandlerWithArgs eventHandler)
 	{
 		if(eventHandler != null)
 		{
@@ -1075,12 +1097,30 @@ public partial class ClCvEventMgr
 	// OUTPUT 	: NONE
 	public static EventHandlerWithArgs HandleReqEnterRaidBattleEvent		= null;
 	public static EventHandlerWithArgs HandleResEnterRaidBattleEvent		= null;
+	public static void SendReqEnterRaidBattleEvent( System.EventArgs eventArgs, EventHandlerWithArgs eventHandler )
+	{
+		ClCvEventMgr.SetEventHandler( ref ClCvEventMgr.HandleResEnterRaidBattleEvent, eventHandler );
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleReqEnterRaidBattleEvent, eventArgs );
+	}
+	public static void SendResEnterRaidBattleEvent( System.EventArgs eventArgs )
+	{
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleResEnterRaidBattleEvent, eventArgs );
+	}
 
 
 	//レイドから出る時
 	// INPUT : NONE
 	public static EventHandlerWithArgs HandleReqExitRaidBattleEvent			= null;
 	private static EventHandlerWithArgs HandleResExitRaidBattleEvent		= null;
+	public static void SendReqExitRaidBattleEvent( System.EventArgs eventArgs, EventHandlerWithArgs eventHandler )
+	{
+		ClCvEventMgr.SetEventHandler( ref ClCvEventMgr.HandleResExitRaidBattleEvent, eventHandler );
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleReqExitRaidBattleEvent, eventArgs );
+	}
+	public static void SendResExitRaidBattleEvent( System.EventArgs eventArgs )
+	{
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleResExitRaidBattleEvent, eventArgs );
+	}
 	
 	
 	// INPUT 　: NONE
@@ -1088,6 +1128,15 @@ public partial class ClCvEventMgr
 	// 決着途中で撤退して終了しますリクエスト
 	public static EventHandlerWithArgs HandleReqRetreatRaidBattleEvent		= null;
 	private static EventHandlerWithArgs HandleResRetreatRaidBattleEvent		= null;
+	public static void SendReqRetreatRaidBattleEvent( System.EventArgs eventArgs, EventHandlerWithArgs eventHandler )
+	{
+		ClCvEventMgr.SetEventHandler( ref ClCvEventMgr.HandleResRetreatRaidBattleEvent, eventHandler );
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleReqRetreatRaidBattleEvent, eventArgs );
+	}
+	public static void SendResRetreatRaidBattleEvent( System.EventArgs eventArgs )
+	{
+		ClCvEventMgr.CallEventHandler( ClCvEventMgr.HandleResRetreatRaidBattleEvent, eventArgs );
+	}
 
 	
 	// **************************************************
@@ -1313,12 +1362,34 @@ public partial class ClCvEventMgr
 	// INPUT		: NONE
 	public static EventHandlerWithArgs	HandleReqEnterStrikeBattleEvent		= null;
 	public static EventHandlerWithArgs	HandleResEnterStrikeBattleEvent		= null;
+
+	public static void SendReqEnterStrikeBattleEvent( object eventSender, System.EventArgs eventArgs, EventHandlerWithArgs eventHandler )
+	{
+		SetEventHandler( ref HandleResEnterStrikeBattleEvent, eventHandler );
+		CallEventHandler( HandleReqEnterStrikeBattleEvent, eventArgs );
+	}
+
+	public static void SendResEnterStrikeBattleEvent( System.EventArgs eventArgs )
+	{
+		CallEventHandler( HandleResEnterStrikeBattleEvent, eventArgs );
+	}
 	
 	
 	
 	// INPUT : NONE
 	public static EventHandlerWithArgs	HandleReqExitStrikeBattleEvent		= null;
 	private static EventHandlerWithArgs	HandleResExitStrikeBattleEvent		= null;
+
+	public static void SendReqExitStrikeBattleEvent( System.EventArgs eventArgs, EventHandlerWithArgs eventHandler )
+	{
+		SetEventHandler( ref HandleResExitStrikeBattleEvent, eventHandler );
+		CallEventHandler( HandleReqExitStrikeBattleEvent, eventArgs );
+	}
+
+	public static void SendResExitStrikeBattleEvent( System.EventArgs eventArgs )
+	{
+		CallEventHandler( HandleResExitStrikeBattleEvent, eventArgs );
+	}
 	
 	
 	
@@ -1337,6 +1408,12 @@ public partial class ClCvEventMgr
 	// 		sbo_info[戦記]
 	public static EventHandlerWithArgs	HandleReqStrikeTargetDetailDataEvent= null;
 	public static EventHandlerWithArgs 	HandleResStrikeTargetDetailDataEvent= null;
+
+	public static void SendReqStrikeTargetDetailDataEvent( System.EventArgs eventArgs, EventHandlerWithArgs eventHandler )
+	{
+		SetEventHandler( ref HandleResStrikeTargetDetailDataEvent, eventHandler );
+		CallEventHandler( HandleReqStrikeTargetDetailDataEvent, eventArgs );
+	}
 
 	public static void SendResStrikeTargetDetailDataEvent( System.EventArgs eventArgs )
 	{
@@ -1379,6 +1456,17 @@ public partial class ClCvEventMgr
 	// INPUT		: WEBAPI.REQUESTDATA
 	public static EventHandlerWithArgs	HandleReqEnterRankingPvpBattleEvent		= null;
 	public static EventHandlerWithArgs	HandleResEnterRankingPvpBattleEvent		= null;
+
+	public static void SendReqEnterRankingPvpBattleEvent( System.EventArgs eventArgs, EventHandlerWithArgs eventHandler )
+	{
+		SetEventHandler( ref HandleResEnterRankingPvpBattleEvent, eventHandler );
+		CallEventHandler( HandleReqEnterRankingPvpBattleEvent, eventArgs );
+	}
+
+	public static void SendResEnterRankingPvpBattleEvent( System.EventArgs eventArgs )
+	{
+		CallEventHandler( HandleResEnterRankingPvpBattleEvent, eventArgs );
+	}
 	
 	
 	
@@ -1386,11 +1474,28 @@ public partial class ClCvEventMgr
 	// INPUT		: NONE
 	public static EventHandlerWithArgs	HandleReqExitRankingPvpBattleEvent		= null;
 	public static EventHandlerWithArgs	HandleResExitRankingPvpBattleEvent		= null;
+
+	public static void SendReqExitRankingPvpBattleEvent( System.EventArgs eventArgs, EventHandlerWithArgs eventHandler )
+	{
+		SetEventHandler( ref HandleResExitRankingPvpBattleEvent, eventHandler );
+		CallEventHandler( HandleReqExitRankingPvpBattleEvent, eventArgs );
+	}
+
+	public static void SendResExitRankingPvpBattleEvent( System.EventArgs eventArgs )
+	{
+		CallEventHandler( HandleResExitRankingPvpBattleEvent, eventArgs );
+	}
 	
 	
 	// ランキングバトルイベント状態取得
 	public static EventHandlerWithArgs	HandleReqRankingBattleEventStatusEvent	= null;
 	public static EventHandlerWithArgs	HandleResRankingBattleEventStatusEvent	= null;
+
+	public static void SendReqRankingBattleEventStatusEvent( System.EventArgs eventArgs, EventHandlerWithArgs eventHandler )
+	{
+		SetEventHandler( ref HandleResRankingBattleEventStatusEvent, eventHandler );
+		CallEventHandler( HandleReqRankingBattleEventStatusEvent, eventArgs );
+	}
 
 	public static void SendResRankingBattleEventStatusEvent( System.EventArgs eventArgs )
 	{
@@ -1401,6 +1506,12 @@ public partial class ClCvEventMgr
 	// ランキングバトルイベント掲示板の内容取得
 	public static EventHandlerWithArgs	HandleReqRankingBattleBoardEvent		= null;
 	public static EventHandlerWithArgs	HandleResRankingBattleBoardEvent		= null;
+
+	public static void SendReqRankingBattleBoardEvent( System.EventArgs eventArgs, EventHandlerWithArgs eventHandler )
+	{
+		SetEventHandler( ref HandleResRankingBattleBoardEvent, eventHandler );
+		CallEventHandler( HandleReqRankingBattleBoardEvent, eventArgs );
+	}
 
 	public static void SendResRankingBattleBoardEvent( System.EventArgs eventArgs )
 	{

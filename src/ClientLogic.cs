@@ -38,6 +38,8 @@ public class ClientLogic
 	public NormalItemMgr _normalItemMgr = new NormalItemMgr();
 	public DnaCodeMgr _dnaCodeMgr = new DnaCodeMgr();
 	public int _raidCount = 0;
+	public int _expPerBE { get { return ClientLogicConst._data.ExpPerBE; } }
+	public BattleMissionEnterMgr _battleMissionEnterMgr = new BattleMissionEnterMgr();
 	public System.Collections.Generic.HashSet<int> _cardDefIdHashSet = new System.Collections.Generic.HashSet<int>();
 
 	// The scenes, by id, as they are made (Scene's constructor)
@@ -77,6 +79,7 @@ public class ClientLogic
 		new LogInScene(this).Init();
 		new HomeScene(this).Init();
 		new PvpScene(this).Init();
+		new PvpBattleScene(this).Init();
 		new InventoryScene(this).Init();
 		new ShopScene(this).Init();
 		new GachaScene(this).Init();
@@ -87,6 +90,9 @@ public class ClientLogic
 		new MissionScene(this, inGameScene).Init();
 		new AcdBattleScene(this, inGameScene).Init();
 		new BossBattleScene(this, inGameScene).Init();
+		new RaidScene(this).Init();
+		new RaidBattleScene(this, inGameScene).Init();
+		new BattleMissionScene(this).Init();
 	}
 
 	/// <summary>
@@ -111,6 +117,12 @@ public class ClientLogic
 		}
 		if(unifiedChanged.exp != null) {
 			_player.UpdateExp(unifiedChanged.exp.now);
+		}
+		if(unifiedChanged.battleEnergy != null) {
+			_player.UpdateBattleStatus(_player._kaizinType, unifiedChanged.battleEnergy.now, _player._offensePower, _player._defensePower);
+		}
+		if(unifiedChanged.ec != null) {
+			_player.UpdateEc(unifiedChanged.ec.now);
 		}
 		_normalItemMgr.UpdateItemStacks(unifiedChanged.normalItemStacks);
 		_worldData.UpdateAreas(unifiedChanged.areas);

@@ -117,6 +117,14 @@ public class ClientLogicCtrl
 		return info != null ? info.kaizinCardCount : 0;
 	}
 
+	// The multiplier that a live event puts on the card's group; 0 where none raises it.
+	public int GetCardMultiplyValue(int kaizinCardDbId)
+	{
+		KaizinCardDbData kaizinCardDbData = KaizinCardDbMgr.Instance.GetKaizinCardDbData(kaizinCardDbId);
+		int atkMul = kaizinCardDbData != null ? _clientLogic._liveEventMgr.GetLimitedPeriodAtkMul(kaizinCardDbData.groupId) : 1;
+		return atkMul > 1 ? atkMul : 0;
+	}
+
 	public int GetMaxKaizinCardCount()
 	{
 		Entity.GachaHomeInfo info = _clientLogic._player._gachaHomeInfo;
@@ -218,6 +226,25 @@ public class ClientLogicCtrl
 		return missionData != null && missionData._svData.clearedLv >= missionLv;
 	}
 
+	// Whether every mission of the area is cleared at some level.
+	public bool IsAreaCleared(int areaDbId)
+	{
+		foreach (MissionDbData missionDbData in MissionDbMgr.Instance.GetMissionDbDataList())
+		{
+			if (MissionDbMgr.GetAreaDbId(missionDbData.id) == areaDbId && IsMissionLvCleared(missionDbData.id, 0) == false)
+			{
+				return false;
+			}
+		}
+		return true;
+	}
+
+	// Null for an area that the player has not played.
+	public AreaData GetAreaData(int areaDbId)
+	{
+		return _clientLogic._worldData.GetAreaData(areaDbId);
+	}
+
 	public int GetCurEnergy()
 	{
 		return _clientLogic._player._curEnergy;
@@ -251,8 +278,63 @@ public class ClientLogicCtrl
 		return _clientLogic._player._attendCalendar;
 	}
 
+	// The running battle mission (BattleMissionScene): its round, its reward spin's pattern and reward, and its prices
+	public int GetCurRoundIndex()
+	{
+		return GetBattleMissionScene()._curRoundIndex;
+	}
+
+	public int GetMaxRoundCount()
+	{
+		return GetBattleMissionScene()._maxRoundCount;
+	}
+
+	public TacticsMachSlotPattern GetBattleMissionRewardTmSlotPattern()
+	{
+		return GetBattleMissionScene()._rewardTmSlotPattern;
+	}
+
+	public void GetBattleMissionRewardList(out System.Collections.Generic.List<Entity.RewardQuantity> rewardList)
+	{
+		rewardList = GetBattleMissionScene()._battleMissionRewardList;
+	}
+
+	public bool IsRewardAgain()
+	{
+		return GetBattleMissionScene()._isRewardAgain;
+	}
+
+	public int GetBattleMissionContinueEc()
+	{
+		return _clientLogic._battleMissionEnterMgr._continueEc;
+	}
+
+	public int GetBattleMissionRewardAgainEc()
+	{
+		return _clientLogic._battleMissionEnterMgr._rewardAgainEc;
+	}
+
+	private BattleMissionScene GetBattleMissionScene()
+	{
+		return _clientLogic.GetScene(SceneId.BattleMissionScene) as BattleMissionScene;
+	}
+
 	public int GetRaidCount()
 	{
 		return _clientLogic._raidCount;
+	}
+
+	// What the deck's cards may cost at the player's level (LevelDb cost); 0 without the row
+	public int GetBattleCost()
+	{
+		LevelDataDb levelDataDb = LevelDbMgr.Instance.GetLevelDataDbByLv(LevelDbMgr.Instance.GetLvByExp(_clientLogic._player._exp));
+		return levelDataDb != null ? levelDataDb.cost : 0;
+	}
+
+	// Whether the deck's cards cost more than the player's level allows (LevelDb cost)
+	public bool IsExceededDeckCost()
+	{
+		LevelDataDb levelDataDb = LevelDbMgr.Instance.GetLevelDataDbByLv(LevelDbMgr.Instance.GetLvByExp(_clientLogic._player._exp));
+		return levelDataDb != null && _clientLogic._kaizinCardMgr.GetTotalLeaderDeckCost() > levelDataDb.cost;
 	}
 }

@@ -54,6 +54,12 @@ public static class ClientViewFunc
 		CvEventMgr.SendActivatePopUpEvent(new CvEventMgr.ActivatePopUpEventArgs(uiData));
 	}
 
+	// A popup shown at once, outside the queue
+	public static void ActivatePopUpEvent(PopUpUiData popUpUiData)
+	{
+		CvEventMgr.SendActivatePopUpEvent(new CvEventMgr.ActivatePopUpEventArgs(popUpUiData));
+	}
+
 	/// <summary>
 	/// Shakes the phone (a push message, a rare card).
 	/// </summary>
@@ -93,6 +99,18 @@ public static class ClientViewFunc
 	public static void ActivateErrorPopUpUi(ClientErrorCode clientErrorCode)
 	{
 		ActivateQueuedSimpleMsgPopUpUi(CapDbMgr.GetCap("error_" + clientErrorCode));
+	}
+
+	// Too little battle energy for the content (a DNA strike, a ranking battle)
+	public static void ActivateNotEnoughBePopUpUi(Entity.ContentType contentType)
+	{
+		ActivateQueuedSimpleMsgPopUpUi(CapDbMgr.GetCap("not_enough_battle_energy"));
+	}
+
+	// The deck costs more than the player's level allows
+	public static void ActivateQueuedMsgPopUpUiByExceedDeckCost()
+	{
+		ActivateQueuedSimpleMsgPopUpUi(CapDbMgr.GetCap("exceed_deck_cost"));
 	}
 
 	/// <summary>
@@ -139,6 +157,13 @@ public static class ClientViewFunc
 		}
 		rewardName = CapDbMgr.GetCap(rewardTypeDbData.nameCapId);
 		return rewardTypeDbData.iconPath;
+	}
+
+	// The caption and the slot icon of a card's buff
+	public static void GetBuffActionInfo(ActionType actionType, ref string actionCapId, ref string actionBgSpName)
+	{
+		actionCapId = "buff_action_" + actionType;
+		actionBgSpName = "slot_icon_" + actionType;
 	}
 
 	// The inventory's orders of kaizin cards. Each breaks ties by the card's number, the newest
@@ -288,6 +313,14 @@ public static class ClientViewFunc
 			value >>= 5;
 		}
 		return new string(code);
+	}
+
+	/// <summary>
+	/// The friend info pop-up of a player (a raider's row), which this program does not hold: the log says so.
+	/// </summary>
+	public static void ActivateFriendInfoPopUpUiByMsg(long playerId, long msgNo, MsgType msgType)
+	{
+		Debug.Log("ActivateFriendInfoPopUpUiByMsg: no friend info pop-up for player " + playerId);
 	}
 
 	/// <summary>

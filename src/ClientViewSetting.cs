@@ -11,6 +11,11 @@ public class ClientViewSetting
 	public float _tickerLabelInterval = 100.0f;        // space between two ticker labels
 	public float _AutoControlTimeScale = 2.0f;         // time scale while auto play speeds up
 	public float _DisplayConnectingUiTime = 0.3f;      // seconds the connecting popup covers a list's rebuild
+	public AcquiredCardDisplayUiType _acquiredCardDispUiType = AcquiredCardDisplayUiType.CardRewardUiType; // how a won card shows
+	public CmNewUiSetting _cmNewUiSetting = new CmNewUiSetting();
+	public float _moneyWindingTimeOut = 3.0f;          // seconds a result's money counter rolls
+	public float _coinWindingTimeOut = 3.0f;           // seconds a result's coin counter rolls
+	public float _expWindingTimeOut = 3.0f;            // seconds a result's exp counter rolls
 	public string _empireBankDetail = string.Empty;    // the market's product details, fetched once a launch
 
 	/// <summary>

@@ -16,7 +16,7 @@ public class CmSlotPatternDataDb
 	public int rewardConquestPoint;
 	public List<int> rewardCoinList = new List<int>();
 	public List<float> paneltyCoinRatioList = new List<float>();
-	public int descCapId2;
+	public string descCapId2;	// the match table's description
 	public float prob;          // the weight of the draw outside the maximum mode
 	public float maximumProb;   // the weight of the draw in the maximum mode
 

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 /// <summary>
 /// Small helpers that several screens share.
 /// </summary>
@@ -24,5 +26,14 @@ public static class CommonMethod
 		default:
 			return string.Empty;
 		}
+	}
+
+	// The flag sprite of a country code (CountryDb), empty for one not in the table.
+	public static string GetCountrySpriteName(string countryCode)
+	{
+		List<CountryDbData> countryDbDataList = new List<CountryDbData>();
+		CountryDbMgr.Instance.GetCountryDbDataList(ref countryDbDataList);
+		CountryDbData countryDbData = countryDbDataList.Find(c => c.id == countryCode);
+		return (countryDbData != null) ? countryDbData.spName : string.Empty;
 	}
 }

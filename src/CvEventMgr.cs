@@ -58,6 +58,14 @@ public static class CvEventMgr
 		CallEventHandler(HandleWebToMissionAcquiredItemCalUiEvent, eventArgs);
 	}
 
+	// The slot machine is to spin by itself or by hand (the mission result sets it to Manual)
+	public static EventHandlerWithArgs HandleChangeSlotMachineControlTypeEvent = null;
+
+	public static void SendChangeSlotMachineControlTypeEvent(EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleChangeSlotMachineControlTypeEvent, eventArgs);
+	}
+
 
 	// ************************************
 	// ポップアップ
@@ -79,6 +87,11 @@ public static class CvEventMgr
 
 	public static EventHandlerWithArgs HandleDeactiveAllPopUpUiEvent = null;
 
+	public static void DeactiveAllPopUpUiEvent(EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleDeactiveAllPopUpUiEvent, eventArgs);
+	}
+
 	// SceneUiCtrl calls these two directly, while the pop-up manager is registered.
 	public static EventHandlerWithArgs HandleActivateSceneConnectingPopUpUiEvent = null;
 	public static EventHandlerWithArgs HandleDeactivateSceneConnectingPopUpUiEvent = null;
@@ -97,6 +110,30 @@ public static class CvEventMgr
 	}
 
 	public static event EventHandler HandlePushEvent = null;
+
+	// The battle screens' slot machine takes a pull, or no longer (SlotMachActivatedEventArgs)
+	public static EventHandlerWithArgs HandleSlotMachActivatedEvent = null;
+
+	public static void SendSlotMachActivatedEvent(EventArgs eventArgs)
+	{
+		CallEventHandler(HandleSlotMachActivatedEvent, eventArgs);
+	}
+
+	// A reel of the tactics machine opens or shuts (ActivateReelEventArgs)
+	public static EventHandlerWithArgs HandleActivateReelEvent = null;
+
+	public static void SendActivateReelEvent(EventArgs eventArgs)
+	{
+		CallEventHandler(HandleActivateReelEvent, eventArgs);
+	}
+
+	// A boss's deck has died
+	public static EventHandlerWithArgs HandleBossDieEvent = null;
+
+	public static void SendBossDieEvent(EventArgs eventArgs)
+	{
+		CallEventHandler(HandleBossDieEvent, eventArgs);
+	}
 
 	// The unread counts have changed (UnreadCountMgr): the badges draw again
 	public static EventHandlerWithArgs HandleUpdateUnreadCountEvent = null;
@@ -278,6 +315,21 @@ public static class CvEventMgr
 		CallEventHandler(HandleClickKaizinCardThumbUiEvent, eventArgs);
 	}
 
+	// The deck editor's rows: the row's place in its list (ClickKaizinCardItemUiEventArgs)
+	public static EventHandlerWithArgs HandleClickEquippedKaizinCardItemUiEvent = null;
+
+	public static void SendClickEquippedKaizinCardItemUiEvent(int index)
+	{
+		CallEventHandler(HandleClickEquippedKaizinCardItemUiEvent, new ClickKaizinCardItemUiEventArgs(index));
+	}
+
+	public static EventHandlerWithArgs HandleClickUnequippedKaizinCardItemUiEvent = null;
+
+	public static void SendClickUnequippedKaizinCardItemUiEvent(int index)
+	{
+		CallEventHandler(HandleClickUnequippedKaizinCardItemUiEvent, new ClickKaizinCardItemUiEventArgs(index));
+	}
+
 	public static EventHandlerWithArgs HandleSetCheckedSellCardEvent = null;
 
 	public static void SendSetCheckedSellCardEvent(EventArgs eventArgs = null)
@@ -312,6 +364,53 @@ public static class CvEventMgr
 	public static void SendResCheckFailSellPartsEvent(EventArgs eventArgs = null)
 	{
 		CallEventHandler(HandleResCheckFailSellPartsEvent, eventArgs);
+	}
+
+
+	// ************************************
+	// ミッション
+	// ************************************
+
+	public static EventHandlerWithArgs HandleMoveMissionSelectChildUiEvent = null;
+
+	public static void SendMoveMissionSelectChildUiEvent(EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleMoveMissionSelectChildUiEvent, eventArgs);
+	}
+
+	public static EventHandlerWithArgs HandleClickMissionFailUiConfirmBtEvent = null;
+
+	public static void SendClickMissionFailUiConfirmBtEvent(EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleClickMissionFailUiConfirmBtEvent, eventArgs);
+	}
+
+	public static EventHandlerWithArgs HandleConsumeEnergyEvent = null;
+
+	public static void SendConsumeEnergyEvent(EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleConsumeEnergyEvent, eventArgs);
+	}
+
+	public static EventHandlerWithArgs HandleMaximumModeComboSfxEvent = null;
+
+	public static void SendMaximumModeComboSfxEvent(EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleMaximumModeComboSfxEvent, eventArgs);
+	}
+
+	public static EventHandlerWithArgs HandleStartBgSfxEvent = null;
+
+	public static void SendStartBgSfxEvent(EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleStartBgSfxEvent, eventArgs);
+	}
+
+	public static EventHandlerWithArgs HandleEffectSoundPlayEvent = null;
+
+	public static void SendEffectSoundPlayEvent(EventArgs eventArgs = null)
+	{
+		CallEventHandler(HandleEffectSoundPlayEvent, eventArgs);
 	}
 
 
@@ -353,6 +452,16 @@ public static class CvEventMgr
 		}
 	}
 
+	public class ChangeSlotMachineControlTypeEventArgs : EventArgs
+	{
+		public SlotMachControlType _slotMachControlType;
+
+		public ChangeSlotMachineControlTypeEventArgs(SlotMachControlType slotMachControlType)
+		{
+			_slotMachControlType = slotMachControlType;
+		}
+	}
+
 	public class ActivatePopUpEventArgs : EventArgs
 	{
 		public PopUpUiData _popUpUiData;
@@ -360,6 +469,28 @@ public static class CvEventMgr
 		public ActivatePopUpEventArgs(PopUpUiData popUpUiData)
 		{
 			_popUpUiData = popUpUiData;
+		}
+	}
+
+	public class SlotMachActivatedEventArgs : EventArgs
+	{
+		public bool _isActivated;
+
+		public SlotMachActivatedEventArgs(bool isActivated)
+		{
+			_isActivated = isActivated;
+		}
+	}
+
+	public class ActivateReelEventArgs : EventArgs
+	{
+		public int _battleSlotIndex;
+		public bool _isActive;
+
+		public ActivateReelEventArgs(int battleSlotIndex, bool isActive)
+		{
+			_battleSlotIndex = battleSlotIndex;
+			_isActive = isActive;
 		}
 	}
 
@@ -449,6 +580,16 @@ public static class CvEventMgr
 		}
 	}
 
+	public class ClickKaizinCardItemUiEventArgs : EventArgs
+	{
+		public int _index;
+
+		public ClickKaizinCardItemUiEventArgs(int index)
+		{
+			_index = index;
+		}
+	}
+
 	public class ClickPartsCardThumbUiEventArgs : EventArgs
 	{
 		public PartsCardDataCv _partsCardDataCv;
@@ -492,6 +633,48 @@ public static class CvEventMgr
 		{
 			_uiId = uiId;
 			_serverTickerStrList = serverTickerStrList;
+		}
+	}
+
+	public class MoveMissionSelectChildUiEventArgs : EventArgs
+	{
+		public UiId _uiId;
+		public IUiData _uiData;
+
+		public MoveMissionSelectChildUiEventArgs(UiId uiId, IUiData uiData = null)
+		{
+			_uiId = uiId;
+			_uiData = uiData;
+		}
+	}
+
+	public class MaximumModeComboSfxEventArgs : EventArgs
+	{
+		public int _comboCount;
+
+		public MaximumModeComboSfxEventArgs(int comboCount)
+		{
+			_comboCount = comboCount;
+		}
+	}
+
+	public class StartBgSfxEventArgs : EventArgs
+	{
+		public string _sfxName;
+
+		public StartBgSfxEventArgs(string sfxName)
+		{
+			_sfxName = sfxName;
+		}
+	}
+
+	public class EffectSoundPlayEventArgs : EventArgs
+	{
+		public int _gameSfxDbId;
+
+		public EffectSoundPlayEventArgs(int gameSfxDbId)
+		{
+			_gameSfxDbId = gameSfxDbId;
 		}
 	}
 }

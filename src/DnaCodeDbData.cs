@@ -7,5 +7,6 @@ public class DnaCodeDbData
 	public int id;
 	public int dnaSetDbId;
 	public int pieceNo;
+	public string nameCapId;
 	public string iconPath;
 }

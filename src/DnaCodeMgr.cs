@@ -103,4 +103,49 @@ public class DnaCodeMgr
 	{
 		return _dnaCvData.GetDnaSetCvData(_recentDnaSetDbId);
 	}
+
+	/// <summary>
+	/// One more of a DNA code, won in a strike: its set becomes the recent one. Returns the card of the item that
+	/// the set completes (null for a set that is not in the table).
+	/// </summary>
+	public KaizinCardDataCv AddDnaCode(int dnaSetDbId, int dnaCodeDbId)
+	{
+		DnaSetDbData dnaSetDbData = DnaSetDbMgr.Instance.GetDnaSetDbData(dnaSetDbId);
+		if (dnaSetDbData == null)
+		{
+			return null;
+		}
+		DnaSetCvData dnaSetCvData = _dnaCvData.GetDnaSetCvData(dnaSetDbId);
+		if (dnaSetCvData != null)
+		{
+			foreach (DnaCodeCvData dnaCodeCvData in dnaSetCvData._dnaCodeCvDataArray)
+			{
+				if (dnaCodeCvData._dnaCodeDbId == dnaCodeDbId)
+				{
+					dnaCodeCvData._dnaCodeCount++;
+				}
+			}
+		}
+		_recentDnaSetDbId = dnaSetDbId;
+		return new KaizinCardDataCv(0, dnaSetDbData.itemDbId);
+	}
+
+	// Whether a set that the pieces went to now holds each of its codes
+	public bool IsComplete(List<Entity.DnaPieceQuantity> dnaPieces)
+	{
+		if (dnaPieces == null)
+		{
+			return false;
+		}
+		foreach (Entity.DnaPieceQuantity dnaPiece in dnaPieces)
+		{
+			DnaSetDbData dnaSetDbData = DnaSetDbMgr.Instance.GetDnaSetDbDataByItemDbId(dnaPiece.compItemId);
+			DnaSetCvData dnaSetCvData = (dnaSetDbData != null) ? _dnaCvData.GetDnaSetCvData(dnaSetDbData.id) : null;
+			if (dnaSetCvData != null && System.Array.TrueForAll(dnaSetCvData._dnaCodeCvDataArray, c => c._dnaCodeCount > 0))
+			{
+				return true;
+			}
+		}
+		return false;
+	}
 }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GameDB;
 
 /// <summary>
 /// DNA completion pop-up: fixed title and description with the card's thumbnail.

@@ -11,4 +11,6 @@ public class EnemyDbData
 	public int guts;
 	public int atkPerLv;
 	public int gutsPerLv;
+	public string illustBattlePath;	// the art of the enemy in a battle's effect
+	public string nameSpPath;	// its name's texture, without the country's postfix
 }

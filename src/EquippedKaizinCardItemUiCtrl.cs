@@ -1,7 +1,5 @@
 using UnityEngine;
 
-using Welsatro;
-
 /// <summary>
 /// Equipped slot in the deck editor; a tap reports this slot's index, a long press is handled by
 /// the base class.

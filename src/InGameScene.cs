@@ -20,6 +20,24 @@ public class InGameScene : Scene
 	{
 	}
 
+	public override void InitHandler()
+	{
+		base.InitHandler();
+		ClCvEventMgr.HandleReqUpdateAreaDataEvent = HandleReqUpdateAreaDataEvent;
+	}
+
+	// The area's progress from the server, before its stages show.
+	void HandleReqUpdateAreaDataEvent(System.EventArgs eventArgs)
+	{
+		ClCvEventMgr.ReqUpdateAreaDataEventArgs args = eventArgs as ClCvEventMgr.ReqUpdateAreaDataEventArgs;
+		ClientResource.Post(ClientResource.GetUri("/players/{0}/areas/{1}", _clientLogic._accountClData._playerId, args._aradDbId), null, (res) =>
+		{
+			Entity.AreaStatus area = JsonFx.Json.JsonReader.Deserialize<Entity.AreaStatus>(res.recvString);
+			_clientLogic._worldData.UpdateAreas(new System.Collections.Generic.List<Entity.AreaStatus> { area });
+			ClCvEventMgr.SendResUpdateAreaDataEvent(null);
+		});
+	}
+
 	// A spin's conquest value counts toward the clear.
 	public void ApplyMissionRewardData(MissionRewardData missionRewardData)
 	{

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// The inventory's requests: the kaizin-card and parts-card lists, the sale, lock and break-down of cards, and putting
-/// parts cards on and off. After each change the list is asked for again, and goes to the screen that asked for it last.
+/// kaizin cards into the deck and parts cards on, and taking them out and off. After each change the list is asked for again, and goes to the screen that asked for it last.
 /// </summary>
 public class InventoryScene : Scene
 {
@@ -19,6 +19,60 @@ public class InventoryScene : Scene
 		ClCvEventMgr.HandleReqPartsCardListEvent = HandleReqPartsCardListEvent;
 		ClCvEventMgr.HandleEquipPartsCardEvent = HandleEquipPartsCardEvent;
 		ClCvEventMgr.HandleUnequipPartsCardEvent = HandleUnequipPartsCardEvent;
+		ClCvEventMgr.HandleEquipKaizinCardEvent = HandleEquipKaizinCardEvent;
+		ClCvEventMgr.HandleUnequipKaizinCardEvent = HandleUnequipKaizinCardEvent;
+		ClCvEventMgr.HandleReqInvenExtensionInfo = HandleReqInvenExtensionInfo;
+		ClCvEventMgr.HandleReqUseItemEvent = HandleReqUseItemEvent;
+	}
+
+	// An item used (the energy potion): the server's changes apply; none changed, the item was not there to use
+	private void HandleReqUseItemEvent(EventArgs eventArgs)
+	{
+		var useItemEventArgs = eventArgs as ClCvEventMgr.UseItemEventArgs;
+		ClSvEventMgr.Instance.SendUseNormalItemEvent(useItemEventArgs._normalItemId, useItemEventArgs._contentType, (res) =>
+		{
+			var unifiedChanged = JsonFx.Json.JsonReader.Deserialize<Entity.UnifiedChanged>(res.recvString);
+			_clientLogic.UpdateUnifiedChanged(unifiedChanged);
+			ClCvEventMgr.SendResUseItemEvent(new ClCvEventMgr.ResUseItemEventArgs(unifiedChanged.normalItemStacks != null ? ClientErrorCode.NoError : ClientErrorCode.NotUse));
+		});
+	}
+
+	// The next extension of the kaizin-card room: its price in money and EC, and the room it gives
+	private void HandleReqInvenExtensionInfo(EventArgs eventArgs)
+	{
+		ClientLogicConstData data = ClientLogicConst._data;
+		ClCvEventMgr.SendResInvenExtensionInfo(new ClCvEventMgr.ResInvenExtensionInfoArgs(data.InvenExtensionMoney, data.InvenExtensionEc,
+			ClCvCommonInterface.Instance._clCtrl.GetMaxKaizinCardCount() + data.InvenExtensionSize));
+	}
+
+	private void HandleEquipKaizinCardEvent(EventArgs eventArgs)
+	{
+		var equipKaizinCardEventArgs = eventArgs as ClCvEventMgr.EquipKaizinCardEventArgs;
+		PostEquipKaizinCard("/players/{0}/kaizinCards/equip", equipKaizinCardEventArgs._kaizinCardNo, equipKaizinCardEventArgs._equipSlotIndex, "equip_kaizin_card");
+	}
+
+	private void HandleUnequipKaizinCardEvent(EventArgs eventArgs)
+	{
+		var unequipKaizinCardEventArgs = eventArgs as ClCvEventMgr.UnequipKaizinCardEventArgs;
+		PostEquipKaizinCard("/players/{0}/kaizinCards/unequip", unequipKaizinCardEventArgs._kaizinCardNo, -1, "unequip_kaizin_card");
+	}
+
+	private void PostEquipKaizinCard(string uriFormat, long kaizinCardNo, int equipSlotIndex, string action)
+	{
+		var param = new Entity.EquipKaizinCardParam();
+		param.kaizinCardNo = kaizinCardNo;
+		param.equipSlotIndex = equipSlotIndex;
+
+		ClientResource.Post(ClientResource.GetUri(uriFormat, _clientLogic._accountClData._playerId), param, (res) =>
+		{
+			var result = JsonFx.Json.JsonReader.Deserialize<Entity.EquipKaizinCardResult>(res.recvString);
+			if (result.error != (int)Entity.ItemErrorType.NONE)
+			{
+				ShowRefusal(result.error, action);
+				return;
+			}
+			HandleReqKaizinCardListEvent(null);
+		});
 	}
 
 	private void HandleReqPartsCardListEvent(EventArgs eventArgs)

@@ -21,11 +21,8 @@ public class KaizinCardDataCv : CardCvData
         )
         : base(CardType.KaizinCard, no, id, isEquipped)
     {
-        _partsSocks = new List<int>();
-        if (partsSocks != null)
-        {
-            _partsSocks.AddRange(partsSocks);
-        }
+        // Without socket levels, each of the three parts slots is at level 0
+        _partsSocks = new List<int>(partsSocks ?? new List<int> { 0, 0, 0 });
         _skillLv = skillLv;
         _extLv = extLv;
         _cost = cost;
@@ -69,6 +66,72 @@ public class KaizinCardDataCv : CardCvData
     public int GetSkillLvOf1Based()
     {
         return _skillLv + 1;
+    }
+
+    // The share of the current level's cal that the card has; full at its top level.
+    public float GetCalRatioInCurLv()
+    {
+        KaizinCardDbData kaizinCardDbData = KaizinCardDbMgr.Instance.GetKaizinCardDbData(_id);
+        if (kaizinCardDbData == null || GetCurLv() >= kaizinCardDbData.maxLv + _extLv)
+        {
+            return 1f;
+        }
+        int calPerLv = System.Math.Max(1, kaizinCardDbData.calPerLv);
+        return (float)(_accCal % calPerLv) / calPerLv;
+    }
+
+    // What a supporter card gives, by its rarity (RarityDb)
+    public float GetTrainingAdditionalExpRatioBySupporter()
+    {
+        return GetSupporterRatio();
+    }
+
+    public float GetReducedSkillUpReqMoneyRatioBySupporter()
+    {
+        return GetSupporterRatio();
+    }
+
+    public float GetAdditionalBuffRatioBySupporter()
+    {
+        return GetSupporterRatio();
+    }
+
+    float GetSupporterRatio()
+    {
+        KaizinCardDbData kaizinCardDbData = KaizinCardDbMgr.Instance.GetKaizinCardDbData(_id) ?? new KaizinCardDbData();
+        return RarityDbMgr.Instance.GetRarityDbData(kaizinCardDbData.rarityType).supporterRatio;
+    }
+
+    // What the parts that it wears add to its attack and guts
+    public int GetEquipPartsAtk()
+    {
+        int atk = 0;
+        if (_equipPartsCardDataCvList != null)
+        {
+            foreach (PartsCardDataCv partsCardDataCv in _equipPartsCardDataCvList)
+            {
+                atk += partsCardDataCv.GetOffensePower();
+            }
+        }
+        return atk;
+    }
+
+    public int GetEquipPartsGuts()
+    {
+        int guts = 0;
+        if (_equipPartsCardDataCvList != null)
+        {
+            foreach (PartsCardDataCv partsCardDataCv in _equipPartsCardDataCvList)
+            {
+                guts += partsCardDataCv.GetDefensePower();
+            }
+        }
+        return guts;
+    }
+
+    public KaizinCardDataCv Clone()
+    {
+        return (KaizinCardDataCv)MemberwiseClone();
     }
 
     public int GetCurLv()

@@ -6,6 +6,10 @@ public class KaizinCardDbData
 	public int id;
 	public string nameCapId;
 	public string portraitPath;    // the portrait (texture path)
+	public string illustPath;      // the full card's illustration (texture path)
+	// The captions of its background text (card back) and of its category
+	public string bgCapId;
+	public string kaizinCategoryCapId;
 	// Its kind (KaizinType) and rarity now and at its last evolution (RarityType)
 	public int kaizinType;
 	public int rarityType;
@@ -18,6 +22,9 @@ public class KaizinCardDbData
 	// The level cap before extensions (each extension adds one level), and the cal that a level takes
 	public int maxLv = 1;
 	public int calPerLv = 1;
+	public int maxExtLv;
+	// Its parts slots (EquipPartsDb; -1 for none)
+	public int equipPartsDbId = -1;
 	// The buff that it gives its deck, and by how much (0.1 is 10%)
 	public ActionType buffActionType;
 	public float buffRatio;
@@ -30,4 +37,7 @@ public class KaizinCardDbData
 	// The normal item that breaking it down gives, and how many
 	public int breakDownItemId;
 	public int breakDownItemCount;
+
+	// Its level rows (LevelKaizinDbMgr) are on this row
+	public int levelKaizinDbId { get { return id; } }
 }

@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// The detail popup of a kaizin card: its name, level, rarity, attack, guts, cost, buff and sale
-/// price, whether it is equipped or locked, and the buttons that the opener gives. A button runs
+/// The detail popup of a kaizin card: the card in full (front and back, with the flipper), its name,
+/// level, rarity, attack, guts, cost, buff and sale price, whether it is equipped or locked, and the
+/// buttons that the opener gives. A button runs
 /// its callback and closes the popup; the close button only closes it.
 /// </summary>
 public class KaizinCardDetailInfoUiCtrl : PopUpUiCtrl
@@ -15,6 +16,9 @@ public class KaizinCardDetailInfoUiCtrl : PopUpUiCtrl
 	public UILabel _sellPriceLb = null;
 	public UILabel _stateLb = null;
 	public BtCtrl[] _btCtrlList = null;
+	public KaizinCardFrontBackFlipper _flipper = null;
+	public PrefabSlot _kaizinCardFullUiPs = null;
+	public PrefabSlot _kaizinCardBackUiPs = null;
 
 	private KaizinCardDetailInfoUiData _uiData = null;
 
@@ -48,6 +52,14 @@ public class KaizinCardDetailInfoUiCtrl : PopUpUiCtrl
 			state = (state.Length > 0 ? state + " " : "") + CapDbMgr.GetCap("kaizin_card_locked");
 		}
 		_stateLb.text = state;
+
+		// The flipper shows the opener's buttons (sell, supporter...) only for the inventory
+		_flipper._KaizinCardFullUiCtrl = _kaizinCardFullUiPs._go.GetComponent<KaizinCardFullUiCtrl>();
+		_flipper._KaizinCardBackUiCtrl = _kaizinCardBackUiPs._go.GetComponent<KaizinCardBackUiCtrl>();
+		_flipper._prevSceneUiId = _uiData._sceneUiId;
+		_flipper._KaizinCardFullUiCtrl.ActivateAndUpdateUi(card);
+		_flipper._KaizinCardBackUiCtrl.ActivateAndUpdateUi(card);
+		_flipper.UpdateUi(card);
 
 		for (int i = 0; i < _btCtrlList.Length; i++)
 		{

@@ -22,9 +22,10 @@ public class KaizinCardMgr
 		_maxKaizinCardCount = result.maxKaizinCardCount;
 	}
 
+	// Copies: the screens change their cards' flags (the deck editor's rows clear _isEquipped), which the battles read here
 	public List<KaizinCardDataCv> GetKaizinCardDataCvList()
 	{
-		return new List<KaizinCardDataCv>(_kaizinCardDataCvList);
+		return _kaizinCardDataCvList.ConvertAll(card => card.Clone());
 	}
 
 	// The equipped cards, in list order, as a battle deck takes them.
@@ -42,6 +43,20 @@ public class KaizinCardMgr
 			kaizinCard.cal = kaizinCardDataCv._accCal;
 			kaizinCardDataList.Add(new KaizinCardData(ActorType.User, OpponentType.Enemy, kaizinCard, kaizinCardDataList.Count));
 		}
+	}
+
+	// The cost of the deck: the equipped cards' costs summed.
+	public int GetTotalLeaderDeckCost()
+	{
+		int cost = 0;
+		foreach (KaizinCardDataCv kaizinCardDataCv in _kaizinCardDataCvList)
+		{
+			if (kaizinCardDataCv._isEquipped)
+			{
+				cost += kaizinCardDataCv._cost;
+			}
+		}
+		return cost;
 	}
 
 	public int GetKaizinCardCount()

@@ -11,9 +11,11 @@ public class KaizinSkillDb
 	public int iconDispType;
 	public int turn;
 	public int lvUpPercent;
+	public int maxLv = 1;
 	public List<Skill.CondiData> condiList;
 	public List<Skill.ActData> actList;
 
 	public string _nameCapId { get { return nameCapId; } }
+	public int _maxLv { get { return maxLv; } }
 	public Skill.IconDispType _iconDispType { get { return (Skill.IconDispType)iconDispType; } }
 }

@@ -29,6 +29,23 @@ public class KaizinSkillDbMgr
 		return dbData;
 	}
 
+	// One row serves every level of the skill.
+	public KaizinSkillDb GetKaizinSkillDb(int kaizinSkillDbId, int skillLv)
+	{
+		return GetKaizinSkillDb(kaizinSkillDbId);
+	}
+
+	/// <summary>
+	/// The skill's description (kaizin_skill_desc_ID) with its first effect's value at the level (0 based):
+	/// lvUpPercent more a level.
+	/// </summary>
+	public static string GetSkillDescCap(int kaizinSkillDbId, int skillLv)
+	{
+		KaizinSkillDb skillDb = Instance.GetKaizinSkillDb(kaizinSkillDbId);
+		int value = skillDb.actList[0].value * (100 + skillDb.lvUpPercent * skillLv) / 100;
+		return CapDbMgr.GetCap("kaizin_skill_desc_" + kaizinSkillDbId, value);
+	}
+
 	void Load()
 	{
 		if(_dbDataDic != null) {

@@ -6,4 +6,9 @@ public class LeaderDbData
 	public int id;
 	public string nameCapId;
 	public KaizinType kaizinType;
+
+	public int kaizinTypeId
+	{
+		get { return (int)kaizinType; }
+	}
 }

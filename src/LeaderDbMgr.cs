@@ -36,4 +36,16 @@ public class LeaderDbMgr
 		_leaderDbDataDic.TryGetValue(leaderDbId, out leaderDbData);
 		return leaderDbData;
 	}
+
+	// The leader of a kaizin type (a player's leader goes by its type), null for none.
+	public LeaderDbData GetLeaderDbData(KaizinType kaizinType)
+	{
+		GetLeaderDbData(0);
+		foreach(LeaderDbData row in _leaderDbDataDic.Values) {
+			if(row.kaizinType == kaizinType) {
+				return row;
+			}
+		}
+		return null;
+	}
 }

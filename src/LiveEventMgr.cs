@@ -23,6 +23,18 @@ public class LiveEventMgr
 		return _runningEventTypeSet.Contains(eventType);
 	}
 
+	// The running event of that type, null when none runs.
+	public LiveEventScrap GetEventByEventType(int eventType)
+	{
+		if(!IsExistEvent(eventType)) {
+			return null;
+		}
+		LiveEventScrap liveEvent = new LiveEventScrap();
+		liveEvent.type = eventType;
+		liveEvent.resId = LiveEventDbMgr.Instance.GetLiveEventDbIdByType(eventType);
+		return liveEvent;
+	}
+
 	// 1 for a group that no event raises.
 	public int GetLimitedPeriodAtkMul(int groupId)
 	{
@@ -38,5 +50,14 @@ public class LiveEventMgr
 	{
 		_runningEventTypeSet = new HashSet<int>(eventTypes);
 		_periodBuffKaizinType = periodBuffKaizinType;
+		_limitedPeriodAtkMulDic.Clear();
+		foreach (int eventType in eventTypes)
+		{
+			LiveEventDbData dbData = LiveEventDbMgr.Instance.GetLiveEventDbData(LiveEventDbMgr.Instance.GetLiveEventDbIdByType(eventType));
+			if (dbData != null && dbData.atkMul > 0)
+			{
+				_limitedPeriodAtkMulDic[dbData.atkMulGroupId] = dbData.atkMul;
+			}
+		}
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using MissionLv = GimmickSystem.MissionLevelType;
 
 /// <summary>
 /// Mission result popup: winds up coins, money and experience, lists the cards and items won, and

@@ -62,7 +62,7 @@ public class MissionAcquiredItemUiCtrl : UiCtrl
                 _kaizinCardThumbUiCtrl.ActivateAndUpdateUi(itemId);
                 break;
 
-            case (int)ItemCategoryType.Parts:
+            case (int)ItemCategoryType.PartsCard:
 
                 _partsCardThumbUiCtrl.ActivateAndUpdateUi(itemId);
                 break;

@@ -24,6 +24,12 @@ public class MissionDbData
 	public List<long> partsEventIdList = new List<long>();  // MissionEventDb draws of the parts card patterns
 	public List<long> enemyEventIdList = new List<long>();  // MissionEventDb draws of the ACD battles' enemies
 	public long dnaEventId;                                 // MissionEventDb draw of the conquest events' DNA codes
+	public int raidConquestValue;                           // the conquest value where its raid boss is met (0 none)
+	// A battle mission's rounds, each a MissionEventDb draw of its enemies, and its BattleMissionInfoDb row (-1 none)
+	public List<int> battleMissionEnemyEventIdList = new List<int>();
+	public int battleMissionInfoDbId = -1;
+	public string nameCapId = string.Empty;
+	public int missionBgId;                                 // its battles' background (MissionBgDb)
 
 	public int GetCoinPerSpin(int missionLv)
 	{
@@ -48,6 +54,11 @@ public class MissionDbData
 	public long GetEnemyEventId(int missionLv, int slotPatternId)
 	{
 		return enemyEventIdList[missionLv];
+	}
+
+	public void GetEnemyEventIdListForBattleMission(out List<int> enemyEventIdList)
+	{
+		enemyEventIdList = battleMissionEnemyEventIdList;
 	}
 
 	public int GetConquestValue(int missionLv)

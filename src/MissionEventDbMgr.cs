@@ -7,7 +7,7 @@ public class MissionEventDbMgr
 {
 	private static MissionEventDbMgr _instance;
 
-	private Dictionary<long, MissionEventDbData> _missionEventDataDic = null;
+	private Dictionary<long, MissionEventData> _missionEventDataDic = null;
 
 	public static MissionEventDbMgr Instance
 	{
@@ -20,19 +20,19 @@ public class MissionEventDbMgr
 	}
 
 	// Null for an id that is not in the table.
-	public MissionEventDbData GetMissionEventData(long missionEventId)
+	public MissionEventData GetMissionEventData(long missionEventId)
 	{
 		if(_missionEventDataDic == null) {
-			_missionEventDataDic = new Dictionary<long, MissionEventDbData>();
-			List<MissionEventDbData> rows = Db.Instance.GetTable<List<MissionEventDbData>>(DbId.MissionEventDb);
+			_missionEventDataDic = new Dictionary<long, MissionEventData>();
+			List<MissionEventData> rows = Db.Instance.GetTable<List<MissionEventData>>(DbId.MissionEventDb);
 			if(rows != null) {
-				foreach(MissionEventDbData row in rows) {
+				foreach(MissionEventData row in rows) {
 					_missionEventDataDic[row.id] = row;
 				}
 			}
 		}
 
-		MissionEventDbData missionEventDbData;
+		MissionEventData missionEventDbData;
 		_missionEventDataDic.TryGetValue(missionEventId, out missionEventDbData);
 		return missionEventDbData;
 	}

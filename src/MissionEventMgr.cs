@@ -19,7 +19,7 @@ public class MissionEventMgr
 	public void CheckAndGetConquestEventCvData(int slotPatternId, int missionId, CheckAndGetConquestEventCvDataCb cb)
 	{
 		MissionDbData missionDbData = MissionDbMgr.Instance.GetMissionDbData(missionId);
-		MissionEventDbData missionEventDbData = (missionDbData != null) ? MissionEventDbMgr.Instance.GetMissionEventData(missionDbData.dnaEventId) : null;
+		MissionEventData missionEventDbData = (missionDbData != null) ? MissionEventDbMgr.Instance.GetMissionEventData(missionDbData.dnaEventId) : null;
 		ConquestEventCvData conquestEventCvData = null;
 		if(missionEventDbData != null && missionEventDbData.probList.Count > 0) {
 			List<KeyValuePair<int, float>> probList = new List<KeyValuePair<int, float>>();

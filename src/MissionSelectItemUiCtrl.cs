@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// A row of the mission-select screen's list: an area, a stage or a mission, named after its id so that it
-/// can be told apart; a click goes to the screen.
+/// A stage of the mission-select screen's list (the scene names it after its id, so that it can be told apart);
+/// a click goes to the screen.
 /// </summary>
 public class MissionSelectItemUiCtrl : MonoBehaviour
 {

@@ -11,6 +11,7 @@ public class MissionUiData : IUiData
 	public bool _receivedRaidPush;
 	public bool _isMaximumMode;
 	public int _maximumModeComboCount;
+	public SlotMachControlType _controlType;
 
 	public MissionUiData(int missionId, UiId returnUiId, BattleResultType battleResultType, long changedCoin, bool receivedRaidPush, bool isMaximumMode = false, int maximumModeComboCount = 0)
 	{

@@ -89,11 +89,12 @@ public class Player
 	public int _money { get; private set; }
 
 	/// <summary>
-	/// The EC balance that the server confirms (after a purchase, a MyCard check, the bank list).
+	/// The EC balance that the server confirms (after a purchase, a MyCard check, the bank list, EC spent).
 	/// </summary>
 	public void UpdateEc(int ec)
 	{
 		_ec = ec;
+		_empirePoint = ec;
 	}
 
 	public void UpdateMoney(int money)
@@ -151,6 +152,7 @@ public class Player
 		_exp = playerStatus.exp;
 		_curEnergy = playerStatus.curEnergy;
 		_maxEnergy = playerStatus.maxEnergy;
+		_curBattleEnergy = playerStatus.curBattleEnergy;
 		_money = playerStatus.money;
 		_ec = playerStatus.ec;
 		_empirePoint = playerStatus.ec;

@@ -331,7 +331,7 @@ public class PvpBattleScene : BattleScene
                     _battleRewardData,
                     dnaPvpBattleResultDataCv,
                     recoverBattleEnergy,
-                    0, /* deltaTotalStraightWins */
+                    0, /* deltaRankPnt */
                     0, /* totalStraightWins */
                     0, /* rankPnt */
                     null, /* rankingStepRewards */
@@ -387,7 +387,7 @@ public class PvpBattleScene : BattleScene
                 _battleRewardData,
                 null, /* dnaPvpBattleResultDataCv */
                 recoverBattleEnergy,
-                strikeBattleEndRet.uc.rankPnt.delta, /* deltaTotalStraightWins */
+                strikeBattleEndRet.uc.rankPnt.delta, /* deltaRankPnt */
                 strikeBattleEndRet.straightWins, /* totalStraightWins */
                 strikeBattleEndRet.rankPnt, /* rankPnt */
                 strikeBattleEndRet.stepReward, /* rankingStepRewards */

@@ -376,7 +376,7 @@ public class RankingUiCtrl : SceneUiCtrl
 	{
 		ClientViewConst._soundMgrCtrl.PlayEffectSound("system_button");
 
-		GameWebLauncher.Instance.OpenWeb(_rankingUiData._rewardsDescWebUri, false);
+		GameWebLauncher.Instance.OpenWeb(_rankingUiData._rewardsDescWebUri);
 	}
 
 	public void HandleClickPrevPageBt()

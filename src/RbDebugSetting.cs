@@ -9,6 +9,8 @@ public class RbDebugSetting
 	public bool _verifyDb = false;          // Db.Verify at start (debug)
 	public bool _enableSound = true;        // off mutes the game (debug)
 	public bool _ShowLogo = true;           // off skips the logo and rating notice waits (debug)
+	public bool _SkipBossIntro = false;     // a boss battle starts without its intro (debug)
+	public TacticsMachSlotPattern _tmSlotPattern = TacticsMachSlotPattern.InvalidPattern; // the dev-mode picker's forced pattern
 	public bool _isSceneLoadCameraOff = false; // the camera is off during a screen move instead of the spinner
 	public bool _controlDayOfWeek = false;  // _dayOfWeek stands for the server's day of week
 	public System.DayOfWeek _dayOfWeek = System.DayOfWeek.Sunday;

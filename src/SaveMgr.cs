@@ -108,6 +108,11 @@ public static class SaveMgr
 		PlayerPrefs.SetString(BATTLE_SAVE_KEY, JsonFx.Json.JsonWriter.Serialize(battleSaveData));
 	}
 
+	// The running battle mission's battle, its rounds and its reward (BattleMissionScene), in the battle's place.
+	public static void SaveBattleMission(BattleMissionSaveData battleMissionSaveData) {
+		PlayerPrefs.SetString(BATTLE_SAVE_KEY, JsonFx.Json.JsonWriter.Serialize(battleMissionSaveData));
+	}
+
 	public static void ClearBattleSaveData() {
 		PlayerPrefs.DeleteKey(BATTLE_SAVE_KEY);
 	}
@@ -119,6 +124,15 @@ public static class SaveMgr
 	// A lost ACD battle, until the newbie help after the first battle has been shown.
 	public static void SaveDefeatAcdBattle() {
 		PlayerPrefs.SetInt(DEFEAT_ACD_BATTLE_KEY, 1);
+	}
+
+	public static bool IsSavedDefeatAcdBattle() {
+		return PlayerPrefs.GetInt(DEFEAT_ACD_BATTLE_KEY, 0) != 0;
+	}
+
+	// The newbie help after the first lost battle has been shown (NewbieHelper).
+	public static void SaveOpenBattleNewbieHelperKey() {
+		PlayerPrefs.SetInt(OPEN_BATTLE_NEWBIE_HELPER_KEY, 1);
 	}
 
 	public static bool IsSavedOpenBattleNewbieHelperKey() {

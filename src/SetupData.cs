@@ -5,6 +5,7 @@ public class SetupData
 {
 	public CommonDefine.LangType _country;
 	public int SeVolume;
+	public bool _sfxOn = true;	// the effects play; off, they are skipped
 	public int Push = (int)SoundMgr.ON_OFF.INIT;	// push messages: INIT until the first one turns them on
 
 	public SetupData()

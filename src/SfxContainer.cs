@@ -45,6 +45,11 @@ public class SfxContainer : MonoBehaviour
 	/// <summary>
 	/// The slot of that name shows the object (a proxy under the effect points at it).
 	/// </summary>
+	// The slot of that name is drawn with the material (the art is not shipped: nothing shows it).
+	public void SetResourceSlot(string slotName, Material material)
+	{
+	}
+
 	public void SetGameObjectSlot(string slotName, GameObject go)
 	{
 		GameObject proxyGo = new GameObject(slotName);

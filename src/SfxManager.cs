@@ -32,6 +32,16 @@ public class SfxManager
 		return sfxContainer;
 	}
 
+	// The effect under parentGo (when given); the art's start delay is not kept, as the effects play out at once.
+	public SfxContainer LoadSfxBySfxId(string sfxId, float delay, GameObject parentGo, SfxEventCallbackType cb)
+	{
+		SfxContainer sfxContainer = LoadSfxBySfxId(sfxId, cb);
+		if(parentGo != null) {
+			sfxContainer.transform.parent = parentGo.transform;
+		}
+		return sfxContainer;
+	}
+
 	public void UnloadSfx(SfxContainer sfxContainer)
 	{
 		if(sfxContainer == null) {

@@ -12,6 +12,7 @@ public class SoundMgrCtrl
 
 	// The source that plays the music, once some has played
 	private AudioSource _bgmSource = null;
+	private AudioSource _amientSource2 = null;
 
 	public void OneShotPlay(string seName)
 	{
@@ -66,6 +67,29 @@ public class SoundMgrCtrl
 		SfxUtil.PlaySound(LoadClip("Sound/Voice/" + soundDbId));
 	}
 
+	// A voice line by its name (Resources/Sound/Voice).
+	public void PlayVoice(string voiceName)
+	{
+		SfxUtil.PlaySound(LoadClip("Sound/Voice/" + voiceName));
+	}
+
+	// The voice line that goes with an effect, named after it.
+	// The looping effect sounds: the ambient loops (PlayAmientAudio2)
+	public void StopLoopEffectSound()
+	{
+		StopAmientAudio2();
+	}
+
+	public void StopLoopEffectSound2()
+	{
+		StopAmientAudio2();
+	}
+
+	public void SfxVoicePlay(string sfxId)
+	{
+		PlayVoice(sfxId);
+	}
+
 	// Pauses the music while the app is in the background; PlayBgm plays it on.
 	public void PauseBgm()
 	{
@@ -79,6 +103,23 @@ public class SoundMgrCtrl
 	{
 		if(_bgmSource != null && _bgmSource.clip != null) {
 			_bgmSource.Play();
+		}
+	}
+
+	// Plays the named ambient sound (Resources/Sound/Se) in a loop, over the music, until StopAmientAudio2.
+	public void PlayAmientAudio2(string seName)
+	{
+		StopAmientAudio2();
+		AudioClip clip = LoadClip(SE_PATH + seName);
+		if(clip != null) {
+			_amientSource2 = SfxUtil.PlaySound(clip, true);
+		}
+	}
+
+	public void StopAmientAudio2()
+	{
+		if(_amientSource2 != null) {
+			_amientSource2.Stop();
 		}
 	}
 

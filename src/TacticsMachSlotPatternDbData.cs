@@ -2,11 +2,12 @@
 /// A row of the tactics slot pattern table (TacticsMachSlotPatternDb): its pattern, the slot icon that
 /// matches, and the numbers of the action that it makes.
 /// </summary>
-public class TacticsMachSlotPatternDbData
+public class TacticsMachSlotPatternDbData : SlotPatternDataDb
 {
 	public int id;
 	public TacticsMachSlotPattern pattern;
-	public int matchSlotId;
+	public int matchCount;
+	public string descCapId2;	// the match table's description
 	public float damageMul;
 	public int coin;
 	public float recoveryRatio;

@@ -29,6 +29,12 @@ public class TacticsMachSlotPatternDbMgr
 		return dbData;
 	}
 
+	// The tactics patterns have no groups: the row of the id, whatever the group.
+	public SlotPatternDataDb GetSlotPatternDataDb(int grpId, int slotPatternDbId)
+	{
+		return GetTmSlotPatternDataDb(slotPatternDbId);
+	}
+
 	// InvalidPattern for an id that is not in the table.
 	public static TacticsMachSlotPattern GetTmSlotPattern(int slotPatternDbId)
 	{
@@ -65,6 +71,17 @@ public class TacticsMachSlotPatternDbMgr
 		}
 		int index = ClientCommonFunc.GetRandomIndex(accProbList);
 		return (index >= 0) ? slotPatternIdList[index] : GetTmSlotPatternId(TacticsMachSlotPattern.IndivisualAction);
+	}
+
+	// The slots that the no-match pattern (IndivisualAction) stops on.
+	public void GetNoMatchSlotIdList(List<int> slotIdList)
+	{
+		Load();
+		foreach(TacticsMachSlotPatternDbData row in _dbDataList) {
+			if(row.pattern == TacticsMachSlotPattern.IndivisualAction) {
+				slotIdList.Add(row.matchSlotId);
+			}
+		}
 	}
 
 	void Load()

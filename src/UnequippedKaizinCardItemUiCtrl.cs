@@ -1,5 +1,3 @@
-using Welsatro;
-
 /// <summary>
 /// Unequipped card slot in the deck editor; it also records the card id in _itemId for the base
 /// class.

@@ -6,5 +6,7 @@ namespace Entity
 	public enum ClientActionType
 	{
 		CmSpin,
+		BattleStart,
+		BattleEnd,
 	}
 }

@@ -17,6 +17,7 @@ namespace Entity
 		public string countryCode;
 		public int curEnergy;
 		public int maxEnergy;
+		public int curBattleEnergy;
 		public int money;
 		public int ec;
 		public AttendCalendar attendCalendar;

@@ -21,5 +21,7 @@ namespace Entity
 		public int tripleCritCnt;
 		public List<int> kaizinCardCnts;
 		public List<int> partsCardCnts;
+		// The players who fought in the room
+		public List<RaidPlayerRecord> players;
 	}
 }

@@ -17,6 +17,8 @@ namespace Entity
 		public List<ItemStackChanged> normalItemStacks;
 		public List<DnaPieceQuantity> dnaPieces;
 		public IntChanged energy;
+		public IntChanged battleEnergy;
+		public IntChanged ec;
 		// The areas whose progress changed, whole
 		public List<AreaStatus> areas;
 	}

@@ -27,15 +27,22 @@ namespace GameServer
 		{
 			Entity.BeginMiscBattleParam param = ServerState.Parse<Entity.BeginMiscBattleParam>(body);
 			Player player = _state.FindPlayer(path);
-			Account account = _state._accounts[player._accountId];
 			player._inMiscBattle = true;
 
 			Entity.BeginMiscBattleResult result = new Entity.BeginMiscBattleResult();
 			result.uc = new Entity.UnifiedChanged();
-			result.helpers = new List<Entity.BattlePlayer>();
-			int helperCnt = System.Math.Min(System.Math.Max(param.helperCnt, 0), MaxHelpers);
+			result.helpers = FindHelpers(player, param.helperCnt);
+			return result;
+		}
+
+		// The helpers of a battle (a raid's too): up to helperCnt other players of the same nation with equipped cards
+		public List<Entity.BattlePlayer> FindHelpers(Player player, int helperCnt)
+		{
+			Account account = _state._accounts[player._accountId];
+			List<Entity.BattlePlayer> helpers = new List<Entity.BattlePlayer>();
+			helperCnt = System.Math.Min(System.Math.Max(helperCnt, 0), MaxHelpers);
 			foreach (Player other in _state._players.Values.OrderBy(p => p._playerId)) {
-				if (result.helpers.Count >= helperCnt) {
+				if (helpers.Count >= helperCnt) {
 					break;
 				}
 				if (other == player || _state._accounts[other._accountId]._nation != account._nation) {
@@ -52,9 +59,9 @@ namespace GameServer
 				helper.countryCode = other._countryCode;
 				helper.kaizinCards = cards;
 				helper.partsCards = new List<Entity.PartsCard>();
-				result.helpers.Add(helper);
+				helpers.Add(helper);
 			}
-			return result;
+			return helpers;
 		}
 
 		/// <summary>

@@ -132,6 +132,7 @@ namespace GameServer
 			result.countryCode = player._countryCode;
 			result.curEnergy = MissionEndpoints.GetEnergy(player);
 			result.maxEnergy = MissionEndpoints.GetMaxEnergy(player);
+			result.curBattleEnergy = player._battleEnergy;
 			result.money = player._money;
 			result.ec = player._ec;
 			result.attendCalendar = GetAttendCalendar(player, now);
@@ -261,7 +262,7 @@ namespace GameServer
 			return calendar;
 		}
 
-		Entity.SimpleBattlePlayer ToSimpleBattlePlayer(Player player)
+		public Entity.SimpleBattlePlayer ToSimpleBattlePlayer(Player player)
 		{
 			Entity.SimpleBattlePlayer target = new Entity.SimpleBattlePlayer();
 			target.playerId = player._playerId;
@@ -319,7 +320,7 @@ namespace GameServer
 			return new JArray();
 		}
 
-		static long ToServerTime(DateTime time)
+		internal static long ToServerTime(DateTime time)
 		{
 			return (long)(time - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalMilliseconds;
 		}

@@ -1,6 +1,6 @@
 // The game server stand-in (not the real server): the inventory, /players/{0}/kaizinCards/list, /players/{0}/items/sell,
-// /players/{0}/items/lock, /players/{0}/items/breakDown, /players/{0}/partsCards/list, /players/{0}/partsCards/equip and
-// /players/{0}/partsCards/unequip. Each answers from the request and the player it keeps
+// /players/{0}/items/lock, /players/{0}/items/breakDown, /players/{0}/partsCards/list, /players/{0}/partsCards/equip,
+// /players/{0}/partsCards/unequip, /players/{0}/kaizinCards/equip and /players/{0}/kaizinCards/unequip. Each answers from the request and the player it keeps
 // (ServerState); Server calls it under its lock and sends the result back as JSON. The card rules (level, price, what a
 // break-down gives) come from the card table that the client has (Resources/Data/KaizinCardDb.json, PartsCardDb.json).
 using System;
@@ -21,6 +21,8 @@ namespace GameServer
 		// The most cards a sale or a break-down takes at once (the client's ClientLogicConstData.MaxSellCardCount)
 		public const int MaxItemsAtOnce = 10;
 		public const int MaxKaizinCardCount = 100;
+		// The most cards that the deck holds (the deck editor's slots)
+		public const int MaxDeckKaizinCardCount = 3;
 
 		readonly ServerState _state;
 		Dictionary<int, JObject> _cardRows;
@@ -143,6 +145,49 @@ namespace GameServer
 				result.error = (int)Entity.ItemErrorType.NOT_OWNED;
 			}
 			else if (!player._partsCardWearers.Remove(param.partsCardNo)) {
+				result.error = (int)Entity.ItemErrorType.NOT_EQUIPPED;
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Puts the kaizin card into the deck: at the slot (its place in the deck's number order) in place of the card
+		/// there, or else in a new slot while the deck has room.
+		/// </summary>
+		public Entity.EquipKaizinCardResult EquipKaizinCard(string path, string body)
+		{
+			Player player = _state.FindPlayer(path);
+			Entity.EquipKaizinCardParam param = ServerState.Parse<Entity.EquipKaizinCardParam>(body);
+			Entity.EquipKaizinCardResult result = new Entity.EquipKaizinCardResult();
+			List<long> deck = player._equippedKaizinCardNos.OrderBy(no => no).ToList();
+			if (!player._kaizinCards.ContainsKey(param.kaizinCardNo)) {
+				result.error = (int)Entity.ItemErrorType.NOT_OWNED;
+			}
+			else if (deck.Contains(param.kaizinCardNo)) {
+				result.error = (int)Entity.ItemErrorType.EQUIPPED;
+			}
+			else if (param.equipSlotIndex >= 0 && param.equipSlotIndex < deck.Count) {
+				player._equippedKaizinCardNos.Remove(deck[param.equipSlotIndex]);
+				player._equippedKaizinCardNos.Add(param.kaizinCardNo);
+			}
+			else if (deck.Count >= MaxDeckKaizinCardCount) {
+				result.error = (int)Entity.ItemErrorType.NO_SLOT;
+			}
+			else {
+				player._equippedKaizinCardNos.Add(param.kaizinCardNo);
+			}
+			return result;
+		}
+
+		public Entity.EquipKaizinCardResult UnequipKaizinCard(string path, string body)
+		{
+			Player player = _state.FindPlayer(path);
+			Entity.EquipKaizinCardParam param = ServerState.Parse<Entity.EquipKaizinCardParam>(body);
+			Entity.EquipKaizinCardResult result = new Entity.EquipKaizinCardResult();
+			if (!player._kaizinCards.ContainsKey(param.kaizinCardNo)) {
+				result.error = (int)Entity.ItemErrorType.NOT_OWNED;
+			}
+			else if (!player._equippedKaizinCardNos.Remove(param.kaizinCardNo)) {
 				result.error = (int)Entity.ItemErrorType.NOT_EQUIPPED;
 			}
 			return result;

@@ -1,9 +1,11 @@
 // The game server stand-in (not the real server): the missions. /players/{0}/missionRoom/begin, /missionRoom/end (and
-// /endDev), /missionRoom/cancel, /giveReward (energy), /msgs/sendBefriendMsg and /findStrangers. Each answers from the
-// request and the players it keeps (ServerState), and the missions' table that the client ships (Resources/Data/MissionDb.json).
+// /endDev), /missionRoom/cancel, /giveReward (energy), /msgs/sendBefriendMsg, /findStrangers, /areas/{areaId} and
+// /items/useItem (the energy potion). Each answers from the request and the players it keeps (ServerState), and the
+// missions' table that the client ships (Resources/Data/MissionDb.json).
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Newtonsoft.Json;
 
 namespace GameServer
@@ -14,6 +16,9 @@ namespace GameServer
 		public const int NoSuchPlayer = 1;
 		public const int Oneself = 2;
 		public const int AlreadyAsked = 3;
+
+		// The item that fills the energy
+		const int EnergyPotion = 1;
 
 		// The most energy of a level: 30 at level 1, 2 more a level (as the client's LevelDb)
 		public static int GetMaxEnergy(Player player)
@@ -35,6 +40,8 @@ namespace GameServer
 
 		readonly ServerState _state;
 		readonly Dictionary<int, MissionRow> _missions = new Dictionary<int, MissionRow>();
+		// The exp from which a player has each level (LevelDb.json)
+		readonly Dictionary<int, int> _levelExp = new Dictionary<int, int>();
 
 		public MissionEndpoints(ServerState state)
 		{
@@ -43,6 +50,12 @@ namespace GameServer
 			if (path != null) {
 				foreach (MissionRow row in JsonConvert.DeserializeObject<List<MissionRow>>(File.ReadAllText(path))) {
 					_missions[row.id] = row;
+				}
+			}
+			path = FindDataFile("LevelDb.json");
+			if (path != null) {
+				foreach (Newtonsoft.Json.Linq.JToken row in Newtonsoft.Json.Linq.JArray.Parse(File.ReadAllText(path))) {
+					_levelExp[(int)row["lv"]] = (int)row["exp"];
 				}
 			}
 		}
@@ -104,6 +117,15 @@ namespace GameServer
 			uc.money = new Entity.LongChanged { now = player._money, delta = money };
 			player._exp += param.exp;
 			uc.exp = new Entity.IntChanged { now = player._exp, delta = param.exp };
+			// The exp may reach the next levels: their energy is there at once
+			int maxEnergy = GetMaxEnergy(player);
+			int lvExp;
+			while (_levelExp.TryGetValue(player._lv + 1, out lvExp) && lvExp <= player._exp) {
+				player._lv++;
+			}
+			if (GetMaxEnergy(player) > maxEnergy) {
+				uc.energy = new Entity.IntChanged { now = GetEnergy(player), delta = GetMaxEnergy(player) - maxEnergy };
+			}
 
 			foreach (int cardId in param.kaizinCards ?? new List<int>()) {
 				player._kaizinCards[++_state._lastCardNo] = new Entity.KaizinCard { itemId = cardId };
@@ -123,7 +145,11 @@ namespace GameServer
 				uc.normalItemStacks.Add(new Entity.ItemStackChanged { itemId = itemId, delta = 1 });
 			}
 
-			uc.areas = new List<Entity.AreaStatus> { CountClear(player, player._missionId, player._missionLv) };
+			Entity.AreaStatus clearedArea = CountClear(player, player._missionId, player._missionLv);
+			if (param.heroes != null) {
+				clearedArea.heroes = new List<int>(param.heroes);
+			}
+			uc.areas = new List<Entity.AreaStatus> { clearedArea };
 			player._missionId = -1;
 			return uc;
 		}
@@ -136,6 +162,34 @@ namespace GameServer
 			Player player = _state.FindPlayer(path);
 			player._missionId = -1;
 			return new Entity.UnifiedChanged();
+		}
+
+		// /players/{id}/areas/{areaId}: the player's progress in the area (none played: an empty one)
+		public Entity.AreaStatus Area(string path)
+		{
+			Player player = _state.FindPlayer(path);
+			int areaId = int.Parse(path.Substring(path.LastIndexOf('/') + 1));
+			Entity.AreaStatus area;
+			return player._areas.TryGetValue(areaId, out area) ? area : NewArea(areaId);
+		}
+
+		// /players/{id}/items/useItem: the energy potion (item 1) fills the energy; an item that the player lacks, or any
+		// other, changes nothing
+		public Entity.UnifiedChanged UseItem(string path, string body)
+		{
+			Entity.UseItemParam param = ServerState.Parse<Entity.UseItemParam>(body);
+			Player player = _state.FindPlayer(path);
+			int count;
+			player._normalItems.TryGetValue(param.itemId, out count);
+			Entity.UnifiedChanged uc = new Entity.UnifiedChanged();
+			if (param.itemId != EnergyPotion || param.cnt <= 0 || count < param.cnt) {
+				return uc;
+			}
+			player._normalItems[param.itemId] = count - param.cnt;
+			uc.normalItemStacks = new List<Entity.ItemStackChanged> { new Entity.ItemStackChanged { itemId = param.itemId, delta = -param.cnt } };
+			uc.energy = new Entity.IntChanged { delta = player._energySpent, now = GetMaxEnergy(player) };
+			player._energySpent = 0;
+			return uc;
 		}
 
 		/// <summary>
@@ -204,6 +258,15 @@ namespace GameServer
 			return strangers;
 		}
 
+		// An area not played yet: each of its stages' heroes hidden (HeroClearState 0)
+		Entity.AreaStatus NewArea(int areaId)
+		{
+			Entity.AreaStatus area = new Entity.AreaStatus { id = areaId };
+			int stageCount = _missions.Keys.Where(id => id / 1000000 == areaId).Select(id => id / 1000).Distinct().Count();
+			area.heroes.AddRange(Enumerable.Repeat(0, stageCount));
+			return area;
+		}
+
 		// The mission's clear in its area (area, stage and mission by its id: 1101001 is stage 1101 of area 1); the area, whole
 		Entity.AreaStatus CountClear(Player player, int missionId, int missionLv)
 		{
@@ -211,7 +274,7 @@ namespace GameServer
 			int stageId = missionId / 1000;
 			Entity.AreaStatus area;
 			if (!player._areas.TryGetValue(areaId, out area)) {
-				area = new Entity.AreaStatus { id = areaId };
+				area = NewArea(areaId);
 				player._areas[areaId] = area;
 			}
 			Entity.StageStatus stage = area.stages.Find(s => s.id == stageId);
@@ -230,7 +293,7 @@ namespace GameServer
 		}
 
 		// The client's data table: beside the program, or in the Resources folder of the tree it was built in.
-		static string FindDataFile(string name)
+		internal static string FindDataFile(string name)
 		{
 			for (DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent) {
 				string path = Path.Combine(dir.FullName, "Resources", "Data", name);

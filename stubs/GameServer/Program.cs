@@ -12,6 +12,8 @@
 //                                              [--kaizin-cards CARDID[@CAL][e][xCOUNT],...]... (the cards those players hold; e: in a deck)
 //                                              [--parts-cards CARDID[xCOUNT],...]... (the parts cards those players hold)
 //                                              [--energy N] (the energy those players have left; full by default)
+//                                              [--battle-energy N] (the battle energy those players have left for strikes and ranking battles; 5 by default)
+//                                              [--raid-room HP]... (a raid room found by the first of those players, its boss with HP guts left)
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -42,6 +44,9 @@ namespace GameServer
 		public List<string> _kaizinCards = new List<string>();
 		public List<string> _partsCards = new List<string>();
 		public int _energy = -1;
+		public List<int> _raidRoomHps = new List<int>();
+		public int _ec = -1;
+		public int _battleEnergy = -1;
 
 		public static ServerOptions Parse(string[] args)
 		{
@@ -70,6 +75,9 @@ namespace GameServer
 				case "--kaizin-cards": options._kaizinCards.Add(Value(args, ref i)); break;
 				case "--parts-cards": options._partsCards.Add(Value(args, ref i)); break;
 				case "--energy": options._energy = int.Parse(Value(args, ref i)); break;
+				case "--raid-room": options._raidRoomHps.Add(int.Parse(Value(args, ref i))); break;
+				case "--ec": options._ec = int.Parse(Value(args, ref i)); break;
+				case "--battle-energy": options._battleEnergy = int.Parse(Value(args, ref i)); break;
 				default: throw new ArgumentException("unknown switch " + args[i]);
 				}
 			}

@@ -23,6 +23,9 @@ namespace GameServer
 		readonly InventoryEndpoints _inventoryEndpoints;
 		readonly MissionEndpoints _missionEndpoints;
 		readonly BattleEndpoints _battleEndpoints;
+		public readonly RaidEndpoints _raidEndpoints;
+		public readonly BattleMissionEndpoints _battleMissionEndpoints;
+		public readonly PvpEndpoints _pvpEndpoints;
 		public readonly GiftEndpoints _giftEndpoints;
 		public readonly CommunityEndpoints _communityEndpoints;
 		public int _port { get; private set; }
@@ -46,12 +49,24 @@ namespace GameServer
 			_inventoryEndpoints.SetUp(options);
 			_missionEndpoints = new MissionEndpoints(_state);
 			_battleEndpoints = new BattleEndpoints(_state);
+			_raidEndpoints = new RaidEndpoints(_state, _battleEndpoints);
+			_raidEndpoints.SetUp(options);
+			_battleMissionEndpoints = new BattleMissionEndpoints(_state);
+			_pvpEndpoints = new PvpEndpoints(_state, _homeEndpoints, _battleEndpoints);
+			if (options._battleEnergy >= 0) {
+				_pvpEndpoints.SetBattleEnergy(options._battleEnergy);
+			}
 			_giftEndpoints = new GiftEndpoints(_state);
 			_giftEndpoints.SetUp(options);
 			_communityEndpoints = new CommunityEndpoints(_state);
 			_communityEndpoints.SetUp(options._commentSpecs);
 			if (options._energy >= 0) {
 				_missionEndpoints.SetEnergy(options._energy);
+			}
+			if (options._ec >= 0) {
+				foreach (Player player in _state._players.Values) {
+					player._ec = options._ec;
+				}
 			}
 		}
 
@@ -159,14 +174,41 @@ namespace GameServer
 					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/miscBattle/end")) {
 						SendReply(context, _battleEndpoints.End(path, body));
 					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/raidRooms/list")) {
+						SendReply(context, _raidEndpoints.List(path));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/enter3")) {
+						SendReply(context, _raidEndpoints.Enter(path, body));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/checkout")) {
+						SendReply(context, _raidEndpoints.Checkout(path, body));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/raidRooms/") && path.EndsWith("/get")) {
+						SendReply(context, _raidEndpoints.Get(path));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/railBattle/begin")) {
+						SendReply(context, _raidEndpoints.BeginRail(path, body));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/railBattle/end")) {
+						SendReply(context, _raidEndpoints.EndRail(path, body));
+					}
 					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/missionRoom/begin")) {
-						SendReply(context, _missionEndpoints.Begin(path, body));
+						SendReply(context, (object)_battleMissionEndpoints.Begin(path, body) ?? _missionEndpoints.Begin(path, body));
 					}
 					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && (path.EndsWith("/missionRoom/end") || path.EndsWith("/missionRoom/endDev"))) {
 						SendReply(context, _missionEndpoints.End(path, body));
 					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/missionRoom/reward")) {
+						SendReply(context, _battleMissionEndpoints.Reward(path, body));
+					}
 					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/missionRoom/cancel")) {
 						SendReply(context, _missionEndpoints.Cancel(path));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/items/useItem")) {
+						SendReply(context, _missionEndpoints.UseItem(path, body));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.Contains("/areas/")) {
+						SendReply(context, _missionEndpoints.Area(path));
 					}
 					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/giveReward")) {
 						SendReply(context, _missionEndpoints.GiveReward(path, body));
@@ -185,6 +227,12 @@ namespace GameServer
 					}
 					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/kaizinCards/list")) {
 						SendReply(context, _inventoryEndpoints.KaizinCardList(path));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/kaizinCards/equip")) {
+						SendReply(context, _inventoryEndpoints.EquipKaizinCard(path, body));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/kaizinCards/unequip")) {
+						SendReply(context, _inventoryEndpoints.UnequipKaizinCard(path, body));
 					}
 					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/items/sell")) {
 						SendReply(context, _inventoryEndpoints.Sell(path, body));
@@ -227,6 +275,30 @@ namespace GameServer
 					}
 					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/gifts/accept")) {
 						SendReply(context, _giftEndpoints.Accept(path, body));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/battlePlayers/")) {
+						SendReply(context, _pvpEndpoints.GetBattlePlayer(path));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/strikeBattle/begin2")) {
+						SendReply(context, _pvpEndpoints.BeginStrikeBattle(path, body));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/strikeBattle/end2")) {
+						SendReply(context, _pvpEndpoints.EndStrikeBattle(path, body));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/rankingBattle/begin")) {
+						SendReply(context, _pvpEndpoints.BeginRankingBattle(path, body));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/rankingBattle/end")) {
+						SendReply(context, _pvpEndpoints.EndRankingBattle(path, body));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/liveEvent/rankingBattle/getEventStatus")) {
+						SendReply(context, _pvpEndpoints.GetEventStatus(path));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/liveEvent/rankingBattle/getWorldRankingBoard")) {
+						SendReply(context, _pvpEndpoints.GetWorldRankingBoard(path, body));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/liveEvent/rankingBattle/getGroupRankingBoard")) {
+						SendReply(context, _pvpEndpoints.GetGroupRankingBoard(path, body));
 					}
 					else if (req.HttpMethod == "GET" && path.StartsWith("/links/")) {
 						SendText(context, 200, "game server stand-in: the page of " + path.Substring("/links/".Length));

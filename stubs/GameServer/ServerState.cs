@@ -42,6 +42,11 @@ namespace GameServer
 		// The battles against the game's enemies (BattleEndpoints): whether one runs, and how many ended.
 		public bool _inMiscBattle;
 		public int _miscBattleCount;
+		// The battle energy that a raid's or a strike's battle takes, one a battle; whether a raid boss met in a mission is fought (RaidEndpoints)
+		public int _battleEnergy = 5;
+		// The strike and ranking battles (PvpEndpoints)
+		public PlayerPvp _pvp = new PlayerPvp();
+		public bool _inRailBattle;
 		// The missions (MissionEndpoints): the level the running one is played in, the exp, the energy spent of the
 		// level's most, the areas' progress by area id, and the players who asked to be friends.
 		public int _missionLv;
@@ -96,6 +101,9 @@ namespace GameServer
 		// The live event whose box gacha is open, 0 none; the last card number given.
 		public int _gachaEventNo;
 		public long _lastCardNo;
+		// The raid rooms by id (RaidEndpoints)
+		public Dictionary<long, RaidRoom> _raidRooms = new Dictionary<long, RaidRoom>();
+		public long _lastRaidRoomId;
 
 		public ServerState(ServerOptions options)
 		{

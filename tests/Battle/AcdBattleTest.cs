@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 
-// The ACD battle that a mission's danger pattern starts, as the mission and battle screens ask for it (the screens
-// are not written yet: the test sends their requests, through the program as it runs, against the game server stand-in)
+// The ACD battle that a mission's danger pattern starts: through the mission and battle screens, and (the loss) through
+// the screens' requests, against the game server stand-in
 [Collection("Engine")]
 public class AcdBattleTest
 {
@@ -29,43 +29,51 @@ public class AcdBattleTest
 		return res._acdBattleUiData;
 	}
 
+	// From the mission tab to mission 1101002, whose spin stops on a danger pattern (the logic's next pattern)
+	static string EnterFromMissionScreen(GameSession game)
+	{
+		CvEventMgr.SendMoveUiEvent(null, new CvEventMgr.MoveUiEventArgs(UiId.MissionSelectSceneUi));
+		game.Run("wait 2", "tap Area1", "wait 1", "tap Stage1101", "wait 1", "tap Mission1101002", "wait 1", "tap ModeBt0", "wait 3");
+		ClCvEventMgr.SendResGetInfoEvent_ConquestMachUi(new ClCvEventMgr.ResGetInfoEvent_ConquestMachUiArgs(10, new List<int>(), 1101002));
+		game.Run("tap SpinBt", "wait 3");
+		string screen = game.Show();
+		Assert.True(screen.Contains("[Battle_AcdBattleUi]"), screen + string.Join("\n", game._errors));
+		return screen;
+	}
+
+	// The danger pattern's coin penalty (or, with none, what the mission would have paid)
+	static long Penalty()
+	{
+		MissionRewardData missionReward = ((InGameScene)ClCvCommonInterface.Instance._clCtrl._clientLogic.GetScene(SceneId.InGameScene))._missionRewardData;
+		return (missionReward._cmPaneltyCoin > 0) ? missionReward._cmPaneltyCoin : (missionReward._cmPaneltyCoin != -1 ? missionReward._cmResultCoin : 0);
+	}
+
+	// The battle opens with both decks, is fought lever pull by lever pull, won, and goes back to the mission with
+	// the card won
 	[Fact]
-	public void ADangerPatternsBattleIsFoughtTurnByTurnWonAndLeft()
+	public void ADangerPatternsBattleIsFoughtOnItsScreenWonAndLeftForTheMission()
 	{
 		using (GameSession game = new GameSession())
 		{
 			GameServer.Player player = MissionTest.LoggedIn(game);
 			EquipDeck(game, player, "15000001e,14000001e,13000001e");
-			MissionTest.Enter(game, 1101001, 0);
-
-			AcdBattleUiData uiData = EnterFromDanger(game, 1101001);
+			string screen = EnterFromMissionScreen(game);
 			// 150 + 100 + 60 guts, and the two Mechanic cards' match buff: + floor(310 x 0.1)
-			Assert.Equal(341, uiData._userBattleKaizinCardDeckData._maxGuts);
-			Assert.NotEmpty(uiData._opponentBattleKaizinCardDeckData._battleKaizinCardCvDataList);
+			Assert.Contains("\"Guts 341/341\"", screen);
 			Assert.True(player._inMiscBattle);
 
-			// the lever, turn by turn, until a side has no guts left
-			List<TacticsMachResultCvData> turns = new List<TacticsMachResultCvData>();
-			for (int i = 0; i < 20; i++) {
-				ClCvEventMgr.SendReqTmResultDataCvEvent(e => turns.Add(((ClCvEventMgr.ResTmResultDataCvEventArgs)e)._tacticsMachResultCvData));
-				if (turns.Last()._actionCvDataList.Count == 0)
-					break;
-			}
-			Assert.All(turns.Take(turns.Count - 1), t => Assert.NotEmpty(t._actionCvDataList));
-
-			ClCvEventMgr.ResBattleResultEventArgs result = null;
-			ClCvEventMgr.SendReqBattleResultEvent(new ClCvEventMgr.ReqBattleResultEventArgs(false, e => result = (ClCvEventMgr.ResBattleResultEventArgs)e));
-			game.Run("wait 1");
-			Assert.Equal(BattleResultType.Win, result._battleResult);
+			// The enemy deck's 180 guts fall, pull by pull
+			for (int i = 0; i < 10 && !game.Show().Contains("[KaizinCardRewardPopUpUi]"); i++)
+				game.Run("tap LeverBt", "wait 3");
+			screen = game.Show();
+			Assert.True(screen.Contains("\"Guts 0/"), screen + string.Join("\n", game._errors));
 			Assert.False(player._inMiscBattle);
-			Assert.Equal(1, player._miscBattleCount);
-			// the win gives the mission's card draw (MissionEventDb 1: card 10000001)
-			Assert.Equal(new[] { 10000001 }, result._battleResultData._battleRewardData._kaizinCardIdList.Select(c => (int)c));
-
-			ClCvEventMgr.ResExitAcdBattleEventArgs exit = null;
-			ClCvEventMgr.SendReqExitAcdBattleEvent(new ClCvEventMgr.ReqExitAcdBattleEventArgs(BattleType.AcdBattle, result._battleResultData),
-				e => exit = (ClCvEventMgr.ResExitAcdBattleEventArgs)e);
-			Assert.Equal(BattleResultType.Win, exit._battleResultType);
+			// the card won (MissionEventDb 1: card 10000001), then the result: a tap ends its count, the next closes it
+			Assert.Contains("[KaizinCardRewardPopUpUi]", screen);
+			game.Run("tap KaizinCardRewardPopUpUi", "wait 1");
+			Assert.Contains("\"You won!\"", game.Show());
+			game.Run("tap BattleResultPopUpUi", "wait 1", "tap BattleResultPopUpUi", "wait 3");
+			Assert.Contains("[MissionUi]", game.Show());
 			Assert.Empty(game._errors);
 		}
 	}
@@ -80,12 +88,11 @@ public class AcdBattleTest
 			EquipDeck(game, player, "11000002e");
 			MissionTest.Enter(game, 1101001, 0);
 			EnterFromDanger(game, 1101001);
-			MissionRewardData missionReward = ((InGameScene)ClCvCommonInterface.Instance._clCtrl._clientLogic.GetScene(SceneId.InGameScene))._missionRewardData;
-			long penalty = (missionReward._cmPaneltyCoin > 0) ? missionReward._cmPaneltyCoin : (missionReward._cmPaneltyCoin != -1 ? missionReward._cmResultCoin : 0);
+			long penalty = Penalty();
 
 			for (int i = 0; i < 20; i++) {
 				TacticsMachResultCvData turn = null;
-				ClCvEventMgr.SendReqTmResultDataCvEvent(e => turn = ((ClCvEventMgr.ResTmResultDataCvEventArgs)e)._tacticsMachResultCvData);
+				ClCvEventMgr.SendReqTmResultDataCvEvent(null, e => turn = ((ClCvEventMgr.ResTmResultDataCvEventArgs)e)._tacticsMachResultCvData);
 				if (turn._actionCvDataList.Count == 0)
 					break;
 			}
@@ -96,6 +103,25 @@ public class AcdBattleTest
 			Assert.Empty(result._battleResultData._battleRewardData._kaizinCardIdList);
 			Assert.True(penalty > 0);
 			Assert.Equal(-penalty, (long)result._battleResultData._battleRewardData._coin);
+			Assert.Empty(game._errors);
+		}
+	}
+
+	// The menu's exit retreats: back on the mission screen, at the coin penalty
+	[Fact]
+	public void ARetreatFromTheBattleMenuCostsTheCoinPenalty()
+	{
+		using (GameSession game = new GameSession())
+		{
+			GameServer.Player player = MissionTest.LoggedIn(game);
+			EquipDeck(game, player, "11000002e");
+			EnterFromMissionScreen(game);
+			long penalty = Penalty();
+			Assert.True(penalty > 0);
+			long coin = MissionTest.Coin(game, 1101002) - penalty;
+			game.Run("tap MenuExitBt", "wait 3");
+			Assert.Contains("[MissionUi]\n  \"Coins " + coin + "\"", game.Show());
+			Assert.Equal(coin, MissionTest.Coin(game, 1101002));
 			Assert.Empty(game._errors);
 		}
 	}

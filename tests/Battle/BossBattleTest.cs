@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 
-// The boss battle that a boss mission starts, as the mission list and the battle screen ask for it (the screens are
-// not written yet: the test sends their requests, through the program as it runs, against the game server stand-in)
+// The boss battle that a boss mission starts: through the mission list and the battle screen, and (the loss) through
+// the screen's requests, against the game server stand-in
 [Collection("Engine")]
 public class BossBattleTest
 {
@@ -21,7 +21,7 @@ public class BossBattleTest
 		// the lever, turn by turn, until a side has no guts left
 		List<TacticsMachResultCvData> turns = new List<TacticsMachResultCvData>();
 		for (int i = 0; i < 20; i++) {
-			ClCvEventMgr.SendReqTmResultDataCvEvent(e => turns.Add(((ClCvEventMgr.ResTmResultDataCvEventArgs)e)._tacticsMachResultCvData));
+			ClCvEventMgr.SendReqTmResultDataCvEvent(null, e => turns.Add(((ClCvEventMgr.ResTmResultDataCvEventArgs)e)._tacticsMachResultCvData));
 			if (turns.Last()._actionCvDataList.Count == 0)
 				break;
 		}
@@ -33,13 +33,33 @@ public class BossBattleTest
 		return result;
 	}
 
+	// The boss mission in its stage's list opens the boss battle (its intro, then the machine), which a strong deck wins
+	// pull by pull; the result, then the mission's end on the server, and back to the stage's missions
 	[Fact]
-	public void AStrongDeckBeatsTheBoss()
+	public void ABossMissionsBattleIsWonOnItsScreen()
 	{
 		using (GameSession game = new GameSession())
 		{
 			GameServer.Player player = MissionTest.LoggedIn(game);
-			Assert.Equal(BattleResultType.Win, Fight(game, player, "15000001e,14000001e,13000001e")._battleResult);
+			AcdBattleTest.EquipDeck(game, player, "15000001e,14000001e,13000001e");
+			CvEventMgr.SendMoveUiEvent(null, new CvEventMgr.MoveUiEventArgs(UiId.MissionSelectSceneUi));
+			game.Run("wait 2", "tap Area1", "wait 1", "tap Stage1103", "wait 1", "tap Mission1103001", "wait 3");
+			string screen = game.Show();
+			Assert.True(screen.Contains("[Battle_BossBattleUi]"), screen + string.Join("\n", game._errors));
+			Assert.Contains("\"Guts 400/400\"", screen);
+			Assert.Equal(1103001, player._missionId);
+
+			for (int i = 0; i < 20 && !game.Show().Contains("[BattleResultPopUpUi]"); i++)
+				game.Run("tap LeverBt", "wait 3");
+			screen = game.Show();
+			Assert.True(screen.Contains("\"You won!\""), screen + string.Join("\n", game._errors));
+			Assert.False(player._inMiscBattle);
+			game.Run("tap BattleResultPopUpUi", "wait 1", "tap BattleResultPopUpUi", "wait 3");
+			screen = game.Show();
+			Assert.True(screen.Contains("[MissionSelectSceneUi]"), screen + string.Join("\n", game._errors));
+			Assert.Equal(-1, player._missionId);
+			// stage 3's hero cleared in its area
+			Assert.Equal((int)HeroClearState.Cleared, player._areas[1].heroes[2]);
 			Assert.Empty(game._errors);
 		}
 	}

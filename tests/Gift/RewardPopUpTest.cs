@@ -29,6 +29,26 @@ public class RewardPopUpTest
 		}
 	}
 
+	// What a battle's end offers (BattleData's collection points): the points, with the running collect event's art
+	[Fact]
+	public void TheCollectionEventPointsShowWithTheRunningEvent()
+	{
+		using (GameSession game = new GameSession(o => o._liveEvents.Add((int)LiveEventType.Collect)))
+		{
+			HomeTest.AddPlayer(game, "Alice");
+			HomeTest.LogInToHome(game);
+			game.Run("tap BackBt", "wait 1");
+			Open(new CollectionEventItemRewardUiData(30));
+			game.Run("wait 2");
+			string screen = HomeTest.Block(game.Show(), "CollectionEventRewardPopUpUi");
+			Assert.Contains("\"30\"", screen);
+			Assert.Contains("\"" + CapDbMgr.GetCap("collection_event_name") + "\"", screen);
+			game.Run("tap CollectionEventRewardPopUpUi", "wait 1");
+			Assert.DoesNotContain("[CollectionEventRewardPopUpUi]", game.Show());
+			Assert.Empty(game._errors);
+		}
+	}
+
 	[Fact]
 	public void TheCostumeInfoPopUpsShowTheCostumeAsItsLeaderWearsIt()
 	{

@@ -203,7 +203,7 @@ public class HomeTest
 			game.Run("tap BackBt", "wait 1", "tap DnaCodeBt3", "wait 2");
 			Assert.NotNull(strikeUiData);
 			Assert.Equal("Bob", Assert.Single(strikeUiData._strikeTargetDataCvList)._name);
-			// The strike page is PvP's (issue 10): the move finds no screen
+			// The strike page (PvpTest goes on from it)
 			Assert.Equal(UiId.Pvp_DnaPvpPageUi, ClCvCommonInterface._rootUiCtrl._curSceneUiId);
 		}
 	}

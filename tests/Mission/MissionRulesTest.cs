@@ -23,11 +23,11 @@ public class MissionRulesTest
 		{
 			SlotMatchLineType line;
 			CmSlotPatternDbMgr db = CmSlotPatternDbMgr.Instance;
-			Assert.Equal(4, db.GetMatchedSlotPatternId(1, Stops(new[] { 1, 2, 4 }, new[] { 1, 1, 5 }, new[] { 4, 2, 1 }), out line, 3));
+			Assert.Equal(4, db.GetMatchedSlotPatternId(0, Stops(new[] { 1, 2, 4 }, new[] { 1, 1, 5 }, new[] { 4, 2, 1 }), out line, 3));
 			Assert.Equal(SlotMatchLineType.Center, line);
-			Assert.Equal(3, db.GetMatchedSlotPatternId(1, Stops(new[] { 1, 1, 5 }, new[] { 2, 4, 5 }, new[] { 1, 1, 1 }), out line, 3));
+			Assert.Equal(3, db.GetMatchedSlotPatternId(0, Stops(new[] { 1, 1, 5 }, new[] { 2, 4, 5 }, new[] { 1, 1, 1 }), out line, 3));
 			Assert.Equal(SlotMatchLineType.Bottom, line);
-			Assert.Equal(1, db.GetMatchedSlotPatternId(1, Stops(new[] { 1, 2, 4 }, new[] { 2, 4, 5 }, new[] { 4, 5, 1 }), out line, 3));
+			Assert.Equal(1, db.GetMatchedSlotPatternId(0, Stops(new[] { 1, 2, 4 }, new[] { 2, 4, 5 }, new[] { 4, 5, 1 }), out line, 3));
 			Assert.Equal(SlotMatchLineType.Invalid, line);
 			Assert.Equal(CmSlotPattern.ThreeSleep, CmSlotPatternDbMgr.GetCmSlotPattern(7));
 		}

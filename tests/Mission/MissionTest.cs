@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using Xunit;
 
-// The mission jobs as the mission screen asks for them (the screens are not written yet: the test sends the screen's
-// requests, through the program as it runs, against the game server stand-in)
+// The mission's jobs: the screens from the mission tab on, and the client logic's requests as the mission screen sends
+// them, through the program as it runs, against the game server stand-in
 [Collection("Engine")]
 public class MissionTest
 {
@@ -93,73 +93,136 @@ public class MissionTest
 		}
 	}
 
+	// From the mission tab's scene, through the area's tile and the stage, to mission 1101002's mode popup
+	internal static void ToModePopUp(GameSession game)
+	{
+		CvEventMgr.SendMoveUiEvent(null, new CvEventMgr.MoveUiEventArgs(UiId.MissionSelectSceneUi));
+		game.Run("wait 2", "tap Area1", "wait 1", "tap Stage1101", "wait 1", "tap Mission1101002", "wait 1");
+	}
+
+	// In mission 1101002 (normal mode) out of coins: the spins that missed are sent as the screen would
+	static GameServer.Player OutOfCoins(GameSession game, int energy, int potions = 0)
+	{
+		GameServer.Player player = LoggedIn(game, energy);
+		// Energy potions won before, as a reply told the client (Entity is in the server's assembly too)
+		player._normalItems[1] = potions;
+		object uc = Newtonsoft.Json.JsonConvert.DeserializeObject("{\"normalItemStacks\":[{\"itemId\":1,\"delta\":" + potions + "}]}", typeof(ClientLogic).Assembly.GetType("Entity.UnifiedChanged"));
+		typeof(ClientLogic).GetMethod("UpdateUnifiedChanged").Invoke(ClCvCommonInterface.Instance._clCtrl._clientLogic, new[] { uc });
+		ToModePopUp(game);
+		game.Run("tap ModeBt0", "wait 3");
+		while (Coin(game, 1101002) > 0)
+			Spin(game, 1101002, 1, 2, 5);
+		CvEventMgr.SendUpdateMissionUiEvent();
+		game.Run("wait 1");
+		return player;
+	}
+
 	[Fact]
-	public void WithTooLittleEnergyTheMissionIsNotEntered()
+	public void FromTheMissionTabAPlayerChoosesAMissionAndSpinsToItsResult()
+	{
+		using (GameSession game = new GameSession())
+		{
+			GameServer.Player player = LoggedIn(game);
+			CvEventMgr.SendMoveUiEvent(null, new CvEventMgr.MoveUiEventArgs(UiId.MissionSelectSceneUi));
+			game.Run("wait 2");
+			Assert.Contains("[Area1]\n  (tap Area1)\n  \"The Outskirts\"", game.Show());
+			game.Run("tap Area1", "wait 1", "tap Stage1101", "wait 1", "tap Mission1101002", "wait 1");
+			// The modes with their clear money, energy and exchange rate; hard is locked before normal's clear
+			string screen = game.Show();
+			Assert.Contains("[ModeBt0]\n  (tap ModeBt0)\n  \"Normal\"\n  \"x10\"\n  \"120\"\n  \"6\"", screen);
+			game.Run("tap ModeBt1", "wait 1");
+			Assert.Contains("[MissionModeSelectPopUpUi]", game.Show());
+			Assert.Equal(-1, player._missionId);
+
+			game.Run("tap ModeBt0", "wait 3", "tap SlotInfoBt", "wait 1");
+			screen = game.Show();
+			Assert.Contains("\"Coins 10\"", screen);
+			Assert.Contains("\"Three search: coins and a kaizin card\"", screen);
+			Assert.Equal(24, GameServer.MissionEndpoints.GetEnergy(player));
+
+			// Each spin stops on a three-search (the logic's next pattern, told to the screen as the logic does): a kaizin
+			// card, 3 coins for the 1 that the spin costs, and 2 conquest points; the sixth clears the mission
+			game.Run("tap MissionMatchSlotInfoUi", "wait 1");
+			for (int i = 0; i < 6; i++) {
+				ClCvEventMgr.SendResGetInfoEvent_ConquestMachUi(new ClCvEventMgr.ResGetInfoEvent_ConquestMachUiArgs(3, new List<int>(), 1101002));
+				game.Run("tap SpinBt", "wait 1");
+				if (i == 0) {
+					Assert.Contains("\"Coins 12\"\n  \"Conquest 2/12\"\n  \"ThreeSearch! Kaizin card 10000001\"", game.Show());
+					Assert.Contains("[ConquestMach]\n  \"1\"\n  \"1\"\n  \"1\"\n  (tap SpinBt)", game.Show());
+				}
+			}
+			Assert.Contains("[MissionAcquiredItemCalPopUpUi]", game.Show());
+			Assert.Empty(game._errors);
+		}
+	}
+
+	[Fact]
+	public void OutOfCoinsTheFailPopUpRevivesWithEnergy()
+	{
+		using (GameSession game = new GameSession())
+		{
+			GameServer.Player player = OutOfCoins(game, -1);
+			string screen = game.Show();
+			Assert.Contains("[MissionFailPopUpUi]", screen);
+			Assert.Contains("\"Energy needed\"\n  \"6\"\n  \"Your energy\"\n  \"24\"", screen);
+
+			game.Run("tap RecoverFromEnergyBt", "wait 1");
+			screen = game.Show();
+			Assert.DoesNotContain("[MissionFailPopUpUi]", screen);
+			Assert.Contains("\"Coins 10\"", screen);
+			Assert.Contains("(tap SpinBt)", screen);
+			Assert.Equal(18, GameServer.MissionEndpoints.GetEnergy(player));
+		}
+	}
+
+	[Fact]
+	public void WithTooLittleEnergyToReviveTheMissionIsGivenUp()
+	{
+		using (GameSession game = new GameSession())
+		{
+			GameServer.Player player = OutOfCoins(game, 8);
+			game.Run("tap RecoverFromEnergyBt", "wait 1");
+			Assert.Contains("\"Not enough energy, and no energy potion.\"", game.Show());
+			game.Run("wait 1", "tap MsgPopUpUi", "wait 3");
+			string screen = game.Show();
+			Assert.Contains("\"Choose an area\"", screen);
+			Assert.Equal(-1, player._missionId);
+			Assert.Equal(2, GameServer.MissionEndpoints.GetEnergy(player));
+		}
+	}
+
+	[Fact]
+	public void WithTooLittleEnergyAnEnergyPotionFillsItForTheRevival()
+	{
+		using (GameSession game = new GameSession())
+		{
+			GameServer.Player player = OutOfCoins(game, 8, 1);
+			game.Run("tap RecoverFromEnergyBt", "wait 1");
+			Assert.Contains("\"Not enough energy. Use an energy potion?\"\n  \"x1\"", game.Show());
+			game.Run("tap YesBt", "wait 1");
+			string screen = game.Show();
+			Assert.Contains("\"Coins 10\"", screen);
+			Assert.Contains("(tap SpinBt)", screen);
+			Assert.Equal(24, GameServer.MissionEndpoints.GetEnergy(player));
+			Assert.Equal(0, player._normalItems[1]);
+			Assert.Empty(game._errors);
+		}
+	}
+
+	[Fact]
+	public void WithTooLittleEnergyTheModePopUpEntersNoMission()
 	{
 		using (GameSession game = new GameSession())
 		{
 			GameServer.Player player = LoggedIn(game, 3);
-			Assert.Equal(EnterMissionResultType.NotEnoughEnergy, Enter(game, 1101001, 0)._enterMissionType);
-			Assert.Equal(EnterMissionResultType.ExceedMaxEnergy, Enter(game, 1102002, 0)._enterMissionType);
+			ToModePopUp(game);
+			game.Run("tap ModeBt0", "wait 1");
+			Assert.Contains("\"Not enough energy.\"", game.Show());
+			// A mission that takes more than the most energy that the player can hold
+			game.Run("wait 1", "tap MsgPopUpUi", "tap BackBt", "wait 1", "tap Stage1102", "wait 1", "tap Mission1102002", "wait 1", "tap ModeBt0", "wait 1");
+			Assert.Contains("\"This mission takes more energy than you can hold.\"", game.Show());
 			Assert.Equal(-1, player._missionId);
 			Assert.Equal(3, GameServer.MissionEndpoints.GetEnergy(player));
-		}
-	}
-
-	[Fact]
-	public void OutOfCoinsThePlayerRevivesWithEnergy()
-	{
-		using (GameSession game = new GameSession())
-		{
-			GameServer.Player player = LoggedIn(game);
-			Enter(game, 1101001, 0);
-			for (int i = 0; i < 10; i++) {
-				Spin(game, 1101001, 1, 2, 5);
-			}
-			Assert.Equal(0, Coin(game, 1101001));
-
-			ClCvEventMgr.ResResurrectFromEnergyEventArgs revive = null;
-			ClCvEventMgr.SendReqResurrectFromEnergyEvent(null, e => revive = (ClCvEventMgr.ResResurrectFromEnergyEventArgs)e);
-			game.Run("wait 1");
-			Assert.False(revive._notEnoughEnergy);
-			Assert.Equal(20, GameServer.MissionEndpoints.GetEnergy(player));
-			Assert.Equal(10, Coin(game, 1101001));
-		}
-	}
-
-	[Fact]
-	public void FromTheMissionTabAPlayerChoosesAMissionAndPlaysItToItsResult()
-	{
-		using (GameSession game = new GameSession())
-		{
-			GameServer.Player player = LoggedIn(game);
-			// The tab's move (the bottom menu comes with the home screen)
-			CvEventMgr.SendMoveUiEvent(null, new CvEventMgr.MoveUiEventArgs(UiId.MissionSelectSceneUi));
-			game.Run("wait 2");
-			Assert.Contains("\"Area 1\"", game.Show());
-			game.Run("tap Area1", "wait 1", "tap Stage1101", "wait 1", "tap Mission1101001", "wait 1");
-			string screen = game.Show();
-			Assert.Contains("\"Mission 1 (energy 5)\"", screen);
-			Assert.Contains("\"Normal: energy 5\"", screen);
-			Assert.Contains("\"Hard: locked (clear the mode before)\"", screen);
-
-			game.Run("tap ModeBt0", "wait 3");
-			Assert.Contains("\"Coins 10\"", game.Show());
-			Assert.Equal(25, GameServer.MissionEndpoints.GetEnergy(player));
-
-			for (int i = 0; i < 100 && !game.Show().Contains("Mission cleared!"); i++) {
-				game.Run(game.Show().Contains("Out of coins") ? "tap ReviveBt" : "tap SpinBt", "wait 0.1");
-			}
-			Assert.Contains("Mission cleared!", game.Show());
-			game.Run("tap ConfirmBt", "wait 3");
-			screen = game.Show();
-			Assert.Contains("[MissionSelectSceneUi]", screen);
-			Assert.Contains("\"Stage 101\"", screen);
-			Assert.Equal(1, player._areas[1].stages[0].missions[0].repeat);
-			Assert.True(player._exp > 0);
-
-			game.Run("tap Mission1101001", "wait 1");
-			Assert.Contains("\"Hard: energy 5\"", game.Show());
 		}
 	}
 }

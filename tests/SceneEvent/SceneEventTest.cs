@@ -60,7 +60,11 @@ public class SceneEventTest
 			Assert.Contains("\"Conquest 10/10\"", screen);
 			Assert.DoesNotContain("[SceneEventUi]", screen);
 			Assert.False(ClCvCommonInterface._sceneEvtUiCtrl.IsDoingSceneEvent());
-			Assert.Contains("Mission cleared!", game.Show());
+			// The DNA code that the scripted bonus gives, then the clear's result
+			game.Run("tap DnaCodePopUpUi", "wait 2");
+			// The result comes after the scripted DNA piece's popup
+			game.Run("wait 1");
+			Assert.Contains("[MissionAcquiredItemCalPopUpUi]", game.Show());
 			Assert.Empty(game._errors);
 		}
 	}

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 /// <summary>
 /// A row of the mission event table (MissionEventDb): a draw of minCount to maxCount choices from probList.
 /// </summary>
-public class MissionEventDbData
+public class MissionEventData
 {
 	public long id;
 	public int minCount;

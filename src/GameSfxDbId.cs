@@ -1,0 +1,7 @@
+/// <summary>
+/// The game's effect sounds that are played by id (CvEventMgr.SendEffectSoundPlayEvent).
+/// </summary>
+public enum GameSfxDbId
+{
+	MaximumModeMeteorStart,
+}

@@ -1,0 +1,61 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Plays the machine's lamp effects on the facility of the screen shown: the eye lamps light for an
+/// effect other than Default; the stopped reels' slots are highlighted.
+/// </summary>
+public class GimmickManager
+{
+	private static GimmickManager _instance;
+
+	public static GimmickManager instance
+	{
+		get {
+			if (_instance == null) {
+				_instance = new GimmickManager();
+			}
+			return _instance;
+		}
+	}
+
+	public GimmickFacility _facility;
+	public GimmickAction _curAction = GimmickAction.Default;
+	public bool[] _highlightedReel;
+	public List<SlotIdData> _highlightedSlotIdDataList;
+
+	public void DoAction(GimmickAction action)
+	{
+		_curAction = action;
+		if (_facility == null)
+		{
+			return;
+		}
+		foreach (UIWidget lamp in _facility.topEyeLampL)
+		{
+			SetLamp(lamp, action != GimmickAction.Default);
+		}
+		foreach (UIWidget lamp in _facility.topEyeLampR)
+		{
+			SetLamp(lamp, action != GimmickAction.Default);
+		}
+	}
+
+	void SetLamp(UIWidget lamp, bool isLit)
+	{
+		if (lamp != null)
+		{
+			lamp.enabled = isLit;
+		}
+	}
+
+	public void HighlightSlotOnMidStop(int stopCount, bool[] stoppedReel)
+	{
+		_highlightedReel = stoppedReel;
+		_highlightedSlotIdDataList = null;
+	}
+
+	public void HighlightSlotOnFinalStop(SlotMatchLineType slotMatchLine, List<SlotIdData> slotIdDataList)
+	{
+		_highlightedSlotIdDataList = slotIdDataList;
+	}
+}

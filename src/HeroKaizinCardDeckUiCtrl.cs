@@ -1,0 +1,6 @@
+/// <summary>
+/// The deck view of a hero (UniversalCop) deck.
+/// </summary>
+public class HeroKaizinCardDeckUiCtrl : KaizinCardDeckUiCtrl
+{
+}

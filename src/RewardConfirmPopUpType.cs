@@ -1,0 +1,7 @@
+/// <summary>
+/// What a reward confirm pop-up (RewardConfirmUiCtrl) shows a reward of.
+/// </summary>
+public enum RewardConfirmPopUpType
+{
+	BattleMissionReward,
+}

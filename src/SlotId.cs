@@ -1,0 +1,7 @@
+/// <summary>
+/// The reels of a slot machine; MaxId is their count.
+/// </summary>
+public enum SlotId
+{
+	MaxId = 3,
+}

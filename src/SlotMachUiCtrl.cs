@@ -1,0 +1,140 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Base of the slot machines. In SPIN_READY the lever takes a pull, handed to its screen through
+/// _leverCb (under auto control the machine pulls it itself); StartSpin spins the reels, which stop one by one on the given slots, each stop
+/// told to OnReelVisuallyStopped, then the callback.
+/// </summary>
+public class SlotMachUiCtrl : UiCtrl
+{
+	public List<GameObject> _reelUiList = new List<GameObject>();
+	public GameObject _leverBt;
+	public float _reelStopInterval = 0.2f;
+	public float _autoLeverDelay = 0.5f;
+
+	[System.NonSerialized]
+	public SlotMachControlType _curControlType = SlotMachControlType.Manual;
+	[System.NonSerialized]
+	public SlotMachControlType _oldControlType = SlotMachControlType.Manual;
+
+	[System.NonSerialized]
+	public CallbackType _leverCb;
+
+	protected SlotMachType _smType;
+	protected SmUiStateMgr _stateMgr = new SmUiStateMgr();
+	protected List<int> _noMatchSlotIdList = new List<int>();
+	protected int _slotIconSetIndex = 0;
+
+	private List<SlotIdData> _stopSlotIdDataList;
+	private bool[] _stoppedReel;
+	private int _stopCount;
+	private float _elapsedTime;
+	private CallbackType _allStoppedCb;
+
+	public override void Init(IUiInitData initData = null)
+	{
+		base.Init(initData);
+		SetSmType();
+	}
+
+	protected virtual void SetSmType()
+	{
+	}
+
+	public SmUiStateMgr GetStateMgr()
+	{
+		return _stateMgr;
+	}
+
+	public bool IsSpinReady()
+	{
+		return _stateMgr.GetState() == SmUiState_Index.SPIN_READY;
+	}
+
+	public override void ActivateAndUpdateAfterMove(IUiData uiData = null)
+	{
+		base.ActivateAndUpdateAfterMove(uiData);
+		SlotMachUiData slotMachUiData = uiData as SlotMachUiData;
+		if (slotMachUiData != null)
+		{
+			_oldControlType = _curControlType;
+			_curControlType = slotMachUiData._controlType;
+		}
+	}
+
+	// The reels show the icons of set index
+	protected void InitSlotIconSprites(int index)
+	{
+		_slotIconSetIndex = index;
+	}
+
+	public virtual void HandleActivateEvent()
+	{
+		_stateMgr.SetState(SmUiState_Index.SPIN_READY);
+		_elapsedTime = 0f;
+		NGUITools.SetActive(_leverBt, true);
+		CvEventMgr.SendSlotMachActivatedEvent(new CvEventMgr.SlotMachActivatedEventArgs(true));
+	}
+
+	public virtual void HandleDeactivateEvent()
+	{
+		_stateMgr.SetState(SmUiState_Index.DEACTIVATED);
+		NGUITools.SetActive(_leverBt, false);
+	}
+
+	// The lever's button
+	public void HandleClickLeverBt()
+	{
+		if (IsSpinReady())
+		{
+			HandleDeactivateEvent();
+			_leverCb();
+		}
+	}
+
+	public void StartSpin(List<SlotIdData> stopSlotIdDataList, CallbackType allStoppedCb)
+	{
+		_stopSlotIdDataList = stopSlotIdDataList;
+		_allStoppedCb = allStoppedCb;
+		_stoppedReel = new bool[_reelUiList.Count];
+		_stopCount = 0;
+		_elapsedTime = 0f;
+		_stateMgr.SetState(SmUiState_Index.SPINNING);
+	}
+
+	protected virtual void OnReelVisuallyStopped(int stopCount, bool[] stoppedReel)
+	{
+	}
+
+	protected virtual void ChangeReelCorrectionTestMode(bool testMode)
+	{
+	}
+
+	protected override void UpdateUiPerTick()
+	{
+		base.UpdateUiPerTick();
+
+		_elapsedTime += Time.deltaTime;
+		if (_stateMgr.GetState() == SmUiState_Index.SPINNING)
+		{
+			while (_stopCount < _reelUiList.Count && _elapsedTime >= _reelStopInterval * (_stopCount + 1))
+			{
+				SlotIdData slotIdData = _stopSlotIdDataList[_stopCount];
+				_reelUiList[slotIdData._battleSlotIndex].GetComponent<ReelUiCtrl>().Stop(slotIdData._slotId);
+				_stoppedReel[slotIdData._battleSlotIndex] = true;
+				_stopCount++;
+				OnReelVisuallyStopped(_stopCount, _stoppedReel);
+			}
+			if (_stopCount == _reelUiList.Count)
+			{
+				_stateMgr.SetState(SmUiState_Index.STOPPED);
+				_allStoppedCb();
+			}
+		}
+		else if (_stateMgr.GetState() == SmUiState_Index.SPIN_READY && _curControlType == SlotMachControlType.Auto && _elapsedTime >= _autoLeverDelay)
+		{
+			HandleClickLeverBt();
+		}
+	}
+}
