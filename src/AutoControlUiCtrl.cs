@@ -23,6 +23,7 @@ public class AutoControlUiCtrl : UiCtrl
 		if (_isSlotMachActivated)
 		{
 			ClCvEventMgr.SendReqActivateAutoControlEvent(new ClCvEventMgr.ReqActivateAutoControlEventArgs(true));
+			HandleActivateSceneUi(true);
 		}
 	}
 

@@ -112,6 +112,9 @@ public class ClientLogic
 		if(unifiedChanged == null) {
 			return;
 		}
+		if(unifiedChanged.money != null) {
+			_player.UpdateMoney((int)unifiedChanged.money.now);
+		}
 		if(unifiedChanged.energy != null) {
 			_player.UpdateEnergy(unifiedChanged.energy.now, _player._maxEnergy);
 		}

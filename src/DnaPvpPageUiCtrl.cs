@@ -6,7 +6,7 @@ using UnityEngine;
 /// The DNA strike page that Home's DNA panel moves to: the piece played for and the players holding it, one
 /// StrikeTargetContentsUiCtrl row each (StrikeTarget0, StrikeTarget1... in the list's order). A touch on a row asks
 /// for that player's deck and opens the strike confirm pop-up, whose confirm begins the battle and moves to the PvP
-/// battle screen. Back to this page after a strike, it tells how the strike ended.
+/// battle screen. Back to this page after a strike, it tells how the strike ended, and a set completed opens its pop-up.
 /// </summary>
 public class DnaPvpPageUiCtrl : UiCtrl
 {
@@ -40,6 +40,8 @@ public class DnaPvpPageUiCtrl : UiCtrl
 			DnaPvpBattleResultDataCv resultDataCv = _strikeUiData._dnaPvpBattleResultDataCv;
 			string capId = (resultDataCv._battleResult == BattleResultType.Win) ? (resultDataCv._isDnaCodeComplete ? "strike_win_complete" : "strike_win") : "strike_lose";
 			_resultLb.text = CapDbMgr.GetCap(capId, resultDataCv._targetName);
+			if (resultDataCv._isDnaCodeComplete)
+				CvEventMgr.SendActivateQueuedPopUpUiEvent(new CvEventMgr.ActivateQueuedPopUpUiEventArgs(new DnaCompletePopUpUiData(_strikeUiData._dnaSetCvData, resultDataCv._kaizinCardDataCv)));
 		}
 
 		_strikeTargetContentsUiPl.GetGoList(strikeTargetDataCvList.Count, _strikeTargetContentsUiList);

@@ -24,6 +24,19 @@ public class InGameScene : Scene
 	{
 		base.InitHandler();
 		ClCvEventMgr.HandleReqUpdateAreaDataEvent = HandleReqUpdateAreaDataEvent;
+		ClCvEventMgr.HandleReqActivateAutoControlEvent = HandleReqActivateAutoControlEvent;
+	}
+
+	// Auto play on or off, kept for the next machines when asked; the machine hears its control type.
+	void HandleReqActivateAutoControlEvent(System.EventArgs eventArgs)
+	{
+		ClCvEventMgr.ReqActivateAutoControlEventArgs args = eventArgs as ClCvEventMgr.ReqActivateAutoControlEventArgs;
+		_slotMachControlType = args._isActive ? SlotMachControlType.Auto : SlotMachControlType.Manual;
+		if (args._isSave)
+		{
+			SaveMgr.SaveAutoMode(_slotMachControlType);
+		}
+		ClCvEventMgr.SendResActivateAutoControlEvent(new ClCvEventMgr.ResActivateAutoControlEventArgs(_slotMachControlType, args._isMsg));
 	}
 
 	// The area's progress from the server, before its stages show.

@@ -90,6 +90,10 @@ public static class SaveMgr
 		PlayerPrefs.SetString(LAST_VIEWED_TIME_DAILY_REWARD_UI_KEY, viewedTime.Ticks.ToString());
 	}
 
+	public static void SaveAutoMode(SlotMachControlType controlType) {
+		PlayerPrefs.SetInt(AUTO_MODE_KEY, (int)controlType);
+	}
+
 	public static SlotMachControlType LoadAutoMode() {
 		return (SlotMachControlType)PlayerPrefs.GetInt(AUTO_MODE_KEY, (int)SlotMachControlType.Manual);
 	}

@@ -3,8 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// Base of the slot machines. In SPIN_READY the lever takes a pull, handed to its screen through
-/// _leverCb (under auto control the machine pulls it itself); StartSpin spins the reels, which stop one by one on the given slots, each stop
-/// told to OnReelVisuallyStopped, then the callback.
+/// _leverCb (under auto control the machine pulls it itself); StartSpin spins the reels, which stop
+/// one by one on the given slots, each stop told to OnReelVisuallyStopped, then the callback.
 /// </summary>
 public class SlotMachUiCtrl : UiCtrl
 {
@@ -40,6 +40,26 @@ public class SlotMachUiCtrl : UiCtrl
 
 	protected virtual void SetSmType()
 	{
+	}
+
+	protected override void InitEventHandler()
+	{
+		base.InitEventHandler();
+		ClCvEventMgr.HandleResActivateAutoControlEvent = HandleResActivateAutoControlEvent;
+	}
+
+	protected override void UninitEventHandler()
+	{
+		base.UninitEventHandler();
+		ClCvEventMgr.HandleResActivateAutoControlEvent = null;
+	}
+
+	// Auto play turned on or off: under auto control the machine pulls its own lever
+	void HandleResActivateAutoControlEvent(System.EventArgs eventArgs)
+	{
+		_oldControlType = _curControlType;
+		_curControlType = (eventArgs as ClCvEventMgr.ResActivateAutoControlEventArgs)._controlType;
+		_elapsedTime = 0f;
 	}
 
 	public SmUiStateMgr GetStateMgr()

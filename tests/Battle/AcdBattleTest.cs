@@ -1,10 +1,8 @@
-using System;
 using System.Collections.Generic;
-using System.Linq;
 using Xunit;
 
-// The ACD battle that a mission's danger pattern starts: through the mission and battle screens, and (the loss) through
-// the screens' requests, against the game server stand-in
+// The ACD battle that a mission's danger pattern starts, through the mission and battle screens, against the game
+// server stand-in
 [Collection("Engine")]
 public class AcdBattleTest
 {
@@ -16,24 +14,10 @@ public class AcdBattleTest
 		game.Run("wait 1");
 	}
 
-	// The danger pattern's spin (the centre line on the danger icon), then the battle it starts
-	internal static AcdBattleUiData EnterFromDanger(GameSession game, int missionId)
-	{
-		ClCvEventMgr.ResCmResultDataCvEventArgs spin = MissionTest.Spin(game, missionId, 3, 3, 3);
-		AcdBattleSmResultDataCv danger = Assert.IsType<AcdBattleSmResultDataCv>(spin._smResultDataCv);
-		List<BattleKaizinCardData> enemies = danger._kaizinCardList.Select(k => new BattleKaizinCardData(k, 1)).ToList();
-		ClCvEventMgr.ResEnterAcdBattleEventArgs res = null;
-		ClCvEventMgr.SendReqEnterAcdBattleEvent(new ClCvEventMgr.ReqEnterAcdBattleEventArgs(enemies, missionId, danger._slotPatternId, false),
-			e => res = (ClCvEventMgr.ResEnterAcdBattleEventArgs)e);
-		game.Run("wait 1");
-		return res._acdBattleUiData;
-	}
-
 	// From the mission tab to mission 1101002, whose spin stops on a danger pattern (the logic's next pattern)
 	static string EnterFromMissionScreen(GameSession game)
 	{
-		CvEventMgr.SendMoveUiEvent(null, new CvEventMgr.MoveUiEventArgs(UiId.MissionSelectSceneUi));
-		game.Run("wait 2", "tap Area1", "wait 1", "tap Stage1101", "wait 1", "tap Mission1101002", "wait 1", "tap ModeBt0", "wait 3");
+		game.Run("tap BackBt", "wait 1", "tap MissionTabBt", "wait 2", "tap Area1", "wait 1", "tap Stage1101", "wait 1", "tap Mission1101002", "wait 1", "tap ModeBt0", "wait 3");
 		ClCvEventMgr.SendResGetInfoEvent_ConquestMachUi(new ClCvEventMgr.ResGetInfoEvent_ConquestMachUiArgs(10, new List<int>(), 1101002));
 		game.Run("tap SpinBt", "wait 3");
 		string screen = game.Show();
@@ -61,48 +45,22 @@ public class AcdBattleTest
 			// 150 + 100 + 60 guts, and the two Mechanic cards' match buff: + floor(310 x 0.1)
 			Assert.Contains("\"Guts 341/341\"", screen);
 			Assert.True(player._inMiscBattle);
+			long coin = MissionTest.Coin(game, 1101002);
 
-			// The enemy deck's 180 guts fall, pull by pull
+			// The enemy deck's guts fall, pull by pull
 			for (int i = 0; i < 10 && !game.Show().Contains("[KaizinCardRewardPopUpUi]"); i++)
 				game.Run("tap LeverBt", "wait 3");
 			screen = game.Show();
 			Assert.True(screen.Contains("\"Guts 0/"), screen + string.Join("\n", game._errors));
 			Assert.False(player._inMiscBattle);
-			// the card won (MissionEventDb 1: card 10000001), then the result: a tap ends its count, the next closes it
+			// the card won (the mission's card draw), then the result: a tap ends its count, the next closes it
 			Assert.Contains("[KaizinCardRewardPopUpUi]", screen);
 			game.Run("tap KaizinCardRewardPopUpUi", "wait 1");
 			Assert.Contains("\"You won!\"", game.Show());
 			game.Run("tap BattleResultPopUpUi", "wait 1", "tap BattleResultPopUpUi", "wait 3");
-			Assert.Contains("[MissionUi]", game.Show());
-			Assert.Empty(game._errors);
-		}
-	}
-
-	// A lost battle drops the rewards and costs the danger pattern's coin penalty (or what the mission would have paid)
-	[Fact]
-	public void ALostBattleCostsTheCoinPenalty()
-	{
-		using (GameSession game = new GameSession())
-		{
-			GameServer.Player player = MissionTest.LoggedIn(game);
-			EquipDeck(game, player, "11000002e");
-			MissionTest.Enter(game, 1101001, 0);
-			EnterFromDanger(game, 1101001);
-			long penalty = Penalty();
-
-			for (int i = 0; i < 20; i++) {
-				TacticsMachResultCvData turn = null;
-				ClCvEventMgr.SendReqTmResultDataCvEvent(null, e => turn = ((ClCvEventMgr.ResTmResultDataCvEventArgs)e)._tacticsMachResultCvData);
-				if (turn._actionCvDataList.Count == 0)
-					break;
-			}
-			ClCvEventMgr.ResBattleResultEventArgs result = null;
-			ClCvEventMgr.SendReqBattleResultEvent(new ClCvEventMgr.ReqBattleResultEventArgs(false, e => result = (ClCvEventMgr.ResBattleResultEventArgs)e));
-			game.Run("wait 1");
-			Assert.Equal(BattleResultType.Lose, result._battleResult);
-			Assert.Empty(result._battleResultData._battleRewardData._kaizinCardIdList);
-			Assert.True(penalty > 0);
-			Assert.Equal(-penalty, (long)result._battleResultData._battleRewardData._coin);
+			// the mission's coins with the pattern's reward
+			Assert.True(MissionTest.Coin(game, 1101002) > coin);
+			Assert.Contains("[MissionUi]\n  \"Coins " + MissionTest.Coin(game, 1101002) + "\"", game.Show());
 			Assert.Empty(game._errors);
 		}
 	}
@@ -122,6 +80,23 @@ public class AcdBattleTest
 			game.Run("tap MenuExitBt", "wait 3");
 			Assert.Contains("[MissionUi]\n  \"Coins " + coin + "\"", game.Show());
 			Assert.Equal(coin, MissionTest.Coin(game, 1101002));
+			Assert.Empty(game._errors);
+		}
+	}
+
+	// Auto play pulls the lever by itself to the battle's end (here a loss), whose result closes by itself
+	[Fact]
+	public void AutoPlayFightsTheBattleToItsEnd()
+	{
+		using (GameSession game = new GameSession())
+		{
+			GameServer.Player player = MissionTest.LoggedIn(game);
+			EquipDeck(game, player, "11000002e");
+			EnterFromMissionScreen(game);
+			long coin = MissionTest.Coin(game, 1101002) - Penalty();
+			game.Run("tap StartAutoBt", "wait 30");
+			Assert.Contains("[MissionUi]\n  \"Coins " + coin + "\"", game.Show());
+			Assert.Equal(SlotMachControlType.Auto, SaveMgr.LoadAutoMode());
 			Assert.Empty(game._errors);
 		}
 	}

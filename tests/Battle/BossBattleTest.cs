@@ -42,8 +42,7 @@ public class BossBattleTest
 		{
 			GameServer.Player player = MissionTest.LoggedIn(game);
 			AcdBattleTest.EquipDeck(game, player, "15000001e,14000001e,13000001e");
-			CvEventMgr.SendMoveUiEvent(null, new CvEventMgr.MoveUiEventArgs(UiId.MissionSelectSceneUi));
-			game.Run("wait 2", "tap Area1", "wait 1", "tap Stage1103", "wait 1", "tap Mission1103001", "wait 3");
+			game.Run("tap BackBt", "wait 1", "tap MissionTabBt", "wait 2", "tap Area1", "wait 1", "tap Stage1103", "wait 1", "tap Mission1103001", "wait 3");
 			string screen = game.Show();
 			Assert.True(screen.Contains("[Battle_BossBattleUi]"), screen + string.Join("\n", game._errors));
 			Assert.Contains("\"Guts 400/400\"", screen);

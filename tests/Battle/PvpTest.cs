@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 // The PvP battles: the DNA strike that Home's DNA panel leads to, and the ranking battle, against the game server
@@ -17,13 +18,14 @@ public class PvpTest
 	}
 
 	[Fact]
-	public void ADnaPieceLeadsToItsHoldersAndAWonStrikeTakesThePiece()
+	public void ADnaPieceLeadsToItsHoldersAndAWonStrikeTakesThePieceAndCompletesTheSet()
 	{
 		using (GameSession game = new GameSession())
 		{
 			GameServer.Player alice = HomeTest.AddPlayer(game, "Alice");
 			alice._lv = 4;
-			game._server._homeEndpoints.AddDnaPiece(alice, 30000001, 0, 1);
+			foreach (int pieceNo in new[] { 0, 1, 2, 4, 5 })
+				game._server._homeEndpoints.AddDnaPiece(alice, 30000001, pieceNo, 1);
 			GameServer.Player bob = AddOpponent(game, "Bob", "11000001e", 3);
 			HomeTest.LogInToHome(game);
 			// 130 attack, at the cost of 20 that level 4 allows: Bob's 25 guts and 90 costume defence fall at once
@@ -46,9 +48,12 @@ public class PvpTest
 			game.Run("tap PvpBattleResultPopUpUi");
 			Assert.Contains("[PvpBattleResultSfxPopUpUi]", game.Show());
 			game.Run("wait 3");
-			Assert.Contains("\"" + CapDbMgr.GetCap("strike_win", "Bob") + "\"", HomeTest.Block(game.Show(), "Pvp_DnaPvpPageUi"));
-			// the piece moved from Bob to Alice
-			Assert.Equal(1, alice._home._dnaSets[30000001].pieces[3]);
+			// the piece completed Alice's set: the page says so and opens the set's pop-up
+			Assert.Contains("\"" + CapDbMgr.GetCap("strike_win_complete", "Bob") + "\"", HomeTest.Block(game.Show(), "Pvp_DnaPvpPageUi"));
+			Assert.Contains("[DnaCompletePopUpUi]", game.Show());
+			// the piece moved from Bob to Alice, and the set that it completed went into her gift box
+			Assert.All(alice._home._dnaSets[30000001].pieces, count => Assert.Equal(0, count));
+			Assert.Equal(30000001, alice._home._gifts.Last().rewards[0].id);
 			Assert.Equal(0, bob._home._dnaSets[30000001].pieces[3]);
 			Assert.Empty(game._errors);
 		}

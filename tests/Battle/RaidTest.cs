@@ -12,8 +12,7 @@ public class RaidTest
 	{
 		GameServer.Player player = MissionTest.LoggedIn(game);
 		AcdBattleTest.EquipDeck(game, player, "15000001e,14000001e,13000001e");
-		CvEventMgr.SendMoveUiEvent(null, new CvEventMgr.MoveUiEventArgs(UiId.MissionSelectSceneUi));
-		game.Run("wait 2", "tap Area1", "wait 1", "tap Stage1102", "wait 1", "tap Mission1102001", "wait 1", "tap ModeBt0", "wait 3");
+		game.Run("tap BackBt", "wait 1", "tap MissionTabBt", "wait 2", "tap Area1", "wait 1", "tap Stage1102", "wait 1", "tap Mission1102001", "wait 1", "tap ModeBt0", "wait 3");
 		return player;
 	}
 
@@ -165,8 +164,7 @@ public class RaidTest
 				Assert.Equal(0, game._server._raidEndpoints.Enter(path + "/enter3", "{}").error);
 				game._server._raidEndpoints.Checkout(path + "/checkout", "{\"dmg\":" + (i * 10) + "}");
 			}
-			CvEventMgr.SendMoveUiEvent(null, new CvEventMgr.MoveUiEventArgs(UiId.MissionSelectSceneUi));
-			game.Run("wait 2", "tap RaidBt", "wait 2", "tap RaiderBt", "wait 2");
+			game.Run("tap BackBt", "wait 1", "tap MissionTabBt", "wait 2", "tap RaidBt", "wait 2", "tap RaiderBt", "wait 2");
 			string screen = game.Show();
 			Assert.Contains("\"1/2\"", screen);
 			string[] names = { "Lee", "Raider6", "Raider5", "Raider4", "Raider3" };

@@ -8,9 +8,11 @@ using Xunit;
 public class MissionTest
 {
 	// A world-server player with that energy left (-1 full), logged in from the title with the saved account
-	internal static GameServer.Player LoggedIn(GameSession game, int energy = -1)
+	internal static GameServer.Player LoggedIn(GameSession game, int energy = -1, int ec = 0)
 	{
 		GameServer.Account account = WorldServerTest.SavedAccount(game, 0, 4, "kim", "secret", "Kim");
+		game._server._state._players[account._playerId]._countryCode = "JP";
+		game._server._state._players[account._playerId]._ec = ec;
 		if (energy >= 0)
 			game._server._state._players[account._playerId]._energySpent = 30 - energy;
 		game.Run("wait 3", "tap TitleSceneUi", "wait 3");
@@ -96,8 +98,7 @@ public class MissionTest
 	// From the mission tab's scene, through the area's tile and the stage, to mission 1101002's mode popup
 	internal static void ToModePopUp(GameSession game)
 	{
-		CvEventMgr.SendMoveUiEvent(null, new CvEventMgr.MoveUiEventArgs(UiId.MissionSelectSceneUi));
-		game.Run("wait 2", "tap Area1", "wait 1", "tap Stage1101", "wait 1", "tap Mission1101002", "wait 1");
+		game.Run("tap BackBt", "wait 1", "tap MissionTabBt", "wait 2", "tap Area1", "wait 1", "tap Stage1101", "wait 1", "tap Mission1101002", "wait 1");
 	}
 
 	// In mission 1101002 (normal mode) out of coins: the spins that missed are sent as the screen would
@@ -123,8 +124,7 @@ public class MissionTest
 		using (GameSession game = new GameSession())
 		{
 			GameServer.Player player = LoggedIn(game);
-			CvEventMgr.SendMoveUiEvent(null, new CvEventMgr.MoveUiEventArgs(UiId.MissionSelectSceneUi));
-			game.Run("wait 2");
+			game.Run("tap BackBt", "wait 1", "tap MissionTabBt", "wait 2");
 			Assert.Contains("[Area1]\n  (tap Area1)\n  \"The Outskirts\"", game.Show());
 			game.Run("tap Area1", "wait 1", "tap Stage1101", "wait 1", "tap Mission1101002", "wait 1");
 			// The modes with their clear money, energy and exchange rate; hard is locked before normal's clear

@@ -38,8 +38,7 @@ public class SceneEventTest
 		using (GameSession game = new GameSession())
 		{
 			GameServer.Player player = MissionTest.LoggedIn(game);
-			CvEventMgr.SendMoveUiEvent(null, new CvEventMgr.MoveUiEventArgs(UiId.MissionSelectSceneUi));
-			game.Run("wait 2", "tap Area1", "wait 1", "tap Stage1101", "wait 1", "tap Mission1101001", "wait 1", "tap ModeBt0", "wait 3");
+			game.Run("tap BackBt", "wait 1", "tap MissionTabBt", "wait 2", "tap Area1", "wait 1", "tap Stage1101", "wait 1", "tap Mission1101001", "wait 1", "tap ModeBt0", "wait 3");
 			Assert.Contains("\"Commander Kim, this is your first mission. Each spin of the machine costs coins.\"", game.Show());
 
 			// A tap on the spin button under a line lands on the cover: the next line, no spin
