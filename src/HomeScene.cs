@@ -4,7 +4,7 @@ using JsonFx.Json;
 
 /// <summary>
 /// The home screen's client logic: the player's status (leader, figures, attendance, unread
-/// counts, live events), the web notice, the agit status and the login notice. The status is
+/// counts, live events; with a login's first, the cards), the web notice, the agit status and the login notice. The status is
 /// loaded once a login, before the top menu's first figures, and again each time Home asks
 /// whether to show the web notice, the first thing that it asks.
 /// </summary>
@@ -98,6 +98,11 @@ public class HomeScene : Scene
 			_clientLogic._liveEventMgr.UpdateRunningEvents(playerStatus.liveEvents ?? new List<int>(), (KaizinType)playerStatus.kaizinTypeBuff);
 			_clientLogic._dailyQuestEvent = playerStatus.dailyQuestEvent;
 			UpdateAgitStatus(playerStatus.agitStatus);
+			// A login's first status also brings the player's cards: the battles take their decks from them
+			if (_statusPlayer != player)
+			{
+				ClCvEventMgr.SendReqKaizinCardListEvent(delegate(EventArgs e) { });
+			}
 			_statusPlayer = player;
 
 			cb();
