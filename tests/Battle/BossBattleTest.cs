@@ -40,8 +40,8 @@ public class BossBattleTest
 	{
 		using (GameSession game = new GameSession())
 		{
-			GameServer.Player player = MissionTest.LoggedIn(game);
-			AcdBattleTest.EquipDeck(game, player, "15000001e,14000001e,13000001e");
+			// the deck, held before the login, comes with Home's first status
+			GameServer.Player player = MissionTest.LoggedIn(game, -1, 0, "15000001e,14000001e,13000001e");
 			game.Run("tap BackBt", "wait 1", "tap MissionTabBt", "wait 2", "tap Area1", "wait 1", "tap Stage1103", "wait 1", "tap Mission1103001", "wait 3");
 			string screen = game.Show();
 			Assert.True(screen.Contains("[Battle_BossBattleUi]"), screen + string.Join("\n", game._errors));

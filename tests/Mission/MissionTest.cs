@@ -8,9 +8,11 @@ using Xunit;
 public class MissionTest
 {
 	// A world-server player with that energy left (-1 full), logged in from the title with the saved account
-	internal static GameServer.Player LoggedIn(GameSession game, int energy = -1, int ec = 0)
+	internal static GameServer.Player LoggedIn(GameSession game, int energy = -1, int ec = 0, string cards = null)
 	{
 		GameServer.Account account = WorldServerTest.SavedAccount(game, 0, 4, "kim", "secret", "Kim");
+		if (cards != null)
+			new GameServer.InventoryEndpoints(game._server._state).AddKaizinCards(game._server._state._players[account._playerId], cards);
 		game._server._state._players[account._playerId]._countryCode = "JP";
 		game._server._state._players[account._playerId]._ec = ec;
 		if (energy >= 0)
