@@ -9,6 +9,12 @@ public class InventoryScene : Scene
 {
 	public InventoryScene(ClientLogic clientLogic) : base(clientLogic, SceneId.InventoryScene) { }
 
+	// A normal item's count, as NormalItemMgr keeps it (MissionScene asks for the energy potion's, item 1)
+	public int GetItemCount(long itemId)
+	{
+		return _clientLogic._normalItemMgr.GetItemCount(itemId);
+	}
+
 	public override void InitHandler()
 	{
 		base.InitHandler();

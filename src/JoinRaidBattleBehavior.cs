@@ -104,10 +104,9 @@ public class JoinRaidBattleBehavior : RaidBattleBehavior
     {
         //----■=> 与ダメージを計算
         RaidEnemyDeck   raidEnemyDeck   = _raidBattleScene._opponentKaizinCardDeck as RaidEnemyDeck;
-        // Damage is the boss's starting HP minus its current HP. Unlike
-        // GetRaidEnemyReceivedDamage, this value is not clamped at zero. Example: 5000 at start
-        // and 3200 now gives 1800.
-        int             damage          = _raidBattleScene._raidEnemyInitHp - ( int )raidEnemyDeck._curGuts;    // 初期HP-現HPがレイドダメージ
+        // Damage is the boss's starting HP minus its current HP, clamped at zero as in
+        // GetRaidEnemyReceivedDamage. Example: 5000 at start and 3200 now gives 1800.
+        int             damage          = Mathf.Max( 0, _raidBattleScene._raidEnemyInitHp - ( int )raidEnemyDeck._curGuts );    // 初期HP-現HPがレイドダメージ
 
         //----■=> Send( /players/{playerId} )
         Entity.RaidCheckoutParam param  = new Entity.RaidCheckoutParam();

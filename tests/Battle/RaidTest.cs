@@ -129,6 +129,26 @@ public class RaidTest
 		}
 	}
 
+	// A boss that healed above its guts at the join has taken no damage: the retreat's checkout reports 0, not less
+	[Fact]
+	public void TheDamageOfARaidBattleIsNeverBelowZero()
+	{
+		using (GameSession game = new GameSession())
+		{
+			GameServer.Player player = InMission(game);
+			GameServer.RaidRoom room = OpenRoom(game, "Lee", 2000);
+			game.Run("tap RaidListBt", "wait 2", "tap JoinBt", "wait 3");
+			RaidBattleScene scene = (RaidBattleScene)ClCvCommonInterface.Instance._clCtrl._clientLogic.GetScene(SceneId.RaidBattleScene);
+			scene._opponentKaizinCardDeck.RecoverGutsByRatio(1f);
+
+			game.Run("tap MenuExitBt", "wait 3");
+			Assert.Equal(2000, room._curGuts);
+			Assert.Equal(0, player._money);
+			Assert.Contains("[MissionUi]", game.Show());
+			Assert.Empty(game._errors);
+		}
+	}
+
 	// The collection event doubles the raid attack of its card group (LiveEventDb: group 1, card 15000001); other
 	// cards keep theirs
 	[Fact]
