@@ -7,7 +7,6 @@ public class AreaDbMgr
 {
 	private static AreaDbMgr _instance;
 
-	private Dictionary<int, AreaDbData> _areaDbDataDic = null;
 	private List<AreaDbData> _rows = null;
 
 	public static AreaDbMgr Instance
@@ -25,19 +24,14 @@ public class AreaDbMgr
 	/// </summary>
 	public bool IsExistAreaDbData(int areaDbId)
 	{
-		GetAreaDbDataList();
-		return _areaDbDataDic.ContainsKey(areaDbId);
+		return GetAreaDbDataList().Exists(row => row.id == areaDbId);
 	}
 
 	// The areas in the table's order, the order they open in.
 	public List<AreaDbData> GetAreaDbDataList()
 	{
-		if(_areaDbDataDic == null) {
-			_areaDbDataDic = new Dictionary<int, AreaDbData>();
+		if(_rows == null) {
 			_rows = Db.Instance.GetTable<List<AreaDbData>>(DbId.AreaDb) ?? new List<AreaDbData>();
-			foreach(AreaDbData row in _rows) {
-				_areaDbDataDic[row.id] = row;
-			}
 		}
 		return _rows;
 	}

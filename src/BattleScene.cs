@@ -30,16 +30,6 @@ public abstract class BattleScene : Scene
 		_battleResult = BattleResultType.InvalidResultType;
 	}
 
-	public override void Init()
-	{
-		base.Init();
-	}
-
-	public override void InitHandler()
-	{
-		base.InitHandler();
-	}
-
 	protected virtual void SaveBattle()
 	{
 	}

@@ -1,13 +1,10 @@
 /// <summary>
-/// The intro of a mission's hero or boss before its battle: its effect, with the hero's name.
+/// The intro of a mission's hero or boss before its battle: its sound and effect.
 /// </summary>
 public class BossHeroIntroAni : BattleAni
 {
-	private int _missionId;
-
 	public BossHeroIntroAni(int missionId)
 	{
-		_missionId = missionId;
 	}
 
 	public override void StartAni(CallbackType endCb)

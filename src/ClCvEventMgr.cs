@@ -1491,12 +1491,6 @@ public partial class ClCvEventMgr
 	public static EventHandlerWithArgs	HandleReqRankingBattleEventStatusEvent	= null;
 	public static EventHandlerWithArgs	HandleResRankingBattleEventStatusEvent	= null;
 
-	public static void SendReqRankingBattleEventStatusEvent( System.EventArgs eventArgs, EventHandlerWithArgs eventHandler )
-	{
-		SetEventHandler( ref HandleResRankingBattleEventStatusEvent, eventHandler );
-		CallEventHandler( HandleReqRankingBattleEventStatusEvent, eventArgs );
-	}
-
 	public static void SendResRankingBattleEventStatusEvent( System.EventArgs eventArgs )
 	{
 		CallEventHandler( HandleResRankingBattleEventStatusEvent, eventArgs );

@@ -23,10 +23,7 @@ public class ClientLogicCtrl
 		return false;
 	}
 
-	/// <summary>
-	/// The player's leader. The client logic keeps only the player's name and country yet, so the
-	/// rest is blank (leader 0).
-	/// </summary>
+	// The player's leader
 	public LeaderDataCv GetLeaderDataCv()
 	{
 		return _clientLogic._player.GetLeaderDataCv();
@@ -155,9 +152,6 @@ public class ClientLogicCtrl
 		return info != null ? info.eventGachaEventNo : 0;
 	}
 
-	/// <summary>
-	/// Whether the live event of that number runs; the client knows only the event of the box gacha.
-	/// </summary>
 	// Whether a live event of the type (EventType) runs.
 	public bool IsExistEvent(int eventType)
 	{
@@ -170,6 +164,7 @@ public class ClientLogicCtrl
 		return _clientLogic._liveEventMgr._periodBuffKaizinType;
 	}
 
+	// Whether the live event of that number runs; the client knows only the event of the box gacha.
 	public bool IsExistEventByNo(int eventNo)
 	{
 		return eventNo > 0 && eventNo == GetEventGachaEventNo() && EventGachaEnabled();

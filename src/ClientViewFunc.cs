@@ -272,13 +272,6 @@ public static class ClientViewFunc
 		return ComparePartsCardThen(GetPartsCardDataDb(b).tacticalPoint.CompareTo(GetPartsCardDataDb(a).tacticalPoint), a, b);
 	}
 
-	// By category, the strongest of each first
-	public static int ComparePartsCardByCategoryFirst(PartsCardDataCv a, PartsCardDataCv b)
-	{
-		int ret = GetPartsCardDataDb(a).partsCategory.CompareTo(GetPartsCardDataDb(b).partsCategory);
-		return ret != 0 ? ret : ComparePartsCardThen(b.GetPartsCardAbility().CompareTo(a.GetPartsCardAbility()), a, b);
-	}
-
 	public static int ComparePartsCardByCategory(PartsCardDataCv a, PartsCardDataCv b)
 	{
 		return ComparePartsCardThen(GetPartsCardDataDb(a).partsCategory.CompareTo(GetPartsCardDataDb(b).partsCategory), a, b);

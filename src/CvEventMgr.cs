@@ -385,11 +385,10 @@ public static class CvEventMgr
 		CallEventHandler(HandleClickMissionFailUiConfirmBtEvent, eventArgs);
 	}
 
-	public static EventHandlerWithArgs HandleConsumeEnergyEvent = null;
-
+	// The client logic's own event (ClCvEventMgr)
 	public static void SendConsumeEnergyEvent(EventArgs eventArgs = null)
 	{
-		CallEventHandler(HandleConsumeEnergyEvent, eventArgs);
+		ClCvEventMgr.SendConsumeEnergyEvent(eventArgs);
 	}
 
 	public static EventHandlerWithArgs HandleMaximumModeComboSfxEvent = null;

@@ -19,13 +19,9 @@ public class GimmickManager
 	}
 
 	public GimmickFacility _facility;
-	public GimmickAction _curAction = GimmickAction.Default;
-	public bool[] _highlightedReel;
-	public List<SlotIdData> _highlightedSlotIdDataList;
 
 	public void DoAction(GimmickAction action)
 	{
-		_curAction = action;
 		if (_facility == null)
 		{
 			return;
@@ -48,14 +44,12 @@ public class GimmickManager
 		}
 	}
 
+	// The slots' highlight has no art here
 	public void HighlightSlotOnMidStop(int stopCount, bool[] stoppedReel)
 	{
-		_highlightedReel = stoppedReel;
-		_highlightedSlotIdDataList = null;
 	}
 
 	public void HighlightSlotOnFinalStop(SlotMatchLineType slotMatchLine, List<SlotIdData> slotIdDataList)
 	{
-		_highlightedSlotIdDataList = slotIdDataList;
 	}
 }

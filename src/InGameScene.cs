@@ -1,4 +1,4 @@
-using SecureTypeForUnity;
+using System.Collections.Generic;
 
 /// <summary>
 /// The parts of a running mission that the mission and its battles share: its level, data, drop level, slot
@@ -46,7 +46,7 @@ public class InGameScene : Scene
 		ClientResource.Post(ClientResource.GetUri("/players/{0}/areas/{1}", _clientLogic._accountClData._playerId, args._aradDbId), null, (res) =>
 		{
 			Entity.AreaStatus area = JsonFx.Json.JsonReader.Deserialize<Entity.AreaStatus>(res.recvString);
-			_clientLogic._worldData.UpdateAreas(new System.Collections.Generic.List<Entity.AreaStatus> { area });
+			_clientLogic._worldData.UpdateAreas(new List<Entity.AreaStatus> { area });
 			ClCvEventMgr.SendResUpdateAreaDataEvent(null);
 		});
 	}
@@ -79,21 +79,21 @@ public class InGameScene : Scene
 		saveData._accSpinCount = missionScene._spinCountMgr.GetAccSpinCount();
 		saveData._smModeType = _smModeMgr.GetSmModeType();
 		saveData._coin = (long)acquired.GetCoin();
-		saveData._kaizinCardIdList = new System.Collections.Generic.List<int>();
+		saveData._kaizinCardIdList = new List<int>();
 		acquired.GetKaizinCardIdList(saveData._kaizinCardIdList);
-		saveData._partsCardIdList = new System.Collections.Generic.List<int>();
+		saveData._partsCardIdList = new List<int>();
 		acquired.GetPartsCardIdList(saveData._partsCardIdList);
 		saveData._cmResultCoin = _missionRewardData._cmResultCoin;
 		saveData._cmPaneltyCoin = _missionRewardData._cmPaneltyCoin;
 		saveData._isMaximumMode = missionScene._isMaximumMode;
 		saveData._maximumModeComboCount = missionScene._maximumModeComboCount;
-		saveData._maximumModeSlotPatternIdList = new System.Collections.Generic.List<int>(missionScene._maximumModeSlotPatternIdList);
+		saveData._maximumModeSlotPatternIdList = new List<int>(missionScene._maximumModeSlotPatternIdList);
 		saveData._maximumModeCoin = (long)missionScene._maximumModeAcquiredItemData._coin;
-		saveData._maximumModeKaizinCardDbIdList = new System.Collections.Generic.List<int>();
+		saveData._maximumModeKaizinCardDbIdList = new List<int>();
 		foreach(CardDataCv cardDataCv in missionScene._maximumModeAcquiredItemData._kaizinCardIdList) {
 			saveData._maximumModeKaizinCardDbIdList.Add((int)cardDataCv._id);
 		}
-		saveData._maximumModePartsCardDbIdList = new System.Collections.Generic.List<int>();
+		saveData._maximumModePartsCardDbIdList = new List<int>();
 		foreach(CardDataCv cardDataCv in missionScene._maximumModeAcquiredItemData._partsCardIdList) {
 			saveData._maximumModePartsCardDbIdList.Add((int)cardDataCv._id);
 		}
@@ -102,12 +102,12 @@ public class InGameScene : Scene
 
 	// The ACD battle that a danger pattern started: its pattern and enemies, kept with the mission.
 	public int _savedAcdBattleCmSlotPatternDbId { get; private set; }
-	public System.Collections.Generic.List<BattleKaizinCardData> _savedAcdBattleOpponentList { get; private set; }
+	public List<BattleKaizinCardData> _savedAcdBattleOpponentList { get; private set; }
 
-	public void SaveAcdBattle(int cmSlotPatternDbId, System.Collections.Generic.List<BattleKaizinCardData> opponentKaizinCardList)
+	public void SaveAcdBattle(int cmSlotPatternDbId, List<BattleKaizinCardData> opponentKaizinCardList)
 	{
 		_savedAcdBattleCmSlotPatternDbId = cmSlotPatternDbId;
-		_savedAcdBattleOpponentList = new System.Collections.Generic.List<BattleKaizinCardData>(opponentKaizinCardList);
+		_savedAcdBattleOpponentList = new List<BattleKaizinCardData>(opponentKaizinCardList);
 	}
 
 	public void ClearSavedAcdBattle()

@@ -22,7 +22,6 @@ public class KaizinCardDeckUiCtrl : UiCtrl
 	public void UpdateData(BattleKaizinCardDeckData deckData)
 	{
 		_deckData = new BattleKaizinCardDeckData(deckData);
-		_deckData.SetCurKaizinCardSetIndex(deckData._curKaizinCardSetIndex);
 		_curGuts = deckData._curGuts;
 		_maxGuts = deckData._maxGuts;
 		ChangeKaizinCardSet(deckData._curKaizinCardSetIndex);

@@ -254,17 +254,17 @@ public class MissionUiCtrl : UiCtrl
 		MissionAcquiredItemCvData cvData = (eventArgs as ClCvEventMgr.ResCaledMissionAcquiredItemEventArgs)._missionAcquiredItemCvData;
 		int missionId = _missionId;
 		int missionLv = _missionLv;
-		CvEventMgr.SendActivateQueuedPopUpUiEvent(new CvEventMgr.ActivateQueuedPopUpUiEventArgs(new ActivateMissionClearUiData(UiId.PopUpUi_MissionClear, missionId, cvData._clearItem.Count > 0, () => {
-			CvEventMgr.SendActivateQueuedPopUpUiEvent(new CvEventMgr.ActivateQueuedPopUpUiEventArgs(new MissionRewardCalUiData(UiId.PopUpUi_MissionAcquiredItemCal, cvData, missionId, missionLv)));
+		ActivateQueuedPopUpUi(new ActivateMissionClearUiData(UiId.PopUpUi_MissionClear, missionId, cvData._clearItem.Count > 0, () => {
+			ActivateQueuedPopUpUi(new MissionRewardCalUiData(UiId.PopUpUi_MissionAcquiredItemCal, cvData, missionId, missionLv));
 			LeaderDataCv leader = ClCvCommonInterface.Instance._clCtrl.GetLeaderDataCv();
 			int oldLv = LevelDbMgr.Instance.GetLvByExp(leader._exp);
 			int newLv = LevelDbMgr.Instance.GetLvByExp(leader._exp + (int)cvData._exp);
 			if (newLv > oldLv)
 			{
 				int maxEnergy = ClCvCommonInterface.Instance._clCtrl.GetMaxEnergy() + LevelDbMgr.Instance.GetLevelDataDbByLv(newLv).maxEnergy - LevelDbMgr.Instance.GetLevelDataDbByLv(oldLv).maxEnergy;
-				CvEventMgr.SendActivateQueuedPopUpUiEvent(new CvEventMgr.ActivateQueuedPopUpUiEventArgs(new LvUpPopUpUiData(UiId.PopUpUi_LvUp, newLv, leader._leaderId, (int)leader._agitId, leader._costumeId, maxEnergy)));
+				ActivateQueuedPopUpUi(new LvUpPopUpUiData(UiId.PopUpUi_LvUp, newLv, leader._leaderId, (int)leader._agitId, leader._costumeId, maxEnergy));
 			}
-		})));
+		}));
 	}
 
 	void HandleResExitMissionEvent(System.EventArgs eventArgs)

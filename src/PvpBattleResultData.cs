@@ -2,8 +2,8 @@ using System.Collections.Generic;
 
 /// <summary>
 /// The result of a PvP battle: the DNA strike's piece (null in a ranking battle), the exp that the battle energy
-/// spent gave, and in a ranking battle the rank points gained, the straight wins, the total points, the step reward
-/// reached and the next step's points and rewards.
+/// spent gave, and in a ranking battle the rank points gained, the straight wins, the total points and the next
+/// step's points and rewards.
 /// </summary>
 public class PvpBattleResultData : BattleResultData
 {
@@ -16,7 +16,6 @@ public class PvpBattleResultData : BattleResultData
         _rankPoint = deltaRankPnt;
         _totalStraightWins = totalStraightWins;
         _curTotalRankPnt = rankPnt;
-        _rankingStepRewards = rankingStepRewards;
         _nextStepRankPnt = nextRankPnt;
         _nextStepRewards = nextStepRankingRewards;
     }
@@ -26,7 +25,6 @@ public class PvpBattleResultData : BattleResultData
     public int _rankPoint { get; private set; }
     public int _totalStraightWins { get; private set; }
     public int _curTotalRankPnt { get; private set; }
-    public List<Entity.RewardQuantity> _rankingStepRewards { get; private set; }
     public int _nextStepRankPnt { get; private set; }
     public List<Entity.RewardQuantity> _nextStepRewards { get; private set; }
 }

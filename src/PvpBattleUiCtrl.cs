@@ -46,10 +46,6 @@ public class PvpBattleUiCtrl : BattleUiCtrl
         _tmUiCtrl.HandleActivateEvent();
     }
 
-    public override void HandleClickLeverBtEvent() {
-        ClCvEventMgr.SendReqTmResultDataCvEvent(new ClCvEventMgr.ReqTmResultDataCvEventArgs(null), null);
-    }
-
     protected override void ActivateBattleEndUi(BattleResultData battleResultData) {
         base.ActivateBattleEndUi(battleResultData);
         this.ActivateCollectionEventPoint();

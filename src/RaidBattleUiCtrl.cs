@@ -51,10 +51,6 @@ public class RaidBattleUiCtrl : BattleUiCtrl
         _tmUiCtrl.HandleActivateEvent();
     }
 
-    public override void HandleClickLeverBtEvent() {
-        ClCvEventMgr.SendReqTmResultDataCvEvent(new ClCvEventMgr.ReqTmResultDataCvEventArgs(null), null);
-    }
-
     protected override void ActivateBattleEndUi(BattleResultData battleResultData) {
         base.ActivateBattleEndUi(battleResultData);
         RaidBattleResultData raidBattleResultData = battleResultData as RaidBattleResultData;

@@ -1,8 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// The raid battle screen's data when the raid was met or joined in a mission: the mission, its level and how the
-/// raid was entered.
+/// The raid battle screen's data when the raid was met or joined in a mission: the mission.
 /// </summary>
 public class RaidBattleUiDataFromMission : RaidBattleUiData
 {
@@ -12,11 +11,7 @@ public class RaidBattleUiDataFromMission : RaidBattleUiData
         : base(userBattleKaizinCardDeckData, opponentBattleKaizinCardDeckData, buffCvDataList, railBattleDbId, allOutAttackValue, receivedRaidPush)
     {
         _missionId = missionId;
-        _missionLv = missionLv;
-        _missionRaidEnterType = missionRaidEnterType;
     }
 
     public int _missionId { get; private set; }
-    public int _missionLv { get; private set; }
-    public MissionRaidEnterType _missionRaidEnterType { get; private set; }
 }

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// The raid battle screen's data when a room was joined from the raid scene: the room, as listed and in detail.
+/// The raid battle screen's data when a room was joined from the raid scene.
 /// </summary>
 public class RaidBattleUiDataFromRaid : RaidBattleUiData
 {
@@ -10,10 +10,5 @@ public class RaidBattleUiDataFromRaid : RaidBattleUiData
         float allOutAttackValue, bool receivedRaidPush)
         : base(userBattleKaizinCardDeckData, opponentBattleKaizinCardDeckData, buffCvDataList, railBattleDbId, allOutAttackValue, receivedRaidPush)
     {
-        _raidRoomSimpleCvData = raidRoomSimpleCvData;
-        _raidRoomDetailCvData = raidRoomDetailCvData;
     }
-
-    public RaidRoomSimpleCvData _raidRoomSimpleCvData { get; private set; }
-    public RaidRoomDetailCvData _raidRoomDetailCvData { get; private set; }
 }

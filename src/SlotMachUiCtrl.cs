@@ -24,7 +24,6 @@ public class SlotMachUiCtrl : UiCtrl
 	protected SlotMachType _smType;
 	protected SmUiStateMgr _stateMgr = new SmUiStateMgr();
 	protected List<int> _noMatchSlotIdList = new List<int>();
-	protected int _slotIconSetIndex = 0;
 
 	private List<SlotIdData> _stopSlotIdDataList;
 	private bool[] _stoppedReel;
@@ -46,12 +45,14 @@ public class SlotMachUiCtrl : UiCtrl
 	{
 		base.InitEventHandler();
 		ClCvEventMgr.HandleResActivateAutoControlEvent = HandleResActivateAutoControlEvent;
+		CvEventMgr.HandleChangeSlotMachineControlTypeEvent = HandleChangeSlotMachineControlTypeEvent;
 	}
 
 	protected override void UninitEventHandler()
 	{
 		base.UninitEventHandler();
 		ClCvEventMgr.HandleResActivateAutoControlEvent = null;
+		CvEventMgr.HandleChangeSlotMachineControlTypeEvent = null;
 	}
 
 	// Auto play turned on or off: under auto control the machine pulls its own lever
@@ -60,6 +61,13 @@ public class SlotMachUiCtrl : UiCtrl
 		_oldControlType = _curControlType;
 		_curControlType = (eventArgs as ClCvEventMgr.ResActivateAutoControlEventArgs)._controlType;
 		_elapsedTime = 0f;
+	}
+
+	// A screen over the machine sets its control (the mission's result pop-up: manual)
+	void HandleChangeSlotMachineControlTypeEvent(System.EventArgs eventArgs)
+	{
+		_oldControlType = _curControlType;
+		_curControlType = (eventArgs as CvEventMgr.ChangeSlotMachineControlTypeEventArgs)._slotMachControlType;
 	}
 
 	public SmUiStateMgr GetStateMgr()
@@ -83,10 +91,9 @@ public class SlotMachUiCtrl : UiCtrl
 		}
 	}
 
-	// The reels show the icons of set index
+	// The reels' icon sets have no art here
 	protected void InitSlotIconSprites(int index)
 	{
-		_slotIconSetIndex = index;
 	}
 
 	public virtual void HandleActivateEvent()

@@ -64,7 +64,7 @@ public class SoundMgrCtrl
 	/// </summary>
 	public void PlaySystemVoice(int soundDbId)
 	{
-		SfxUtil.PlaySound(LoadClip("Sound/Voice/" + soundDbId));
+		PlayVoice(soundDbId.ToString());
 	}
 
 	// A voice line by its name (Resources/Sound/Voice).
@@ -74,6 +74,11 @@ public class SoundMgrCtrl
 	}
 
 	// The voice line that goes with an effect, named after it.
+	public void SfxVoicePlay(string sfxId)
+	{
+		PlayVoice(sfxId);
+	}
+
 	// The looping effect sounds: the ambient loops (PlayAmientAudio2)
 	public void StopLoopEffectSound()
 	{
@@ -83,11 +88,6 @@ public class SoundMgrCtrl
 	public void StopLoopEffectSound2()
 	{
 		StopAmientAudio2();
-	}
-
-	public void SfxVoicePlay(string sfxId)
-	{
-		PlayVoice(sfxId);
 	}
 
 	// Pauses the music while the app is in the background; PlayBgm plays it on.

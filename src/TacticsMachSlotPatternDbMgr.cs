@@ -7,7 +7,6 @@ public class TacticsMachSlotPatternDbMgr
 {
 	private static TacticsMachSlotPatternDbMgr _instance;
 
-	private Dictionary<int, TacticsMachSlotPatternDbData> _dbDataDic = null;
 	private List<TacticsMachSlotPatternDbData> _dbDataList = null;
 
 	public static TacticsMachSlotPatternDbMgr Instance
@@ -23,10 +22,7 @@ public class TacticsMachSlotPatternDbMgr
 	// Null for an id that is not in the table.
 	public TacticsMachSlotPatternDbData GetTmSlotPatternDataDb(int slotPatternDbId)
 	{
-		Load();
-		TacticsMachSlotPatternDbData dbData;
-		_dbDataDic.TryGetValue(slotPatternDbId, out dbData);
-		return dbData;
+		return GetRows().Find(row => row.id == slotPatternDbId);
 	}
 
 	// The tactics patterns have no groups: the row of the id, whatever the group.
@@ -45,8 +41,7 @@ public class TacticsMachSlotPatternDbMgr
 	// The first row of the pattern; -1 if there is none.
 	public static int GetTmSlotPatternId(TacticsMachSlotPattern tmSlotPattern)
 	{
-		Instance.Load();
-		foreach(TacticsMachSlotPatternDbData row in Instance._dbDataList) {
+		foreach(TacticsMachSlotPatternDbData row in Instance.GetRows()) {
 			if(row.pattern == tmSlotPattern) {
 				return row.id;
 			}
@@ -76,23 +71,18 @@ public class TacticsMachSlotPatternDbMgr
 	// The slots that the no-match pattern (IndivisualAction) stops on.
 	public void GetNoMatchSlotIdList(List<int> slotIdList)
 	{
-		Load();
-		foreach(TacticsMachSlotPatternDbData row in _dbDataList) {
+		foreach(TacticsMachSlotPatternDbData row in GetRows()) {
 			if(row.pattern == TacticsMachSlotPattern.IndivisualAction) {
 				slotIdList.Add(row.matchSlotId);
 			}
 		}
 	}
 
-	void Load()
+	List<TacticsMachSlotPatternDbData> GetRows()
 	{
-		if(_dbDataDic != null) {
-			return;
+		if(_dbDataList == null) {
+			_dbDataList = Db.Instance.GetTable<List<TacticsMachSlotPatternDbData>>(DbId.TacticsMachSlotPatternDb) ?? new List<TacticsMachSlotPatternDbData>();
 		}
-		_dbDataDic = new Dictionary<int, TacticsMachSlotPatternDbData>();
-		_dbDataList = Db.Instance.GetTable<List<TacticsMachSlotPatternDbData>>(DbId.TacticsMachSlotPatternDb) ?? new List<TacticsMachSlotPatternDbData>();
-		foreach(TacticsMachSlotPatternDbData row in _dbDataList) {
-			_dbDataDic[row.id] = row;
-		}
+		return _dbDataList;
 	}
 }

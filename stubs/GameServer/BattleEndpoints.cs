@@ -76,7 +76,6 @@ namespace GameServer
 				return result;
 			}
 			player._inMiscBattle = false;
-			player._miscBattleCount++;
 			result.uc = new Entity.UnifiedChanged();
 			return result;
 		}

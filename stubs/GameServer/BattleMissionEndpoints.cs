@@ -4,20 +4,12 @@
 // it keeps (ServerState) and the client's tables (MissionDb, DungeonRewardDb, ClientLogicConstData).
 using System;
 using System.Collections.Generic;
-using System.IO;
-using Newtonsoft.Json;
+using System.Linq;
 
 namespace GameServer
 {
 	public class BattleMissionEndpoints
 	{
-		class MissionRow
-		{
-			public int id;
-			public int reqEnergy;
-			public List<int> battleMissionEnemyEventIdList = new List<int>();
-		}
-
 		// The rewards of a battle mission, by RewardIndex
 		class RewardRow
 		{
@@ -33,24 +25,22 @@ namespace GameServer
 		}
 
 		readonly ServerState _state;
-		readonly Dictionary<int, MissionRow> _missions = new Dictionary<int, MissionRow>();
-		readonly Dictionary<int, RewardRow> _rewards = new Dictionary<int, RewardRow>();
+		readonly MissionEndpoints _missionEndpoints;
+		readonly GiftEndpoints _giftEndpoints;
+		readonly Dictionary<int, RewardRow> _rewards;
 		readonly ConstData _const;
 		readonly Random _random = new Random();
 		// By player: the reward that the running battle mission's reward gives, its index, and the entries made by day
 		public readonly Dictionary<long, int> _rewardIdx = new Dictionary<long, int>();
 		readonly Dictionary<long, KeyValuePair<DateTime, int>> _enters = new Dictionary<long, KeyValuePair<DateTime, int>>();
 
-		public BattleMissionEndpoints(ServerState state)
+		public BattleMissionEndpoints(ServerState state, MissionEndpoints missionEndpoints, GiftEndpoints giftEndpoints)
 		{
 			_state = state;
-			foreach (MissionRow row in JsonConvert.DeserializeObject<List<MissionRow>>(File.ReadAllText(MissionEndpoints.FindDataFile("MissionDb.json")))) {
-				_missions[row.id] = row;
-			}
-			foreach (RewardRow row in JsonConvert.DeserializeObject<List<RewardRow>>(File.ReadAllText(MissionEndpoints.FindDataFile("DungeonRewardDb.json")))) {
-				_rewards[row.id] = row;
-			}
-			_const = JsonConvert.DeserializeObject<ConstData>(File.ReadAllText(MissionEndpoints.FindDataFile("ClientLogicConstData.json")));
+			_missionEndpoints = missionEndpoints;
+			_giftEndpoints = giftEndpoints;
+			_rewards = ServerState.ReadTable("DungeonRewardDb.json").ToObject<List<RewardRow>>().ToDictionary(row => row.id);
+			_const = ServerState.ReadTable("ClientLogicConstData.json").ToObject<ConstData>();
 		}
 
 		/// <summary>
@@ -61,14 +51,14 @@ namespace GameServer
 		public Entity.BeginMissionResult Begin(string path, string body)
 		{
 			Entity.CreateMissionParam param = ServerState.Parse<Entity.CreateMissionParam>(body);
-			MissionRow mission;
-			if (!_missions.TryGetValue(param.missionId, out mission) || mission.battleMissionEnemyEventIdList.Count == 0) {
+			MissionEndpoints.MissionRow mission;
+			if (!_missionEndpoints._missions.TryGetValue(param.missionId, out mission) || mission.battleMissionEnemyEventIdList.Count == 0) {
 				return null;
 			}
 			Player player = _state.FindPlayer(path);
 			Entity.BeginMissionResult result = new Entity.BeginMissionResult();
 			result.uc = new Entity.UnifiedChanged();
-			result.room = new Entity.MissionRoom();
+			result.room = new Entity.MissionRoom { raidCnt = RaidEndpoints.CountOpenRooms(_state) };
 			if (param.isContinue) {
 				if (player._missionId != param.missionId) {
 					throw new InvalidOperationException("battle mission " + param.missionId + " is not running");
@@ -83,14 +73,8 @@ namespace GameServer
 			if (count >= _const.BattleMissionMaxEnterCount) {
 				throw new InvalidOperationException("battle missions entered today: " + count);
 			}
-			if (MissionEndpoints.GetEnergy(player) < mission.reqEnergy) {
-				throw new InvalidOperationException("not enough energy for mission " + param.missionId);
-			}
+			result.uc.energy = _missionEndpoints.Enter(player, mission, 0);
 			_enters[player._playerId] = new KeyValuePair<DateTime, int>(today, count + 1);
-			player._energySpent += mission.reqEnergy;
-			player._missionId = param.missionId;
-			player._missionLv = 0;
-			result.uc.energy = new Entity.IntChanged { now = MissionEndpoints.GetEnergy(player), delta = -mission.reqEnergy };
 			result.dungeonMissionRewardIdx = DrawReward(player, out result.dungeonMissionRewards);
 			return result;
 		}
@@ -107,15 +91,11 @@ namespace GameServer
 				throw new InvalidOperationException("battle mission " + param.missionId + " is not running");
 			}
 			Entity.DungeonMissionRewardResult result = new Entity.DungeonMissionRewardResult();
-			result.uc = new Entity.UnifiedChanged();
-			if (param.isOnceMore) {
-				result.uc.ec = SpendEc(player, _const.BattleMissionRewardAgainEc);
-			}
+			Entity.IntChanged ec = param.isOnceMore ? SpendEc(player, _const.BattleMissionRewardAgainEc) : null;
 			int idx;
-			if (_rewardIdx.TryGetValue(player._playerId, out idx)) {
-				_rewardIdx.Remove(player._playerId);
-				Give(player, _rewards[param.missionId].rewards[idx], result.uc);
-			}
+			result.uc = _rewardIdx.Remove(player._playerId, out idx)
+				? _giftEndpoints.Give(player, new List<Entity.RewardQuantity> { _rewards[param.missionId].rewards[idx] }) : new Entity.UnifiedChanged();
+			result.uc.ec = ec;
 			if (param.isOnceMore) {
 				result.dungeonMissionRewardIdx = DrawReward(player, out result.dungeonMissionRewards);
 			}
@@ -138,21 +118,6 @@ namespace GameServer
 			_rewardIdx[player._playerId] = idx;
 			rewards = new List<Entity.RewardQuantity> { row.rewards[idx] };
 			return idx;
-		}
-
-		// Money (type 1) or a normal item (type 2)
-		void Give(Player player, Entity.RewardQuantity reward, Entity.UnifiedChanged uc)
-		{
-			if (reward.type == 1) {
-				player._money += reward.cnt;
-				uc.money = new Entity.LongChanged { now = player._money, delta = reward.cnt };
-			}
-			else if (reward.type == 2) {
-				int count;
-				player._normalItems.TryGetValue(reward.id, out count);
-				player._normalItems[reward.id] = count + reward.cnt;
-				uc.normalItemStacks = new List<Entity.ItemStackChanged> { new Entity.ItemStackChanged { itemId = reward.id, delta = reward.cnt } };
-			}
 		}
 	}
 }

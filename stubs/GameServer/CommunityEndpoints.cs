@@ -66,7 +66,7 @@ namespace GameServer
 			result.comments = GetComments(player._playerId);
 			DateTime lastPointDay;
 			result.commentPointToday = !_lastPointDays.TryGetValue(player._playerId, out lastPointDay) || lastPointDay < DateTime.UtcNow.Date;
-			result.commentPointResetTime = ToTimeStamp(DateTime.UtcNow.Date.AddDays(1));
+			result.commentPointResetTime = ServerState.ToServerTime(DateTime.UtcNow.Date.AddDays(1));
 			return result;
 		}
 
@@ -114,7 +114,7 @@ namespace GameServer
 			comment.id = ++_lastMsgId;
 			comment.senderId = sender._playerId;
 			comment.senderName = sender._name;
-			comment.time = ToTimeStamp(DateTime.UtcNow);
+			comment.time = ServerState.ToServerTime(DateTime.UtcNow);
 			comment.text = text;
 			comment.senderKaizinType = 0;
 			comment.senderCostumeId = sender._costumeId;
@@ -128,11 +128,6 @@ namespace GameServer
 				_comments[recipient._playerId] = comments;
 			}
 			comments.Add(comment);
-		}
-
-		static long ToTimeStamp(DateTime utc)
-		{
-			return (long)(utc - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalMilliseconds;
 		}
 	}
 }

@@ -93,9 +93,7 @@ namespace GameServer
 				for (int i = 0; i < param.count; i++) {
 					Entity.KaizinCard card = new Entity.KaizinCard();
 					card.itemId = cardIds[_random.Next(cardIds.Count)];
-					long no = ++_state._lastCardNo;
-					player._kaizinCards[no] = card;
-					result.cardNos.Add(no);
+					result.cardNos.Add(_state.AddKaizinCard(player, card));
 					result.cardIds.Add(card.itemId);
 				}
 			}
@@ -158,15 +156,9 @@ namespace GameServer
 				return _cardIds;
 			}
 			_cardIds = new List<int>();
-			for (DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent) {
-				string file = Path.Combine(dir.FullName, "Resources", "Data", "KaizinCardDb.json");
-				if (File.Exists(file)) {
-					foreach (JToken row in JArray.Parse(File.ReadAllText(file))) {
-						if (row["kaizinType"] != null && (int)row["kaizinType"] != 0) {
-							_cardIds.Add((int)row["id"]);
-						}
-					}
-					break;
+			foreach (JToken row in ServerState.ReadTable("KaizinCardDb.json")) {
+				if (row["kaizinType"] != null && (int)row["kaizinType"] != 0) {
+					_cardIds.Add((int)row["id"]);
 				}
 			}
 			if (_cardIds.Count == 0) {

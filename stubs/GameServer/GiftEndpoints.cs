@@ -56,17 +56,17 @@ namespace GameServer
 		public Entity.GiftBox AddGift(Player player, int type, int id, int cnt)
 		{
 			Entity.GiftBox gift = new Entity.GiftBox();
+			gift.id = ++_lastGiftId;
+			gift.time = ServerState.ToServerTime(DateTime.UtcNow);
 			gift.type = GiftTypeGeneral;
 			gift.rewards = new List<Entity.RewardQuantity> { new Entity.RewardQuantity { type = type, id = id, cnt = cnt } };
 			player._home._gifts.Add(gift);
-			GiveIds(player);
 			return gift;
 		}
 
 		public Entity.GiftListResult List(string path)
 		{
 			Player player = _state.FindPlayer(path);
-			GiveIds(player);
 			Entity.GiftListResult result = new Entity.GiftListResult();
 			result.gifts = new List<Entity.GiftBox>(player._home._gifts);
 			return result;
@@ -76,7 +76,6 @@ namespace GameServer
 		{
 			Player player = _state.FindPlayer(path);
 			Entity.AcceptGiftParam param = ServerState.Parse<Entity.AcceptGiftParam>(body);
-			GiveIds(player);
 			Entity.AcceptGiftResult result = new Entity.AcceptGiftResult();
 			result.removedGifts = new List<long>();
 			result.errors = new List<int>();
@@ -88,7 +87,7 @@ namespace GameServer
 				return result;
 			}
 
-			result.uc = Give(player, gift);
+			result.uc = Give(player, gift.rewards);
 			player._home._gifts.Remove(gift);
 			result.removedGifts.Add(gift.id);
 			return result;
@@ -119,15 +118,17 @@ namespace GameServer
 			return Entity.GiftErrorType.None;
 		}
 
-		Entity.UnifiedChanged Give(Player player, Entity.GiftBox gift)
+		// The rewards go to the player (a battle mission's too)
+		public Entity.UnifiedChanged Give(Player player, List<Entity.RewardQuantity> rewards)
 		{
 			Entity.UnifiedChanged uc = new Entity.UnifiedChanged();
 			uc.createdItems = new Entity.CreatedItems { kaizinCards = new List<Entity.KaizinCard>(), partsCards = new List<Entity.PartsCard>() };
 			uc.normalItemStacks = new List<Entity.ItemStackChanged>();
-			foreach (Entity.RewardQuantity reward in gift.rewards ?? new List<Entity.RewardQuantity>()) {
+			foreach (Entity.RewardQuantity reward in rewards ?? new List<Entity.RewardQuantity>()) {
 				if (reward.type == RewardTypeMoney) {
-					player._money += reward.cnt;
-					uc.money = new Entity.LongChanged { now = player._money, delta = (uc.money != null ? uc.money.delta : 0) + reward.cnt };
+					long delta = reward.cnt + (uc.money != null ? uc.money.delta : 0);
+					uc.money = player.AddMoney(reward.cnt);
+					uc.money.delta = delta;
 				}
 				else if (reward.type == RewardTypeEc) {
 					player._ec += reward.cnt;
@@ -141,37 +142,21 @@ namespace GameServer
 				else if (reward.id / ItemCategoryDigit == InventoryEndpoints.KaizinCardCategory) {
 					for (int i = 0; i < reward.cnt; i++) {
 						Entity.KaizinCard card = new Entity.KaizinCard { itemId = reward.id };
-						player._kaizinCards[++_state._lastCardNo] = card;
+						_state.AddKaizinCard(player, card);
 						uc.createdItems.kaizinCards.Add(card);
 					}
 				}
 				else if (reward.id / ItemCategoryDigit == InventoryEndpoints.PartsCardCategory) {
 					for (int i = 0; i < reward.cnt; i++) {
-						player._partsCards[++_state._lastCardNo] = reward.id;
+						_state.AddPartsCard(player, reward.id);
 						uc.createdItems.partsCards.Add(new Entity.PartsCard { itemId = reward.id });
 					}
 				}
 				else {
-					int count;
-					player._normalItems.TryGetValue(reward.id, out count);
-					player._normalItems[reward.id] = count + reward.cnt;
-					uc.normalItemStacks.Add(new Entity.ItemStackChanged { itemId = reward.id, delta = reward.cnt });
+					uc.normalItemStacks.Add(player.AddNormalItem(reward.id, reward.cnt));
 				}
 			}
 			return uc;
-		}
-
-		// A gift put in the box elsewhere (HomeEndpoints) gets its id, and the time it is first seen, here
-		void GiveIds(Player player)
-		{
-			foreach (Entity.GiftBox gift in player._home._gifts) {
-				if (gift.id == 0) {
-					gift.id = ++_lastGiftId;
-				}
-				if (gift.time == 0) {
-					gift.time = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalMilliseconds;
-				}
-			}
 		}
 	}
 }

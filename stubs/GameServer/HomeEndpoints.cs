@@ -4,22 +4,20 @@
 // Server calls it under its lock and sends the result back as JSON. Days are calendar days of the server's clock (UTC).
 using System;
 using System.Collections.Generic;
-using System.IO;
+using System.Linq;
 using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 
 namespace GameServer
 {
 	/// <summary>
-	/// What the home screen counts of a player: the gifts in the gift box (and the events' gifts), the raids open to the
-	/// player, the quest rewards to receive, the unread messages (their sent times), the DNA pieces by set, the month's
-	/// attendance, and the days that the player last connected on and was shown the web notice.
+	/// What the home screen counts of a player: the gifts in the gift box (and the events' gifts), the quest rewards to
+	/// receive, the unread messages (their sent times), the DNA pieces by set, the month's attendance, and the days that
+	/// the player last connected on and was shown the web notice.
 	/// </summary>
 	public class PlayerHome
 	{
 		public List<Entity.GiftBox> _gifts = new List<Entity.GiftBox>();
 		public List<Entity.GiftBox> _eventGifts = new List<Entity.GiftBox>();
-		public int _raidCnt;
 		public int _dailyQuestRewardCnt;
 		public int _dailyQuestEventRewardCnt;
 		public int _achievementRewardCnt;
@@ -37,7 +35,7 @@ namespace GameServer
 	{
 		// The reward types of the attendance calendar (the client's RewardTypeDb): money each day, EC each seventh day
 		public const int RewardTypeMoney = 1;
-		public const int RewardTypeEc = 19;
+		public const int RewardTypeEc = ShopEndpoints.RewardTypeEc;
 		public const int AttendMoney = 1000;
 		public const int AttendEc = 10;
 		// The pieces of a DNA set (pieceNo 0 to 5)
@@ -45,6 +43,7 @@ namespace GameServer
 
 		readonly ServerState _state;
 		readonly ShopEndpoints _shopEndpoints;
+		readonly GiftEndpoints _giftEndpoints;
 
 		// The server's clock, UTC (tests set it)
 		public Func<DateTime> _clock = () => DateTime.UtcNow;
@@ -54,13 +53,14 @@ namespace GameServer
 		public List<int> _liveEvents = new List<int>();
 		public int _kaizinTypeBuff;
 
-		Dictionary<int, int> _levelExp;
-		Dictionary<int, int> _leaderKaizinTypes;
+		// The kaizin type of each leader (Resources/Data/LeaderDb.json, as the client has it)
+		readonly Dictionary<int, int> _leaderKaizinTypes = ServerState.ReadTable("LeaderDb.json").ToDictionary(row => (int)row["id"], row => (int)row["kaizinType"]);
 
-		public HomeEndpoints(ServerState state, ShopEndpoints shopEndpoints)
+		public HomeEndpoints(ServerState state, ShopEndpoints shopEndpoints, GiftEndpoints giftEndpoints)
 		{
 			_state = state;
 			_shopEndpoints = shopEndpoints;
+			_giftEndpoints = giftEndpoints;
 		}
 
 		/// <summary>
@@ -90,11 +90,7 @@ namespace GameServer
 		// A gift of money in the player's gift box
 		public void AddGift(Player player)
 		{
-			Entity.GiftBox gift = new Entity.GiftBox();
-			gift.rewards = new List<Entity.RewardQuantity> {
-				new Entity.RewardQuantity { type = RewardTypeMoney, id = -1, cnt = AttendMoney, reason = 0 },
-			};
-			player._home._gifts.Add(gift);
+			_giftEndpoints.AddGift(player, RewardTypeMoney, -1, AttendMoney);
 		}
 
 		// Pieces of a DNA set (by the item that it completes), gained now
@@ -108,7 +104,7 @@ namespace GameServer
 				player._home._dnaSets[compItemId] = dnaSet;
 			}
 			dnaSet.pieces[pieceNo] += count;
-			dnaSet.utime = ToServerTime(_clock());
+			dnaSet.utime = ServerState.ToServerTime(_clock());
 		}
 
 		/// <summary>
@@ -121,7 +117,7 @@ namespace GameServer
 			Player player = _state.FindPlayer(path);
 			DateTime now = _clock();
 			Attend(player, now);
-			player._exp = Math.Max(player._exp, GetLevelExp(player._lv));
+			player._exp = Math.Max(player._exp, MissionEndpoints.GetLevelExp(player._lv));
 
 			Entity.PlayerStatus result = new Entity.PlayerStatus();
 			result.leaderId = player._leaderId;
@@ -142,12 +138,12 @@ namespace GameServer
 			result.invitedFriendCount = player._invitedFriendCount;
 			// The stand-in runs no daily quest event
 			result.dailyQuestEvent = -1;
-			result.timeSyncValues = new Entity.TimeSyncValues { serverTime = ToServerTime(now) };
+			result.timeSyncValues = new Entity.TimeSyncValues { serverTime = ServerState.ToServerTime(now) };
 			return result;
 		}
 
 		/// <summary>
-		/// The unread counts of the player's state: gifts, the events' gifts, raids, quest rewards, and the unread
+		/// The unread counts of the player's state: gifts, the events' gifts, the open raids, quest rewards, and the unread
 		/// messages' sent times; with the special packs that the shop sells.
 		/// </summary>
 		public Entity.AgitStatus GetAgitStatus(string path)
@@ -157,7 +153,7 @@ namespace GameServer
 			Entity.AgitStatus result = new Entity.AgitStatus();
 			result.giftsCount = home._gifts.Count;
 			result.eventGiftsCount = home._eventGifts.Count;
-			result.raidCnt = home._raidCnt;
+			result.raidCnt = RaidEndpoints.CountOpenRooms(_state);
 			result.dailyQuestRewardCnt = home._dailyQuestRewardCnt;
 			result.dailyQuestEventRewardCnt = home._dailyQuestEventRewardCnt;
 			result.achievementRewardCnt = home._achievementRewardCnt;
@@ -222,14 +218,17 @@ namespace GameServer
 				if (other == player || string.IsNullOrEmpty(other._name)) {
 					continue;
 				}
-				Entity.DnaSet dnaSet;
-				bool holdsPiece = other._home._dnaSets.TryGetValue(param.compItemId, out dnaSet)
-					&& param.pieceNo >= 0 && param.pieceNo < dnaSet.pieces.Count && dnaSet.pieces[param.pieceNo] > 0;
-				if (param.tutorial ? other._playerId == 1 : holdsPiece) {
+				if (param.tutorial ? other._playerId == 1 : HoldsDnaPiece(other, param.compItemId, param.pieceNo)) {
 					result.Add(ToSimpleBattlePlayer(other));
 				}
 			}
 			return result.ToArray();
+		}
+
+		public static bool HoldsDnaPiece(Player player, int compItemId, int pieceNo)
+		{
+			Entity.DnaSet dnaSet;
+			return player._home._dnaSets.TryGetValue(compItemId, out dnaSet) && pieceNo >= 0 && pieceNo < dnaSet.pieces.Count && dnaSet.pieces[pieceNo] > 0;
 		}
 
 		void Attend(Player player, DateTime now)
@@ -282,47 +281,11 @@ namespace GameServer
 			return target;
 		}
 
-		// The exp at which the level starts (Resources/Data/LevelDb.json, as the client has it), 0 without the table
-		int GetLevelExp(int lv)
-		{
-			if (_levelExp == null) {
-				_levelExp = new Dictionary<int, int>();
-				foreach (JToken row in ReadTable("LevelDb.json")) {
-					_levelExp[(int)row["lv"]] = (int)row["exp"];
-				}
-			}
-			int exp;
-			return _levelExp.TryGetValue(lv, out exp) ? exp : 0;
-		}
-
-		// The kaizin type of the leader (Resources/Data/LeaderDb.json, as the client has it), 0 without the table
+		// 0 for a leader not in the table
 		int GetLeaderKaizinType(int leaderId)
 		{
-			if (_leaderKaizinTypes == null) {
-				_leaderKaizinTypes = new Dictionary<int, int>();
-				foreach (JToken row in ReadTable("LeaderDb.json")) {
-					_leaderKaizinTypes[(int)row["id"]] = (int)row["kaizinType"];
-				}
-			}
 			int kaizinType;
 			return _leaderKaizinTypes.TryGetValue(leaderId, out kaizinType) ? kaizinType : 0;
-		}
-
-		// A table of the client's Resources/Data, found above the program; empty where there is none
-		static JArray ReadTable(string fileName)
-		{
-			for (DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent) {
-				string file = Path.Combine(dir.FullName, "Resources", "Data", fileName);
-				if (File.Exists(file)) {
-					return JArray.Parse(File.ReadAllText(file));
-				}
-			}
-			return new JArray();
-		}
-
-		internal static long ToServerTime(DateTime time)
-		{
-			return (long)(time - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalMilliseconds;
 		}
 	}
 }

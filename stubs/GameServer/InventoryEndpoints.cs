@@ -5,7 +5,6 @@
 // break-down gives) come from the card table that the client has (Resources/Data/KaizinCardDb.json, PartsCardDb.json).
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Newtonsoft.Json;
@@ -25,8 +24,8 @@ namespace GameServer
 		public const int MaxDeckKaizinCardCount = 3;
 
 		readonly ServerState _state;
-		Dictionary<int, JObject> _cardRows;
-		Dictionary<int, JObject> _partsRows;
+		readonly Dictionary<int, JToken> _cardRows = ReadRows("KaizinCardDb.json");
+		readonly Dictionary<int, JToken> _partsRows = ReadRows("PartsCardDb.json");
 
 		public InventoryEndpoints(ServerState state)
 		{
@@ -61,8 +60,7 @@ namespace GameServer
 					Entity.KaizinCard card = new Entity.KaizinCard();
 					card.itemId = int.Parse(match.Groups[1].Value);
 					card.cal = match.Groups[2].Success ? long.Parse(match.Groups[2].Value) : 0;
-					long no = ++_state._lastCardNo;
-					player._kaizinCards[no] = card;
+					long no = _state.AddKaizinCard(player, card);
 					if (match.Groups[3].Success) {
 						player._equippedKaizinCardNos.Add(no);
 					}
@@ -82,7 +80,7 @@ namespace GameServer
 				}
 				int count = match.Groups[2].Success ? int.Parse(match.Groups[2].Value) : 1;
 				for (int i = 0; i < count; i++) {
-					player._partsCards[++_state._lastCardNo] = int.Parse(match.Groups[1].Value);
+					_state.AddPartsCard(player, int.Parse(match.Groups[1].Value));
 				}
 			}
 		}
@@ -122,10 +120,10 @@ namespace GameServer
 				result.error = (int)Entity.ItemErrorType.EQUIPPED;
 				return result;
 			}
-			int category = PartsRowInt(player._partsCards[param.partsCardNo], "partsCategory", 0);
+			int category = RowInt(_partsRows, player._partsCards[param.partsCardNo], "partsCategory", 0);
 			foreach (long kaizinCardNo in player._equippedKaizinCardNos.OrderBy(no => no)) {
 				bool isSlotTaken = player._partsCardWearers.Any(pair => pair.Value == kaizinCardNo
-					&& PartsRowInt(player._partsCards[pair.Key], "partsCategory", 0) == category);
+					&& RowInt(_partsRows, player._partsCards[pair.Key], "partsCategory", 0) == category);
 				if (!isSlotTaken) {
 					player._partsCardWearers[param.partsCardNo] = kaizinCardNo;
 					result.kaizinCardNo = kaizinCardNo;
@@ -140,14 +138,7 @@ namespace GameServer
 		{
 			Player player = _state.FindPlayer(path);
 			Entity.EquipPartsCardParam param = ServerState.Parse<Entity.EquipPartsCardParam>(body);
-			Entity.EquipPartsCardResult result = new Entity.EquipPartsCardResult();
-			if (!player._partsCards.ContainsKey(param.partsCardNo)) {
-				result.error = (int)Entity.ItemErrorType.NOT_OWNED;
-			}
-			else if (!player._partsCardWearers.Remove(param.partsCardNo)) {
-				result.error = (int)Entity.ItemErrorType.NOT_EQUIPPED;
-			}
-			return result;
+			return new Entity.EquipPartsCardResult { error = TakeOff(player._partsCards.ContainsKey(param.partsCardNo), () => player._partsCardWearers.Remove(param.partsCardNo)) };
 		}
 
 		/// <summary>
@@ -183,14 +174,13 @@ namespace GameServer
 		{
 			Player player = _state.FindPlayer(path);
 			Entity.EquipKaizinCardParam param = ServerState.Parse<Entity.EquipKaizinCardParam>(body);
-			Entity.EquipKaizinCardResult result = new Entity.EquipKaizinCardResult();
-			if (!player._kaizinCards.ContainsKey(param.kaizinCardNo)) {
-				result.error = (int)Entity.ItemErrorType.NOT_OWNED;
-			}
-			else if (!player._equippedKaizinCardNos.Remove(param.kaizinCardNo)) {
-				result.error = (int)Entity.ItemErrorType.NOT_EQUIPPED;
-			}
-			return result;
+			return new Entity.EquipKaizinCardResult { error = TakeOff(player._kaizinCards.ContainsKey(param.kaizinCardNo), () => player._equippedKaizinCardNos.Remove(param.kaizinCardNo)) };
+		}
+
+		// An unequip: NOT_OWNED, NOT_EQUIPPED, or 0 once taken off
+		static int TakeOff(bool isOwned, Func<bool> takeOff)
+		{
+			return (int)(!isOwned ? Entity.ItemErrorType.NOT_OWNED : takeOff() ? Entity.ItemErrorType.NONE : Entity.ItemErrorType.NOT_EQUIPPED);
 		}
 
 		public Entity.KaizinCardListResult KaizinCardList(string path)
@@ -205,7 +195,7 @@ namespace GameServer
 				owned.itemId = pair.Value.itemId;
 				owned.extLv = pair.Value.extLv;
 				owned.cal = pair.Value.cal;
-				owned.cost = RowInt(pair.Value.itemId, "cost", 0);
+				owned.cost = RowInt(_cardRows, pair.Value.itemId, "cost", 0);
 				owned.isEquipped = player._equippedKaizinCardNos.Contains(pair.Key);
 				owned.isLocked = player._lockedKaizinCardNos.Contains(pair.Key);
 				result.kaizinCards.Add(owned);
@@ -222,50 +212,24 @@ namespace GameServer
 			Player player = _state.FindPlayer(path);
 			Entity.SellItemsParam param = ServerState.Parse<Entity.SellItemsParam>(body);
 			Entity.SellItemsResult result = new Entity.SellItemsResult();
-			if (param.itemCategory == PartsCardCategory) {
-				return SellPartsCards(player, param);
-			}
-			result.error = (int)CheckCards(player, param);
+			// Parts cards sell as kaizin cards do, none that a card wears; each goes for its row's price
+			bool isParts = param.itemCategory == PartsCardCategory;
+			result.error = (int)(isParts ? CheckItems(param, player._partsCards.ContainsKey, player._partsCardWearers.ContainsKey, no => false) : CheckCards(player, param));
 			if (result.error != 0) {
 				return result;
 			}
 			long price = 0;
 			foreach (long no in param.itemNos) {
-				Entity.KaizinCard card = player._kaizinCards[no];
-				price += GetSellPrice(card);
-				player._kaizinCards.Remove(no);
+				if (isParts) {
+					price += RowInt(_partsRows, player._partsCards[no], "sellPrice", 0);
+					player._partsCards.Remove(no);
+				}
+				else {
+					price += GetSellPrice(player._kaizinCards[no]);
+					player._kaizinCards.Remove(no);
+				}
 			}
-			player._money += (int)price;
-			result.money = new Entity.LongChanged { now = player._money, delta = price };
-			return result;
-		}
-
-		// Parts cards sell as kaizin cards do, all or none: none that a card wears. Each goes for its row's price.
-		Entity.SellItemsResult SellPartsCards(Player player, Entity.SellItemsParam param)
-		{
-			Entity.SellItemsResult result = new Entity.SellItemsResult();
-			if (param.itemNos == null || param.itemNos.Count == 0) {
-				result.error = (int)Entity.ItemErrorType.NO_ITEM;
-			}
-			else if (param.itemNos.Count > MaxItemsAtOnce) {
-				result.error = (int)Entity.ItemErrorType.TOO_MANY;
-			}
-			else if (new HashSet<long>(param.itemNos).Count != param.itemNos.Count || param.itemNos.Any(no => !player._partsCards.ContainsKey(no))) {
-				result.error = (int)Entity.ItemErrorType.NOT_OWNED;
-			}
-			else if (param.itemNos.Any(no => player._partsCardWearers.ContainsKey(no))) {
-				result.error = (int)Entity.ItemErrorType.EQUIPPED;
-			}
-			if (result.error != 0) {
-				return result;
-			}
-			long price = 0;
-			foreach (long no in param.itemNos) {
-				price += PartsRowInt(player._partsCards[no], "sellPrice", 0);
-				player._partsCards.Remove(no);
-			}
-			player._money += (int)price;
-			result.money = new Entity.LongChanged { now = player._money, delta = price };
+			result.money = player.AddMoney(price);
 			return result;
 		}
 
@@ -284,8 +248,8 @@ namespace GameServer
 			SortedDictionary<int, int> items = new SortedDictionary<int, int>();
 			foreach (long no in param.itemNos) {
 				Entity.KaizinCard card = player._kaizinCards[no];
-				int itemId = RowInt(card.itemId, "breakDownItemId", 0);
-				int count = RowInt(card.itemId, "breakDownItemCount", 0);
+				int itemId = RowInt(_cardRows, card.itemId, "breakDownItemId", 0);
+				int count = RowInt(_cardRows, card.itemId, "breakDownItemCount", 0);
 				if (itemId > 0 && count > 0) {
 					items[itemId] = (items.ContainsKey(itemId) ? items[itemId] : 0) + count;
 				}
@@ -293,8 +257,7 @@ namespace GameServer
 			}
 			result.normalItemStacks = new List<Entity.ItemStackChanged>();
 			foreach (KeyValuePair<int, int> item in items) {
-				player._normalItems[item.Key] = (player._normalItems.ContainsKey(item.Key) ? player._normalItems[item.Key] : 0) + item.Value;
-				result.normalItemStacks.Add(new Entity.ItemStackChanged { itemId = item.Key, delta = item.Value });
+				result.normalItemStacks.Add(player.AddNormalItem(item.Key, item.Value));
 			}
 			return result;
 		}
@@ -320,23 +283,30 @@ namespace GameServer
 
 		Entity.ItemErrorType CheckCards(Player player, Entity.SellItemsParam param)
 		{
+			return CheckItems(param, no => param.itemCategory == KaizinCardCategory && player._kaizinCards.ContainsKey(no),
+				player._equippedKaizinCardNos.Contains, player._lockedKaizinCardNos.Contains);
+		}
+
+		// The items of a sale or a break-down, all of them or none
+		static Entity.ItemErrorType CheckItems(Entity.SellItemsParam param, Func<long, bool> isOwned, Func<long, bool> isEquipped, Func<long, bool> isLocked)
+		{
 			if (param.itemNos == null || param.itemNos.Count == 0) {
 				return Entity.ItemErrorType.NO_ITEM;
 			}
 			if (param.itemNos.Count > MaxItemsAtOnce) {
 				return Entity.ItemErrorType.TOO_MANY;
 			}
-			if (param.itemCategory != KaizinCardCategory || new HashSet<long>(param.itemNos).Count != param.itemNos.Count) {
+			if (new HashSet<long>(param.itemNos).Count != param.itemNos.Count) {
 				return Entity.ItemErrorType.NOT_OWNED;
 			}
 			foreach (long no in param.itemNos) {
-				if (!player._kaizinCards.ContainsKey(no)) {
+				if (!isOwned(no)) {
 					return Entity.ItemErrorType.NOT_OWNED;
 				}
-				if (player._equippedKaizinCardNos.Contains(no)) {
+				if (isEquipped(no)) {
 					return Entity.ItemErrorType.EQUIPPED;
 				}
-				if (player._lockedKaizinCardNos.Contains(no)) {
+				if (isLocked(no)) {
 					return Entity.ItemErrorType.LOCKED;
 				}
 			}
@@ -352,54 +322,24 @@ namespace GameServer
 
 		public long GetSellPrice(int cardId, int extLv, long cal)
 		{
-			long lv = 1 + cal / Math.Max(1, RowInt(cardId, "calPerLv", 1));
-			lv = Math.Min(lv, RowInt(cardId, "maxLv", 1) + extLv);
-			return RowInt(cardId, "sellPrice", 0) + RowInt(cardId, "sellPricePerLv", 0) * (lv - 1);
+			long lv = 1 + cal / Math.Max(1, RowInt(_cardRows, cardId, "calPerLv", 1));
+			lv = Math.Min(lv, RowInt(_cardRows, cardId, "maxLv", 1) + extLv);
+			return RowInt(_cardRows, cardId, "sellPrice", 0) + RowInt(_cardRows, cardId, "sellPricePerLv", 0) * (lv - 1);
 		}
 
-		int RowInt(int cardId, string field, int defaultValue)
+		static int RowInt(Dictionary<int, JToken> rows, int cardId, string field, int defaultValue)
 		{
-			JObject row;
-			if (!GetCardRows().TryGetValue(cardId, out row) || row[field] == null) {
+			JToken row;
+			if (!rows.TryGetValue(cardId, out row) || row[field] == null) {
 				return defaultValue;
 			}
 			return (int)row[field];
 		}
 
-		int PartsRowInt(int cardId, string field, int defaultValue)
+		// The rows of a table as the client has it (Resources/Data/NAME) by id
+		static Dictionary<int, JToken> ReadRows(string name)
 		{
-			if (_partsRows == null) {
-				_partsRows = ReadRows("PartsCardDb.json");
-			}
-			JObject row;
-			if (!_partsRows.TryGetValue(cardId, out row) || row[field] == null) {
-				return defaultValue;
-			}
-			return (int)row[field];
-		}
-
-		Dictionary<int, JObject> GetCardRows()
-		{
-			if (_cardRows == null) {
-				_cardRows = ReadRows("KaizinCardDb.json");
-			}
-			return _cardRows;
-		}
-
-		// The rows of a table as the client has it (Resources/Data/NAME), found above the program
-		static Dictionary<int, JObject> ReadRows(string name)
-		{
-			Dictionary<int, JObject> rows = new Dictionary<int, JObject>();
-			for (DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent) {
-				string file = Path.Combine(dir.FullName, "Resources", "Data", name);
-				if (File.Exists(file)) {
-					foreach (JObject row in JArray.Parse(File.ReadAllText(file))) {
-						rows[(int)row["id"]] = row;
-					}
-					break;
-				}
-			}
-			return rows;
+			return ServerState.ReadTable(name).ToDictionary(row => (int)row["id"]);
 		}
 	}
 }

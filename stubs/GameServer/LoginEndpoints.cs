@@ -104,7 +104,7 @@ namespace GameServer
 
 			long playerId = 0;
 			if (!param.newStart) {
-				Account lastAccount = FindLastAccount(param.uuid, param.nation);
+				Account lastAccount = _state.FindLastAccount(a => a._uuid == param.uuid && a._nation == param.nation);
 				if (lastAccount != null) {
 					playerId = lastAccount._playerId;
 				}
@@ -125,7 +125,7 @@ namespace GameServer
 			Entity.FindAccountResult result = new Entity.FindAccountResult();
 			result.idType = -1;
 
-			Account account = FindLastAccount(param.uuid, null);
+			Account account = _state.FindLastAccount(a => a._uuid == param.uuid);
 			if (account != null) {
 				result.idType = account._idType;
 				result.accountId = account._loginId;
@@ -160,22 +160,7 @@ namespace GameServer
 			return result;
 		}
 
-		// The account that logged in last on the device (on that server, or any where nation is null)
-		Account FindLastAccount(string uuid, int? nation)
-		{
-			Account last = null;
-			foreach (Account account in _state._accounts.Values) {
-				if (account._uuid != uuid || (nation.HasValue && account._nation != nation.Value)) {
-					continue;
-				}
-				if (last == null || account._lastLogin > last._lastLogin) {
-					last = account;
-				}
-			}
-			return last;
-		}
-
-		static string Md5Hex(string text)
+		internal static string Md5Hex(string text)
 		{
 			return Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(text))).ToLowerInvariant();
 		}

@@ -4,9 +4,7 @@
 // missions' table that the client ships (Resources/Data/MissionDb.json).
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using Newtonsoft.Json;
 
 namespace GameServer
 {
@@ -31,33 +29,30 @@ namespace GameServer
 			return GetMaxEnergy(player) - player._energySpent;
 		}
 
+		// The exp from which a player has each level (LevelDb.json)
+		static readonly Dictionary<int, int> s_levelExp = ServerState.ReadTable("LevelDb.json").ToDictionary(row => (int)row["lv"], row => (int)row["exp"]);
+
+		public static int GetLevelExp(int lv)
+		{
+			int exp;
+			return s_levelExp.TryGetValue(lv, out exp) ? exp : 0;
+		}
+
 		// The mission's row as the server reads it from the table
-		class MissionRow
+		internal class MissionRow
 		{
 			public int id;
 			public int reqEnergy;
+			public List<int> battleMissionEnemyEventIdList = new List<int>();
 		}
 
 		readonly ServerState _state;
-		readonly Dictionary<int, MissionRow> _missions = new Dictionary<int, MissionRow>();
-		// The exp from which a player has each level (LevelDb.json)
-		readonly Dictionary<int, int> _levelExp = new Dictionary<int, int>();
+		internal readonly Dictionary<int, MissionRow> _missions;
 
 		public MissionEndpoints(ServerState state)
 		{
 			_state = state;
-			string path = FindDataFile("MissionDb.json");
-			if (path != null) {
-				foreach (MissionRow row in JsonConvert.DeserializeObject<List<MissionRow>>(File.ReadAllText(path))) {
-					_missions[row.id] = row;
-				}
-			}
-			path = FindDataFile("LevelDb.json");
-			if (path != null) {
-				foreach (Newtonsoft.Json.Linq.JToken row in Newtonsoft.Json.Linq.JArray.Parse(File.ReadAllText(path))) {
-					_levelExp[(int)row["lv"]] = (int)row["exp"];
-				}
-			}
+			_missions = ServerState.ReadTable("MissionDb.json").ToObject<List<MissionRow>>().ToDictionary(row => row.id);
 		}
 
 		/// <summary>
@@ -83,19 +78,25 @@ namespace GameServer
 			if (!_missions.TryGetValue(param.missionId, out mission)) {
 				throw new KeyNotFoundException("no mission " + param.missionId);
 			}
-			if (GetEnergy(player) < mission.reqEnergy) {
-				throw new InvalidOperationException("not enough energy for mission " + param.missionId);
-			}
-			player._energySpent += mission.reqEnergy;
-			player._missionId = param.missionId;
-			player._missionLv = param.lv;
-
 			Entity.BeginMissionResult result = new Entity.BeginMissionResult();
 			result.uc = new Entity.UnifiedChanged();
-			result.uc.energy = new Entity.IntChanged { now = GetEnergy(player), delta = -mission.reqEnergy };
+			result.uc.energy = Enter(player, mission, param.lv);
 			result.room = new Entity.MissionRoom();
 			result.room.strangers = new List<Entity.FriendInfo>(FindStrangers(player, param.reqStrangers));
+			result.room.raidCnt = RaidEndpoints.CountOpenRooms(_state);
 			return result;
+		}
+
+		// The player's running mission is now this one, at the level: its energy is spent (refused when short)
+		internal Entity.IntChanged Enter(Player player, MissionRow mission, int lv)
+		{
+			if (GetEnergy(player) < mission.reqEnergy) {
+				throw new InvalidOperationException("not enough energy for mission " + mission.id);
+			}
+			player._energySpent += mission.reqEnergy;
+			player._missionId = mission.id;
+			player._missionLv = lv;
+			return new Entity.IntChanged { now = GetEnergy(player), delta = -mission.reqEnergy };
 		}
 
 		/// <summary>
@@ -112,15 +113,13 @@ namespace GameServer
 			}
 			Entity.UnifiedChanged uc = new Entity.UnifiedChanged();
 
-			long money = param.money + param.clearMoney;
-			player._money += (int)money;
-			uc.money = new Entity.LongChanged { now = player._money, delta = money };
+			uc.money = player.AddMoney(param.money + param.clearMoney);
 			player._exp += param.exp;
 			uc.exp = new Entity.IntChanged { now = player._exp, delta = param.exp };
 			// The exp may reach the next levels: their energy is there at once
 			int maxEnergy = GetMaxEnergy(player);
 			int lvExp;
-			while (_levelExp.TryGetValue(player._lv + 1, out lvExp) && lvExp <= player._exp) {
+			while (s_levelExp.TryGetValue(player._lv + 1, out lvExp) && lvExp <= player._exp) {
 				player._lv++;
 			}
 			if (GetMaxEnergy(player) > maxEnergy) {
@@ -128,9 +127,11 @@ namespace GameServer
 			}
 
 			foreach (int cardId in param.kaizinCards ?? new List<int>()) {
-				player._kaizinCards[++_state._lastCardNo] = new Entity.KaizinCard { itemId = cardId };
+				_state.AddKaizinCard(player, new Entity.KaizinCard { itemId = cardId });
 			}
-			player._partsCardIds.AddRange(param.partsCards ?? new List<int>());
+			foreach (int cardId in param.partsCards ?? new List<int>()) {
+				_state.AddPartsCard(player, cardId);
+			}
 			foreach (Entity.DnaPieceQuantity piece in param.dnaPieces ?? new List<Entity.DnaPieceQuantity>()) {
 				int count;
 				player._dnaPieces.TryGetValue(piece.compItemId, out count);
@@ -139,10 +140,7 @@ namespace GameServer
 			uc.dnaPieces = param.dnaPieces;
 			uc.normalItemStacks = new List<Entity.ItemStackChanged>();
 			foreach (int itemId in param.clearItems ?? new List<int>()) {
-				int count;
-				player._normalItems.TryGetValue(itemId, out count);
-				player._normalItems[itemId] = count + 1;
-				uc.normalItemStacks.Add(new Entity.ItemStackChanged { itemId = itemId, delta = 1 });
+				uc.normalItemStacks.Add(player.AddNormalItem(itemId, 1));
 			}
 
 			Entity.AreaStatus clearedArea = CountClear(player, player._missionId, player._missionLv);
@@ -185,8 +183,7 @@ namespace GameServer
 			if (param.itemId != EnergyPotion || param.cnt <= 0 || count < param.cnt) {
 				return uc;
 			}
-			player._normalItems[param.itemId] = count - param.cnt;
-			uc.normalItemStacks = new List<Entity.ItemStackChanged> { new Entity.ItemStackChanged { itemId = param.itemId, delta = -param.cnt } };
+			uc.normalItemStacks = new List<Entity.ItemStackChanged> { player.AddNormalItem(param.itemId, -param.cnt) };
 			uc.energy = new Entity.IntChanged { delta = player._energySpent, now = GetMaxEnergy(player) };
 			player._energySpent = 0;
 			return uc;
@@ -290,18 +287,6 @@ namespace GameServer
 			mission.repeat++;
 			mission.clearedLv = Math.Max(mission.clearedLv, missionLv);
 			return area;
-		}
-
-		// The client's data table: beside the program, or in the Resources folder of the tree it was built in.
-		internal static string FindDataFile(string name)
-		{
-			for (DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent) {
-				string path = Path.Combine(dir.FullName, "Resources", "Data", name);
-				if (File.Exists(path)) {
-					return path;
-				}
-			}
-			return null;
 		}
 	}
 }

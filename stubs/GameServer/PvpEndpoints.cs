@@ -40,20 +40,14 @@ namespace GameServer
 		readonly ServerState _state;
 		readonly HomeEndpoints _homeEndpoints;
 		readonly BattleEndpoints _battleEndpoints;
+		readonly GiftEndpoints _giftEndpoints;
 
-		public PvpEndpoints(ServerState state, HomeEndpoints homeEndpoints, BattleEndpoints battleEndpoints)
+		public PvpEndpoints(ServerState state, HomeEndpoints homeEndpoints, BattleEndpoints battleEndpoints, GiftEndpoints giftEndpoints)
 		{
 			_state = state;
 			_homeEndpoints = homeEndpoints;
 			_battleEndpoints = battleEndpoints;
-		}
-
-		// The battle energy that the players made from the command line have left (--battle-energy N)
-		public void SetBattleEnergy(int battleEnergy)
-		{
-			foreach (Player player in _state._players.Values) {
-				player._battleEnergy = battleEnergy;
-			}
+			_giftEndpoints = giftEndpoints;
 		}
 
 		/// <summary>
@@ -61,11 +55,11 @@ namespace GameServer
 		/// </summary>
 		public Entity.BattlePlayer GetBattlePlayer(string path)
 		{
-			long playerId;
-			Player player;
-			if (!long.TryParse(path.Split('/')[2], out playerId) || !_state._players.TryGetValue(playerId, out player)) {
-				throw new KeyNotFoundException("no player at " + path);
-			}
+			return ToBattlePlayer(_state.FindPlayer(path));
+		}
+
+		Entity.BattlePlayer ToBattlePlayer(Player player)
+		{
 			Entity.SimpleBattlePlayer simple = _homeEndpoints.ToSimpleBattlePlayer(player);
 			Entity.BattlePlayer battlePlayer = new Entity.BattlePlayer();
 			battlePlayer.playerId = player._playerId;
@@ -90,13 +84,11 @@ namespace GameServer
 			Entity.BeginStrikeBattleParam param = ServerState.Parse<Entity.BeginStrikeBattleParam>(body);
 			Player player = _state.FindPlayer(path);
 			Player oppy;
-			Entity.DnaSet dnaSet;
-			if (!_state._players.TryGetValue(param.oppyPlayerId, out oppy) || !oppy._home._dnaSets.TryGetValue(param.cardId, out dnaSet)
-				|| param.pieceNo < 0 || param.pieceNo >= dnaSet.pieces.Count || dnaSet.pieces[param.pieceNo] <= 0) {
+			if (!_state._players.TryGetValue(param.oppyPlayerId, out oppy) || !HomeEndpoints.HoldsDnaPiece(oppy, param.cardId, param.pieceNo)) {
 				throw new InvalidOperationException("player " + param.oppyPlayerId + " holds no piece " + param.pieceNo + " of " + param.cardId);
 			}
 			Entity.BeginStrikeBattleResult result = new Entity.BeginStrikeBattleResult();
-			result.uc = SpendBattleEnergy(player);
+			result.uc = new Entity.UnifiedChanged { battleEnergy = player.SpendBattleEnergy() };
 			result.helpers = _battleEndpoints.FindHelpers(player, param.helperCnt);
 			player._pvp._strikeOppyId = oppy._playerId;
 			player._pvp._strikeCardId = param.cardId;
@@ -130,9 +122,7 @@ namespace GameServer
 					for (int i = 0; i < dnaSet.pieces.Count; i++) {
 						dnaSet.pieces[i]--;
 					}
-					Entity.GiftBox gift = new Entity.GiftBox();
-					gift.rewards = new List<Entity.RewardQuantity> { new Entity.RewardQuantity { type = 2, id = param.cardId, cnt = 1 } };
-					player._home._gifts.Add(gift);
+					Entity.GiftBox gift = _giftEndpoints.AddGift(player, GiftEndpoints.RewardTypeNormalItem, param.cardId, 1);
 					result.uc.createdGifts = new List<Entity.GiftBox> { gift };
 				}
 			}
@@ -155,8 +145,8 @@ namespace GameServer
 				result.uc = new Entity.UnifiedChanged();
 				return result;
 			}
-			result.uc = SpendBattleEnergy(player);
-			result.oppy = GetBattlePlayer("/battlePlayers/" + oppy._playerId);
+			result.uc = new Entity.UnifiedChanged { battleEnergy = player.SpendBattleEnergy() };
+			result.oppy = ToBattlePlayer(oppy);
 			result.helpers = _battleEndpoints.FindHelpers(player, param.helperCnt);
 			player._pvp._rankingOppyId = oppy._playerId;
 			return result;
@@ -211,7 +201,7 @@ namespace GameServer
 		{
 			_state.FindPlayer(path);
 			Entity.LiveEventStatus status = new Entity.LiveEventStatus();
-			status.timeSyncValues = new Entity.TimeSyncValues { serverTime = HomeEndpoints.ToServerTime(DateTime.UtcNow) };
+			status.timeSyncValues = new Entity.TimeSyncValues { serverTime = ServerState.ToServerTime(DateTime.UtcNow) };
 			return status;
 		}
 
@@ -268,17 +258,6 @@ namespace GameServer
 			return new Entity.RewardQuantity { type = HomeEndpoints.RewardTypeMoney, id = -1, cnt = StepMoney * step, reason = 0 };
 		}
 
-		Entity.UnifiedChanged SpendBattleEnergy(Player player)
-		{
-			if (player._battleEnergy < 1) {
-				throw new InvalidOperationException("no battle energy left");
-			}
-			player._battleEnergy--;
-			Entity.UnifiedChanged uc = new Entity.UnifiedChanged();
-			uc.battleEnergy = new Entity.IntChanged { now = player._battleEnergy, delta = -1 };
-			return uc;
-		}
-
 		// The exp of the battle's energy, and a won battle's coins as money
 		Entity.UnifiedChanged EndBattle(Player player, int winType, long coinCnt)
 		{
@@ -286,8 +265,7 @@ namespace GameServer
 			player._exp += ExpPerBattleEnergy;
 			uc.exp = new Entity.IntChanged { now = player._exp, delta = ExpPerBattleEnergy };
 			if (winType == WinTypeWin && coinCnt > 0) {
-				player._money += (int)coinCnt;
-				uc.money = new Entity.LongChanged { now = player._money, delta = coinCnt };
+				uc.money = player.AddMoney(coinCnt);
 			}
 			return uc;
 		}

@@ -84,22 +84,12 @@ namespace GameServer
 			return record;
 		}
 
-		bool IsOpen(RaidRoom room)
+		static bool IsOpen(RaidRoom room)
 		{
 			if (room._closeReason < 0 && DateTime.UtcNow >= room._ctime + Duration) {
 				room._closeReason = 0;
 			}
 			return room._closeReason < 0;
-		}
-
-		RaidRoom FindRoom(string path, int index)
-		{
-			long roomId;
-			RaidRoom room;
-			if (!long.TryParse(path.Split('/')[index], out roomId) || !_state._raidRooms.TryGetValue(roomId, out room)) {
-				throw new KeyNotFoundException("no raid room at " + path);
-			}
-			return room;
 		}
 
 		/// <summary>
@@ -117,7 +107,7 @@ namespace GameServer
 				}
 				rooms.Add(new Entity.RaidRoomBrief2 { roomId = room._roomId, raidId = RaidId, railBattleId = RailBattleId, raidName = RaidName,
 					finderName = room._finderName, openState = isOpen ? 1 : 2, closeReason = Math.Max(room._closeReason, 0), joined = (record != null) ? 1 : 0,
-					ctime = HomeEndpoints.ToServerTime(room._ctime), etime = HomeEndpoints.ToServerTime(room._ctime + Duration), duration = (long)Duration.TotalMilliseconds,
+					ctime = ServerState.ToServerTime(room._ctime), etime = ServerState.ToServerTime(room._ctime + Duration), duration = (long)Duration.TotalMilliseconds,
 					maxGuts = room._maxGuts, currGuts = room._curGuts, turnCnt = room._turnCnt, dmg = (record != null) ? record.dmg : 0, coinCnt = room._coinCnt,
 					kaizinCardCnts = new List<int>(), partsCardCnts = new List<int>() });
 			}
@@ -126,13 +116,13 @@ namespace GameServer
 
 		/// <summary>
 		/// Joins the room for a battle: refused (error 1) once it is closed, (error 2) when it has its most raiders and the
-		/// player is not one; a battle takes one battle energy.
+		/// player is not one; a battle takes one battle energy (refused when none is left).
 		/// </summary>
 		public Entity.EnterRaidRoomResult Enter(string path, string body)
 		{
 			Entity.EnterRaidRoomParam param = ServerState.Parse<Entity.EnterRaidRoomParam>(body);
 			Player player = _state.FindPlayer(path);
-			RaidRoom room = FindRoom(path, 4);
+			RaidRoom room = ServerState.Find(_state._raidRooms, path, 4);
 			Entity.EnterRaidRoomResult result = new Entity.EnterRaidRoomResult { raidRoomId = room._roomId, uc = new Entity.UnifiedChanged() };
 			if (!IsOpen(room)) {
 				result.error = 1;
@@ -142,9 +132,7 @@ namespace GameServer
 				result.error = 2;
 				return result;
 			}
-			int spent = Math.Min(player._battleEnergy, 1);
-			player._battleEnergy -= spent;
-			result.uc.battleEnergy = new Entity.IntChanged { now = player._battleEnergy, delta = -spent };
+			result.uc.battleEnergy = player.SpendBattleEnergy();
 			AddRecord(room, player);
 			room._inBattle.Add(player._playerId);
 			result.helpers = _battleEndpoints.FindHelpers(player, param.helperCnt);
@@ -156,9 +144,9 @@ namespace GameServer
 		/// </summary>
 		public Entity.RaidRoomStatus Get(string path)
 		{
-			RaidRoom room = FindRoom(path, 2);
+			RaidRoom room = ServerState.Find(_state._raidRooms, path, 2);
 			return new Entity.RaidRoomStatus { raidName = RaidName, enemyId = EnemyId, lv = room._lv, currGuts = room._curGuts, maxGuts = room._maxGuts,
-				atk = Atk, ctime = HomeEndpoints.ToServerTime(room._ctime), etime = HomeEndpoints.ToServerTime(room._ctime + Duration), duration = (long)Duration.TotalMilliseconds,
+				atk = Atk, ctime = ServerState.ToServerTime(room._ctime), etime = ServerState.ToServerTime(room._ctime + Duration), duration = (long)Duration.TotalMilliseconds,
 				coinCnt = room._coinCnt, turnCnt = room._turnCnt, kaizinCardCnts = new List<int>(), partsCardCnts = new List<int>(),
 				players = new List<Entity.RaidPlayerRecord>(room._records) };
 		}
@@ -172,10 +160,10 @@ namespace GameServer
 		{
 			Entity.RaidCheckoutParam param = ServerState.Parse<Entity.RaidCheckoutParam>(body);
 			Player player = _state.FindPlayer(path);
-			RaidRoom room = FindRoom(path, 4);
+			RaidRoom room = ServerState.Find(_state._raidRooms, path, 4);
 			Entity.RaidCheckoutResult result = new Entity.RaidCheckoutResult();
 			if (!room._inBattle.Remove(player._playerId)) {
-				result.raidCnt = CountOpenRooms();
+				result.raidCnt = CountOpenRooms(_state);
 				return result;
 			}
 			int dmg = Math.Min(param.dmg, room._curGuts);
@@ -188,10 +176,8 @@ namespace GameServer
 			if (room._curGuts == 0 && room._closeReason < 0) {
 				room._closeReason = 1;
 			}
-			int money = Math.Max(dmg, 0);
-			player._money += money;
-			result.rewards = new Entity.UnifiedChanged { money = new Entity.LongChanged { now = player._money, delta = money } };
-			result.raidCnt = CountOpenRooms();
+			result.rewards = new Entity.UnifiedChanged { money = player.AddMoney(Math.Max(dmg, 0)) };
+			result.raidCnt = CountOpenRooms(_state);
 			return result;
 		}
 
@@ -217,7 +203,7 @@ namespace GameServer
 			Player player = _state.FindPlayer(path);
 			Entity.EndRailBattleResult result = new Entity.EndRailBattleResult();
 			if (!player._inRailBattle) {
-				result.raidCnt = CountOpenRooms();
+				result.raidCnt = CountOpenRooms(_state);
 				return result;
 			}
 			player._inRailBattle = false;
@@ -227,15 +213,15 @@ namespace GameServer
 				OpenRoom(player, hp)._turnCnt = param.turns;
 				result.pushSent = true;
 			}
-			player._money += dmg;
-			result.uc = new Entity.UnifiedChanged { money = new Entity.LongChanged { now = player._money, delta = dmg } };
-			result.raidCnt = CountOpenRooms();
+			result.uc = new Entity.UnifiedChanged { money = player.AddMoney(dmg) };
+			result.raidCnt = CountOpenRooms(_state);
 			return result;
 		}
 
-		int CountOpenRooms()
+		// The raids open, that the home and a mission's room count
+		public static int CountOpenRooms(ServerState state)
 		{
-			return _state._raidRooms.Values.Count(IsOpen);
+			return state._raidRooms.Values.Count(IsOpen);
 		}
 	}
 }

@@ -25,7 +25,7 @@ namespace GameServer
 		readonly BattleEndpoints _battleEndpoints;
 		public readonly RaidEndpoints _raidEndpoints;
 		public readonly BattleMissionEndpoints _battleMissionEndpoints;
-		public readonly PvpEndpoints _pvpEndpoints;
+		readonly PvpEndpoints _pvpEndpoints;
 		public readonly GiftEndpoints _giftEndpoints;
 		public readonly CommunityEndpoints _communityEndpoints;
 		public int _port { get; private set; }
@@ -43,7 +43,8 @@ namespace GameServer
 			_gachaEndpoints = new GachaEndpoints(_state);
 			_gachaEndpoints.SetUp(options);
 			_shopEndpoints = new ShopEndpoints(_state);
-			_homeEndpoints = new HomeEndpoints(_state, _shopEndpoints);
+			_giftEndpoints = new GiftEndpoints(_state);
+			_homeEndpoints = new HomeEndpoints(_state, _shopEndpoints, _giftEndpoints);
 			_homeEndpoints.SetUp(options);
 			_inventoryEndpoints = new InventoryEndpoints(_state);
 			_inventoryEndpoints.SetUp(options);
@@ -51,21 +52,20 @@ namespace GameServer
 			_battleEndpoints = new BattleEndpoints(_state);
 			_raidEndpoints = new RaidEndpoints(_state, _battleEndpoints);
 			_raidEndpoints.SetUp(options);
-			_battleMissionEndpoints = new BattleMissionEndpoints(_state);
-			_pvpEndpoints = new PvpEndpoints(_state, _homeEndpoints, _battleEndpoints);
-			if (options._battleEnergy >= 0) {
-				_pvpEndpoints.SetBattleEnergy(options._battleEnergy);
-			}
-			_giftEndpoints = new GiftEndpoints(_state);
+			_battleMissionEndpoints = new BattleMissionEndpoints(_state, _missionEndpoints, _giftEndpoints);
+			_pvpEndpoints = new PvpEndpoints(_state, _homeEndpoints, _battleEndpoints, _giftEndpoints);
 			_giftEndpoints.SetUp(options);
 			_communityEndpoints = new CommunityEndpoints(_state);
 			_communityEndpoints.SetUp(options._commentSpecs);
 			if (options._energy >= 0) {
 				_missionEndpoints.SetEnergy(options._energy);
 			}
-			if (options._ec >= 0) {
-				foreach (Player player in _state._players.Values) {
+			foreach (Player player in _state._players.Values) {
+				if (options._ec >= 0) {
 					player._ec = options._ec;
+				}
+				if (options._battleEnergy >= 0) {
+					player._battleEnergy = options._battleEnergy;
 				}
 			}
 		}
@@ -319,11 +319,7 @@ namespace GameServer
 
 		void HandleCheckVersion(HttpListenerContext context, string body)
 		{
-			Entity.CheckVersionParam param = JsonConvert.DeserializeObject<Entity.CheckVersionParam>(body);
-			if (param == null) {
-				SendError(context, 400, "no CheckVersionParam in the body");
-				return;
-			}
+			Entity.CheckVersionParam param = ServerState.Parse<Entity.CheckVersionParam>(body);
 			if (!string.IsNullOrEmpty(param.uuid)) {
 				_state._devices[param.uuid] = param;
 			}
@@ -339,8 +335,8 @@ namespace GameServer
 			result.isForceUpdate = _state.IsForceUpdate(param.clientRev);
 			result.isServerDown = _state._isServerDown;
 			if (_state._isServerDown) {
-				result.serverDownBeginTime = ToServerTime(_state._serverDownBeginTime);
-				result.serverDownEndTime = ToServerTime(_state._serverDownEndTime);
+				result.serverDownBeginTime = ServerState.ToServerTime(_state._serverDownBeginTime);
+				result.serverDownEndTime = ServerState.ToServerTime(_state._serverDownEndTime);
 				result.serverDownUrl = links + "maintenance";
 			}
 			result.androidDownloadUrl = links + "store/android";
@@ -353,12 +349,6 @@ namespace GameServer
 			result.userReviewUrl = links + "store/review";
 			result.lineButtonUrl = links + "line/msg/text/";
 			SendReply(context, result);
-		}
-
-		// Server times are milliseconds since 1970 (UTC): the timestamps that CommonFunc.ConvertServerTimeStampToDateTime takes (TimeMgr.cs:13).
-		static long ToServerTime(DateTime time)
-		{
-			return (long)(time.ToUniversalTime() - DateTime.UnixEpoch).TotalMilliseconds;
 		}
 
 		void SendReply(HttpListenerContext context, object result)

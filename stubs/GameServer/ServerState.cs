@@ -2,7 +2,10 @@
 // set on a real server (maintenance, a forced update, the developers' devices).
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 
 namespace GameServer
 {
@@ -39,9 +42,8 @@ namespace GameServer
 		public int _leaderId = 1;
 		public int _costumeId = 1;
 		public int _agitId = 1;
-		// The battles against the game's enemies (BattleEndpoints): whether one runs, and how many ended.
+		// The battles against the game's enemies (BattleEndpoints): whether one runs.
 		public bool _inMiscBattle;
-		public int _miscBattleCount;
 		// The battle energy that a raid's or a strike's battle takes, one a battle; whether a raid boss met in a mission is fought (RaidEndpoints)
 		public int _battleEnergy = 5;
 		// The strike and ranking battles (PvpEndpoints)
@@ -54,8 +56,7 @@ namespace GameServer
 		public int _energySpent;
 		public Dictionary<int, Entity.AreaStatus> _areas = new Dictionary<int, Entity.AreaStatus>();
 		public HashSet<long> _befriendRequests = new HashSet<long>();
-		// What missions gave besides cards, money and items: parts cards by id and DNA pieces by DNA code.
-		public List<int> _partsCardIds = new List<int>();
+		// What missions gave besides cards, money and items: DNA pieces by DNA code.
 		public Dictionary<int, int> _dnaPieces = new Dictionary<int, int>();
 		// The gacha's goods (GachaEndpoints): conspiracy points, tickets by gacha id, and the kaizin cards by card number.
 		public int _conspiracyPoint;
@@ -75,6 +76,30 @@ namespace GameServer
 		public int _invitedFriendCount;
 		// The costumes that gifts gave (GiftEndpoints), by costume id
 		public List<int> _costumeIds = new List<int>();
+
+		public Entity.LongChanged AddMoney(long delta)
+		{
+			_money += (int)delta;
+			return new Entity.LongChanged { now = _money, delta = delta };
+		}
+
+		// One battle energy, for a raid's or a strike's battle; refused when none is left
+		public Entity.IntChanged SpendBattleEnergy()
+		{
+			if (_battleEnergy < 1) {
+				throw new InvalidOperationException("no battle energy left");
+			}
+			_battleEnergy--;
+			return new Entity.IntChanged { now = _battleEnergy, delta = -1 };
+		}
+
+		public Entity.ItemStackChanged AddNormalItem(int itemId, int cnt)
+		{
+			int count;
+			_normalItems.TryGetValue(itemId, out count);
+			_normalItems[itemId] = count + cnt;
+			return new Entity.ItemStackChanged { itemId = itemId, delta = cnt };
+		}
 	}
 
 	public class ServerState
@@ -161,6 +186,12 @@ namespace GameServer
 			return null;
 		}
 
+		// Of the accounts that match, the one that logged in last, or null
+		public Account FindLastAccount(Func<Account, bool> match)
+		{
+			return _accounts.Values.Where(match).OrderByDescending(account => account._lastLogin).FirstOrDefault();
+		}
+
 		// A new account, on the device that makes it; playerId 0 gives it a new player of its own.
 		public Account AddAccount(int nation, int idType, string loginId, string passwordHash, string uuid, long playerId)
 		{
@@ -186,13 +217,50 @@ namespace GameServer
 		// The player of /players/{id}/...
 		public Player FindPlayer(string path)
 		{
+			return Find(_players, path, 2);
+		}
+
+		// What the table holds under the id that is the path's part at index
+		public static T Find<T>(Dictionary<long, T> table, string path, int index)
+		{
 			string[] parts = path.Split('/');
-			long playerId;
-			Player player;
-			if (parts.Length < 3 || !long.TryParse(parts[2], out playerId) || !_players.TryGetValue(playerId, out player)) {
-				throw new KeyNotFoundException("no player at " + path);
+			long id;
+			T value;
+			if (parts.Length <= index || !long.TryParse(parts[index], out id) || !table.TryGetValue(id, out value)) {
+				throw new KeyNotFoundException("no " + typeof(T).Name + " at " + path);
 			}
-			return player;
+			return value;
+		}
+
+		// A card given to the player, under a new card number
+		public long AddKaizinCard(Player player, Entity.KaizinCard card)
+		{
+			long no = ++_lastCardNo;
+			player._kaizinCards[no] = card;
+			return no;
+		}
+
+		public void AddPartsCard(Player player, int cardId)
+		{
+			player._partsCards[++_lastCardNo] = cardId;
+		}
+
+		// Server times are milliseconds since 1970 (UTC): the timestamps that CommonFunc.ConvertServerTimeStampToDateTime takes (TimeMgr.cs:13).
+		public static long ToServerTime(DateTime time)
+		{
+			return (long)(time - DateTime.UnixEpoch).TotalMilliseconds;
+		}
+
+		// A table of the client's Resources/Data, found above the program; an empty array where there is none
+		public static JToken ReadTable(string name)
+		{
+			for (DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent) {
+				string file = Path.Combine(dir.FullName, "Resources", "Data", name);
+				if (File.Exists(file)) {
+					return JToken.Parse(File.ReadAllText(file));
+				}
+			}
+			return new JArray();
 		}
 
 		// A request's JSON body; an empty body reads as {}

@@ -57,7 +57,7 @@ namespace GameServer
 			result.ecProducts = GetEcProducts().ToArray();
 
 			DateTime timeSaleEnd = _startTime.AddHours(TimeSaleHours);
-			result.timeSaleEndTime = ToServerTime(timeSaleEnd);
+			result.timeSaleEndTime = ServerState.ToServerTime(timeSaleEnd);
 			result.timeSaleTermMin = TimeSaleTermMin;
 			List<Entity.ECTimeSaleProduct> timeSale = new List<Entity.ECTimeSaleProduct>();
 			if (DateTime.UtcNow < timeSaleEnd) {
@@ -77,8 +77,8 @@ namespace GameServer
 			package.productCode = "ec_special_pack";
 			package.ecOrigQuantity = 1500;
 			package.icon = "icn_special_pack";
-			package.beginTime = ToServerTime(_startTime);
-			package.endTime = ToServerTime(_startTime.AddDays(PackageDays));
+			package.beginTime = ServerState.ToServerTime(_startTime);
+			package.endTime = ServerState.ToServerTime(_startTime.AddDays(PackageDays));
 			package.remain = 1;
 			package.rewards = new[] {
 				new Entity.RewardQuantity { type = RewardTypeEc, id = -1, cnt = 500, reason = 0 },
@@ -151,11 +151,6 @@ namespace GameServer
 			product.ecBonusPercent = bonus;
 			product.ecEventBonusPercent = eventBonus;
 			return product;
-		}
-
-		static long ToServerTime(DateTime time)
-		{
-			return (long)(time - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalMilliseconds;
 		}
 	}
 }

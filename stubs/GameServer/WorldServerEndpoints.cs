@@ -3,8 +3,6 @@
 // accounts and players it keeps (ServerState); Server calls it under its lock and sends the result back as JSON.
 using System;
 using System.Collections.Generic;
-using System.Security.Cryptography;
-using System.Text;
 using Newtonsoft.Json;
 
 namespace GameServer
@@ -14,8 +12,8 @@ namespace GameServer
 		// The world server's nation
 		public const int WorldNation = 0;
 		// The id types (the client's LoginType): a guest cannot move
-		public const int Guest = 0;
-		public const int LiveAccount = 4;
+		const int Guest = LoginEndpoints.Guest;
+		const int LiveAccount = LoginEndpoints.LiveAccount;
 
 		readonly ServerState _state;
 
@@ -35,7 +33,7 @@ namespace GameServer
 				if (parts.Length < 4 || parts.Length > 5) {
 					throw new FormatException("--account " + spec + ": NATION:ID:PASSWORD:NAME[:LV]");
 				}
-				Account account = _state.AddAccount(int.Parse(parts[0]), LiveAccount, parts[1], Md5Hex(parts[2]), null, 0);
+				Account account = _state.AddAccount(int.Parse(parts[0]), LiveAccount, parts[1], LoginEndpoints.Md5Hex(parts[2]), null, 0);
 				Player player = _state._players[account._playerId];
 				player._name = parts[3];
 				if (parts.Length == 5) {
@@ -58,7 +56,7 @@ namespace GameServer
 			Entity.ServerMigrationResult result = new Entity.ServerMigrationResult();
 			Player player = _state.FindPlayer(path);
 
-			Account account = FindRegionalAccount(player._playerId);
+			Account account = _state.FindLastAccount(a => a._playerId == player._playerId && a._nation != WorldNation);
 			if (account == null) {
 				result.error = (int)Entity.ServerMigrationErrorCode.ALREADY_MIGRATED;
 				return result;
@@ -119,21 +117,6 @@ namespace GameServer
 			return result;
 		}
 
-		// The account on a regional server that plays the player and logged in last, or null
-		Account FindRegionalAccount(long playerId)
-		{
-			Account last = null;
-			foreach (Account account in _state._accounts.Values) {
-				if (account._playerId != playerId || account._nation == WorldNation) {
-					continue;
-				}
-				if (last == null || account._lastLogin > last._lastLogin) {
-					last = account;
-				}
-			}
-			return last;
-		}
-
 		// Whether another player on the world server has the name; the player of the account that goes is not counted
 		bool IsNameTaken(string name, long playerId, Account leavingAccount)
 		{
@@ -158,11 +141,6 @@ namespace GameServer
 				}
 			}
 			_state._players.Remove(account._playerId);
-		}
-
-		static string Md5Hex(string text)
-		{
-			return Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(text))).ToLowerInvariant();
 		}
 	}
 }

@@ -78,7 +78,9 @@ public class HomeRulesTest
 			game._server._homeEndpoints.AddGift(player);
 			game._server._homeEndpoints.AddGift(player);
 			player._home._eventGifts.Add(new());
-			player._home._raidCnt = 4;
+			for (int i = 0; i < 4; i++) {
+				game._server._raidEndpoints.OpenRoom(player, 100);
+			}
 			player._home._dailyQuestRewardCnt = 1;
 			player._home._dailyQuestEventRewardCnt = 1;
 			player._home._commentMsgs.Add(1000L);
