@@ -79,6 +79,10 @@ public class LoginLiveAccountUiCtrl : UiCtrl
                         () =>
                         {
                             CvEventMgr.SendMoveUiEvent(this, new CvEventMgr.MoveUiEventArgs(UiId.LogInSceneUi, null, null));
+                        },
+                        (a) =>
+                        {
+                            ClCvEventMgr.SendReqLogInEvent(new ClCvEventMgr.ReqLogInEventArgs((int)LoginType.LIVE_ACCOUNT, _accountId, false, _passwordHash), HandleResLogInEvent);
                         })
                      );
                     CvEventMgr.SendMoveUiEvent(this, new CvEventMgr.MoveUiEventArgs(UiId.WorldServerSceneUi, worldServerSceneUiData, null));

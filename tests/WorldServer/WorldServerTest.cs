@@ -80,4 +80,21 @@ public class WorldServerTest
 			AssertNoErrorButHome(game);
 		}
 	}
+
+	[Fact]
+	public void ALiveAccountGoesOnWithTheGameThatTheWorldServerHolds()
+	{
+		using (GameSession game = new GameSession(o => o._accounts.AddRange(new[] { "1:kim01:pass1:Kim", "0:kim01:pass1:KimW" })))
+		{
+			SaveMgr.SaveNationType(1);
+			game.Run("wait 3", "tap TitleSceneUi", "wait 2", "tap LiveLogInBt", "wait 1", "tap CancelBt", "wait 1",
+				"type AccountIdIn kim01", "type PasswordIn pass1", "tap LoginBt", "wait 3", "tap OKBt", "wait 2");
+			Assert.Contains("\"Go on with it\"", game.Show());
+
+			game.Run("tap CancelBt", "wait 3");
+			Assert.Contains("[WorldServer_SelectCountryUi]", game.Show());
+			Assert.Equal(0, SaveMgr.LoadNationType());
+			Assert.Equal("kim01", SaveMgr.LoadAccountId());
+		}
+	}
 }
