@@ -45,6 +45,7 @@ public class HomeTest
 			GameServer.Player player = AddPlayer(game, "Alice");
 			player._money = 1200;
 			player._ec = 35;
+			player._lv = 12;
 			game._server._homeEndpoints.AddGift(player);
 			game._server._homeEndpoints.AddGift(player);
 			LogInToHome(game);
@@ -52,8 +53,9 @@ public class HomeTest
 			string screen = game.Show();
 			Assert.Contains("\"Alice\"", Block(screen, "LeaderUi"));
 			Assert.Contains("\"" + CapDbMgr.GetCap("leader_name_1") + "\"", Block(screen, "LeaderUi"));
+			Assert.Contains("\"Lv 12\"", Block(screen, "LeaderUi"));
 			string topMenu = Block(screen, "TopMenuUi");
-			Assert.Contains("\"Lv 1\"", topMenu);
+			Assert.Contains("\"Lv 12\"", topMenu);
 			Assert.Contains("\"1200\"", topMenu);
 			Assert.Contains("\"35\"", topMenu);
 			Assert.Contains("\"" + GameServer.MissionEndpoints.GetEnergy(player) + "/" + GameServer.MissionEndpoints.GetMaxEnergy(player) + "\"", topMenu);
