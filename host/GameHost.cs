@@ -69,9 +69,11 @@ public class GameHost
 		case "show":
 			_out.Write(Show());
 			break;
-		// The phone's callbacks (device PushCall JSON, device onGamepause, device onReStart UnLock) and a web page's message
+		// The phone's callbacks (device PushCall JSON, device onGamepause, device onReStart UnLock), but the store's
+		// answers, which come only from a purchase; and a web page's message
 		case "device":
-			AndroidActivity.SendToGame(words.Length > 1 ? words[1] : "", words.Length > 2 ? words[2] : "");
+			if (!AndroidActivity.SendToGame(words.Length > 1 ? words[1] : "", words.Length > 2 ? words[2] : ""))
+				_out.WriteLine("refused: the store's answers come only from a purchase");
 			break;
 		case "page":
 			if (!WebViewObject.PostPageMessage(words.Length > 1 ? words[1] : ""))

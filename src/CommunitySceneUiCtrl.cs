@@ -38,6 +38,10 @@ public class CommunitySceneUiCtrl : SceneUiCtrl
 	protected override void HandleEscapeKeyEvent()
 	{
 		base.HandleEscapeKeyEvent();
+		if (GameWebLauncher.Instance.isWebLoaded)
+		{
+			return; // the open help page takes the back key
+		}
 		if (GetRootUiCtrl().CanMoveUiByEscapeKey())
 		{
 			CvEventMgr.SendMoveUiEvent(this, new CvEventMgr.MoveUiEventArgs(UiId.HomeUi));

@@ -101,8 +101,11 @@ namespace GameServer
 			}
 
 			List<Entity.CommentMsg> senderComments;
+			Entity.CommentMsg replied = null;
 			if (param.repliedMsgId != -1 && _comments.TryGetValue(sender._playerId, out senderComments)
-				&& senderComments.RemoveAll(c => c.id == param.repliedMsgId) > 0) {
+				&& (replied = senderComments.Find(c => c.id == param.repliedMsgId)) != null) {
+				senderComments.Remove(replied);
+				sender._home._commentMsgs.Remove(replied.time);
 				result.deletedMsgIds.Add(param.repliedMsgId);
 			}
 			return result;
@@ -128,6 +131,8 @@ namespace GameServer
 				_comments[recipient._playerId] = comments;
 			}
 			comments.Add(comment);
+			// The home's message badge counts it
+			recipient._home._commentMsgs.Add(comment.time);
 		}
 	}
 }

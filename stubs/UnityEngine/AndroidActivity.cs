@@ -45,11 +45,22 @@ namespace UnityEngine
 		// The text that the game put on the phone's clipboard (ClipBoardCopy, or the clipboard service's setText)
 		public static string Clipboard { get; private set; }
 
+		// The store's callbacks: only the activity's own store handling sends them (Post), so a purchase stays unpaid
+		static readonly HashSet<string> s_storeCallbacks = new HashSet<string> {
+			"BillingSuccess", "BillingFail", "ShopInitSuccess", "ShopInitFail", "TstoreItemDetails", "TstoreIAPError", "GetBuyPrice",
+		};
+
 		// The phone's side of a callback that a test or the typed input asks for (a push, a pause, a resume, a gift):
-		// sent to the listener at once, as the activity's UnitySendMessage does
-		public static void SendToGame(string method, string message)
+		// sent to the listener at once, as the activity's UnitySendMessage does. The store's callbacks are refused (false).
+		public static bool SendToGame(string method, string message)
 		{
+			if (s_storeCallbacks.Contains(method))
+			{
+				Debug.LogWarning("AndroidActivity: " + method + " is the store's answer; only a purchase sends it");
+				return false;
+			}
 			UnitySendMessage(ListenerName ?? "AndroidToUnity", method, message);
+			return true;
 		}
 
 		// The store's (Google Play's, T store's) products, by product id: title and price as the store shows them
@@ -117,8 +128,10 @@ namespace UnityEngine
 					return Environment.GetEnvironmentVariable("GAME_LANGUAGE") ?? "en";
 				case "getModelName":
 					return "stand-in";
-				// The game's own exit (the exit pop-up's confirm): the activity finishes, and the program with it
+				// The game's own exit (the exit pop-up's confirm, the title's back key): the activity finishes, and the
+				// program with it
 				case "RalratiaActivityExit":
+				case "GameExit":
 					Application.Quit();
 					break;
 				case "GetAppVersion":

@@ -67,6 +67,7 @@ public class SocialTest
 			game._server._communityEndpoints.SendComment("/players/" + bob._playerId + "/msgs/sendComment",
 				"{\"recipientId\":" + alice._playerId + ",\"text\":\"Hello Alice\",\"repliedMsgId\":-1}");
 			HomeTest.LogInToHome(game);
+			Assert.Contains("\"1\"", HomeTest.Block(game.Show(), "MsgBt"));
 			game.Run("tap CommunityTabBt", "wait 2");
 			Assert.Contains("\"Bob: Hello Alice\"", HomeTest.Block(game.Show(), "CommunitySceneUi"));
 
@@ -94,7 +95,12 @@ public class SocialTest
 			WebViewObject.Reset();
 			HomeTest.AddPlayer(game, "Alice");
 			HomeTest.LogInToHome(game);
-			game.Run("tap CommunityTabBt", "wait 2", "tap HelpBt", "wait 1");
+			// The back key closes only the page
+			game.Run("tap CommunityTabBt", "wait 2", "tap HelpBt", "wait 1", "key escape", "wait 1");
+			Assert.Null(WebViewObject.Current);
+			Assert.Equal(UiId.CommunitySceneUi, ClCvCommonInterface._rootUiCtrl._curSceneUiId);
+
+			game.Run("tap HelpBt", "wait 1");
 			Assert.Equal("http://127.0.0.1:8910/links/help", WebViewObject.Current);
 
 			game.Run("page mission_acquired_item_cal_ui_to_inventory_kaizin_ui", "wait 2");
@@ -118,6 +124,10 @@ public class SocialTest
 			Assert.True(AudioListener.pause);
 			game.Run("device onReStart UnLock", "wait 1");
 			Assert.False(AudioListener.pause);
+
+			// The store's answers are not the device's to give
+			Assert.StartsWith("refused", game.Run("device BillingSuccess 100", "wait 1"));
+			Assert.DoesNotContain(CapDbMgr.GetCap("billing_success"), game.Show());
 			Assert.Empty(game._errors);
 		}
 	}

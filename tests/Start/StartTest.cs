@@ -17,4 +17,14 @@ public class StartTest
 			Assert.Empty(game._errors);
 		}
 	}
+
+	[Fact]
+	public void TheBackKeyOnTheTitleEndsTheProgram()
+	{
+		using (GameSession game = new GameSession())
+		{
+			game.Run("wait 3", "key escape", "wait 1");
+			Assert.True(PlayerLoop.QuitRequested);
+		}
+	}
 }
