@@ -121,7 +121,8 @@ namespace GameServer
 		// The servers (nations) that take no new accounts.
 		public HashSet<int> _closedNations = new HashSet<int>();
 		public long _lastAccountId;
-		public long _lastPlayerId;
+		// Player id 1 is the tutorial's opponent (the client names it from its captions): the accounts' players come after it
+		public long _lastPlayerId = 1;
 		public long _loginCount;
 		// The live event whose box gacha is open, 0 none; the last card number given.
 		public int _gachaEventNo;

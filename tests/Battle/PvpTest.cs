@@ -22,11 +22,12 @@ public class PvpTest
 	{
 		using (GameSession game = new GameSession())
 		{
+			// Bob, the first account, is not the tutorial's opponent (player 1): the targets show his name
+			GameServer.Player bob = AddOpponent(game, "Bob", "11000001e", 3);
 			GameServer.Player alice = HomeTest.AddPlayer(game, "Alice");
 			alice._lv = 4;
 			foreach (int pieceNo in new[] { 0, 1, 2, 4, 5 })
 				game._server._homeEndpoints.AddDnaPiece(alice, 30000001, pieceNo, 1);
-			GameServer.Player bob = AddOpponent(game, "Bob", "11000001e", 3);
 			HomeTest.LogInToHome(game);
 			// 130 attack, at the cost of 20 that level 4 allows: Bob's 25 guts and 90 costume defence fall at once
 			AcdBattleTest.EquipDeck(game, alice, "14000001e");
