@@ -129,13 +129,13 @@ public class ClientLogicCtrl
 	}
 
 	/// <summary>
-	/// Whether one more kaizin card has room, as far as the client knows the cards (the gacha info);
-	/// while it knows no room (no gacha info yet) the server decides (the gift's accept).
+	/// Whether one more kaizin card has room, as far as the client knows the cards (the card list, from the login on);
+	/// while it knows no room (no list yet) the server decides (the gift's accept).
 	/// </summary>
 	public bool CanAddKaizinCardToInventory()
 	{
-		int maxKaizinCardCount = GetMaxKaizinCardCount();
-		return maxKaizinCardCount <= 0 || GetKaizinCardCount() < maxKaizinCardCount;
+		KaizinCardMgr kaizinCardMgr = _clientLogic._kaizinCardMgr;
+		return kaizinCardMgr._maxKaizinCardCount <= 0 || kaizinCardMgr.GetKaizinCardCount() < kaizinCardMgr._maxKaizinCardCount;
 	}
 
 	/// <summary>

@@ -204,10 +204,10 @@ public static class ClientViewFunc
 		return CompareKaizinCardThen(b.GetAttackPower().CompareTo(a.GetAttackPower()), a, b);
 	}
 
-	// The caption says guts; the strongest guts come first as in the other stat orders
+	// The lowest guts first, as the order's name and caption say
 	public static int CompareKaizinCardByGutsAscOrder(KaizinCardDataCv a, KaizinCardDataCv b)
 	{
-		return CompareKaizinCardThen(b.GetGuts().CompareTo(a.GetGuts()), a, b);
+		return CompareKaizinCardThen(a.GetGuts().CompareTo(b.GetGuts()), a, b);
 	}
 
 	public static int CompareKaizinCardByCostDesOrder(KaizinCardDataCv a, KaizinCardDataCv b)

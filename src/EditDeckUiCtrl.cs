@@ -66,6 +66,20 @@ public class EditDeckUiCtrl : SceneUiCtrl
 		}
 	}
 
+	public void HandleClickBackBt()
+	{
+		CvEventMgr.SendMoveUiEvent(this, new CvEventMgr.MoveUiEventArgs(UiId.HomeUi));
+	}
+
+	protected override void HandleEscapeKeyEvent()
+	{
+		base.HandleEscapeKeyEvent();
+		if (GetRootUiCtrl().CanMoveUiByEscapeKey())
+		{
+			HandleClickBackBt();
+		}
+	}
+
 	// The slot's equip or change button: the next card tapped goes there
 	public void HandleClickChangeBt(int equipSlotIndex)
 	{

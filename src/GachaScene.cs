@@ -99,7 +99,12 @@ public class GachaScene : Scene
                 ActivateGachaErrorPopUpUi((Entity.GachaErrorType)result.error);
                 return;
             }
-            resCb(result);
+            // The drawn cards as the card list gives them (cost, parts), which the client logic keeps from now on
+            ClientResource.Post(ClientResource.GetUri("/players/{0}/kaizinCards/list", _clientLogic._accountClData._playerId), null, (listRes) =>
+            {
+                _clientLogic._kaizinCardMgr.UpdateKaizinCardList(JsonFx.Json.JsonReader.Deserialize<Entity.KaizinCardListResult>(listRes.recvString));
+                resCb(result);
+            });
         });
     }
 
@@ -135,12 +140,14 @@ public class GachaScene : Scene
         info.gachaTickets.Add(newTicket);
     }
 
-    private static List<KaizinCardDataCv> GetKaizinCardDataCvList(Entity.PlayGachaResult result)
+    private List<KaizinCardDataCv> GetKaizinCardDataCvList(Entity.PlayGachaResult result)
     {
         var kaizinCardDataCvList = new List<KaizinCardDataCv>();
+        List<KaizinCardDataCv> ownedList = _clientLogic._kaizinCardMgr.GetKaizinCardDataCvList();
         for (int i = 0; i < result.cardIds.Count; i++)
         {
-            var kaizinCardDataCv = new KaizinCardDataCv(result.cardNos[i], result.cardIds[i]);
+            long cardNo = result.cardNos[i];
+            var kaizinCardDataCv = ownedList.Find(card => card._no == cardNo) ?? new KaizinCardDataCv(cardNo, result.cardIds[i]);
             kaizinCardDataCv._isNewCard = true;
             kaizinCardDataCvList.Add(kaizinCardDataCv);
         }

@@ -15,8 +15,11 @@ public class KaizinCardMgr
 		foreach (Entity.OwnedKaizinCard card in result.kaizinCards)
 		{
 			KaizinCardDataCv kaizinCardDataCv = new KaizinCardDataCv(card.no, card.itemId, card.isEquipped, null, card.skillLv, card.extLv, card.cost,
-				card.cal, card.isNew, SupporterType.None, null, KaizinCardLockType.None);
+				card.cal, card.isNew, SupporterType.None, card.partsCards == null ? null : card.partsCards.ConvertAll(parts => new PartsCardDataCv(parts.no, parts.itemId, true, parts.ctime)),
+				KaizinCardLockType.None);
 			kaizinCardDataCv._isLock = card.isLocked;
+			// The one deck links the cards that it holds
+			kaizinCardDataCv._isLinkedByDeck = card.isEquipped;
 			_kaizinCardDataCvList.Add(kaizinCardDataCv);
 		}
 		_maxKaizinCardCount = result.maxKaizinCardCount;

@@ -50,6 +50,11 @@ public class PresentScene : Scene
 				_clientLogic._player.UpdateMoney((int)result.uc.money.now);
 			}
 			_clientLogic.SendUpdateTopMenuDataCvEvent();
+			// The client logic's card list, which the next accept's room check reads, takes the new cards
+			if (result.uc != null && result.uc.createdItems != null && result.uc.createdItems.kaizinCards != null && result.uc.createdItems.kaizinCards.Count > 0)
+			{
+				ClCvEventMgr.SendReqKaizinCardListEvent(delegate(EventArgs e) { });
+			}
 			ClCvEventMgr.SendResAcceptGiftEvent(new ClCvEventMgr.ResAcceptGiftEventArgs(result.removedGifts, result.errors));
 		});
 	}

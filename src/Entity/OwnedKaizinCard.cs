@@ -1,9 +1,11 @@
+using System.Collections.Generic;
+
 namespace Entity
 {
 	/// <summary>
 	/// A kaizin card that a player holds, as the card list gives it: its number, its card id (KaizinCardDb),
-	/// extensions, cal, skill level and cost, whether a deck holds it, whether it is locked, and whether it
-	/// came since the last list.
+	/// extensions, cal, skill level and cost, whether a deck holds it, whether it is locked, whether it
+	/// came since the last list, and the parts cards that it wears.
 	/// </summary>
 	public class OwnedKaizinCard
 	{
@@ -16,5 +18,6 @@ namespace Entity
 		public bool isEquipped;
 		public bool isLocked;
 		public bool isNew;
+		public List<OwnedPartsCard> partsCards;
 	}
 }

@@ -97,10 +97,14 @@ namespace GameServer
 		Entity.GiftErrorType CheckRoom(Player player, Entity.GiftBox gift)
 		{
 			int kaizinCards = 0;
+			int partsCards = 0;
 			int conspiracyPoint = 0;
 			foreach (Entity.RewardQuantity reward in gift.rewards ?? new List<Entity.RewardQuantity>()) {
 				if (reward.type == RewardTypeNormalItem && reward.id / ItemCategoryDigit == InventoryEndpoints.KaizinCardCategory) {
 					kaizinCards += reward.cnt;
+				}
+				else if (reward.type == RewardTypeNormalItem && reward.id / ItemCategoryDigit == InventoryEndpoints.PartsCardCategory) {
+					partsCards += reward.cnt;
 				}
 				else if (reward.type == RewardTypeConspiracy) {
 					conspiracyPoint += reward.cnt;
@@ -111,6 +115,9 @@ namespace GameServer
 			}
 			if (player._kaizinCards.Count + kaizinCards > InventoryEndpoints.MaxKaizinCardCount) {
 				return Entity.GiftErrorType.KaizinCardInventoryFull;
+			}
+			if (player._partsCards.Count + partsCards > InventoryEndpoints.MaxPartsCardCount) {
+				return Entity.GiftErrorType.PartsCardInventoryFull;
 			}
 			if (player._conspiracyPoint + conspiracyPoint > GachaEndpoints.MaxConspiracyPoint) {
 				return Entity.GiftErrorType.ConspiracyPointFull;

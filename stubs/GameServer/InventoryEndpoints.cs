@@ -20,6 +20,8 @@ namespace GameServer
 		// The most cards a sale or a break-down takes at once (the client's ClientLogicConstData.MaxSellCardCount)
 		public const int MaxItemsAtOnce = 10;
 		public const int MaxKaizinCardCount = 100;
+		// The parts inventory's room (the client's parts list shows it)
+		public const int MaxPartsCardCount = 60;
 		// The most cards that the deck holds (the deck editor's slots)
 		public const int MaxDeckKaizinCardCount = 3;
 
@@ -198,6 +200,8 @@ namespace GameServer
 				owned.cost = RowInt(_cardRows, pair.Value.itemId, "cost", 0);
 				owned.isEquipped = player._equippedKaizinCardNos.Contains(pair.Key);
 				owned.isLocked = player._lockedKaizinCardNos.Contains(pair.Key);
+				owned.partsCards = player._partsCardWearers.Where(wearer => wearer.Value == pair.Key)
+					.Select(wearer => new Entity.OwnedPartsCard { no = wearer.Key, itemId = player._partsCards[wearer.Key], ctime = wearer.Key, kaizinCardNo = pair.Key }).ToList();
 				result.kaizinCards.Add(owned);
 			}
 			return result;

@@ -44,6 +44,9 @@ public class GachaTest
 			Assert.Contains("\"250 / 5000\"", screen);
 			Assert.Contains("(tap ShowBackBt)", screen);
 			Assert.Single(GetPlayer(game)._kaizinCards);
+			// The card's cost, as the card list gives it
+			int cost = new GameServer.InventoryEndpoints(game._server._state).KaizinCardList("/players/" + GetPlayer(game)._playerId + "/kaizinCards/list").kaizinCards.Single().cost;
+			Assert.Contains("\"Cost " + cost + "\"", HomeTest.Block(screen, "KaizinCardFullUi"));
 			game.Run("tap ShowBackBt", "wait 1");
 			Assert.Contains("(tap ShowFrontBt)", game.Show());
 			game.Run("tap GachaSfx", "wait 1");

@@ -29,7 +29,7 @@ public class GiftTest
 		new GameServer.InventoryEndpoints(game._server._state).AddKaizinCards(player, CardId + "x" + (GameServer.InventoryEndpoints.MaxKaizinCardCount - player._kaizinCards.Count));
 	}
 
-	const int KaizinCardInventoryFull = 2, NoSuchGift = 1;
+	const int KaizinCardInventoryFull = 2, NoSuchGift = 1, PartsCardInventoryFull = 3;
 
 	[Fact]
 	public void TheGiftBadgeListsTheGiftsAndAnAcceptedCardGoesToThePlayer()
@@ -60,14 +60,32 @@ public class GiftTest
 		using (GameSession game = new GameSession())
 		{
 			GameServer.Player player = AddPlayerWithGifts(game);
-			FillKaizinCards(game, player);
 			OpenGiftBox(game);
+			// Filled past what the client knows
+			FillKaizinCards(game, player);
 			game.Run("tap AcceptBt1", "wait 3");
 			string screen = game.Show();
 			Assert.Contains(CapDbMgr.GetCap("gift_error_" + KaizinCardInventoryFull), screen);
 			Assert.DoesNotContain(CapDbMgr.GetCap("receive_item", CapDbMgr.GetCap("kaizin_card_name_" + CardId)), screen);
 			Assert.Equal(GameServer.InventoryEndpoints.MaxKaizinCardCount, player._kaizinCards.Count);
 			Assert.Equal(3, player._home._gifts.Count);
+			Assert.Empty(game._errors);
+		}
+	}
+
+	[Fact]
+	public void APartsCardWithNoRoomIsRefusedByTheServerWithItsMessage()
+	{
+		using (GameSession game = new GameSession())
+		{
+			GameServer.Player player = HomeTest.AddPlayer(game, "Alice");
+			game._server._giftEndpoints.AddGift(player, NormalItem, 20000002, 1);
+			new GameServer.InventoryEndpoints(game._server._state).AddPartsCards(player, "20000001x" + GameServer.InventoryEndpoints.MaxPartsCardCount);
+			OpenGiftBox(game);
+			game.Run("tap AcceptBt0", "wait 3");
+			Assert.Contains(CapDbMgr.GetCap("gift_error_" + PartsCardInventoryFull), game.Show());
+			Assert.Equal(GameServer.InventoryEndpoints.MaxPartsCardCount, player._partsCards.Count);
+			Assert.Single(player._home._gifts);
 			Assert.Empty(game._errors);
 		}
 	}
@@ -91,7 +109,7 @@ public class GiftTest
 		}
 	}
 
-	// What the client last heard of the cards and points (the gacha info) stops the accept before a request: the
+	// The cards that the client has held since the login stop the accept before a request, with no gacha visit: the
 	// server, which has room again, keeps the gift
 	[Fact]
 	public void TheClientRefusesACardThatItKnowsHasNoRoom()
@@ -102,8 +120,6 @@ public class GiftTest
 			game._server._giftEndpoints.AddGift(player, NormalItem, CardId, 1);
 			FillKaizinCards(game, player);
 			HomeTest.LogInToHome(game);
-			ClCvEventMgr.SendReqGetInfoEvent_ShopGachaUi(null, eventArgs => { });
-			game.Run("wait 2");
 			player._kaizinCards.Remove(player._kaizinCards.Keys.First());
 			game.Run("tap GiftBt", "wait 3", "tap AcceptBt0", "wait 3");
 			Assert.Contains(CapDbMgr.GetCap("not_enough_kaizin_card_slot"), game.Show());

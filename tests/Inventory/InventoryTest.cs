@@ -164,6 +164,20 @@ public class InventoryTest
 		}
 	}
 
+	// The guts order puts the lowest first; sell mode then moves the deck's cards to the end
+	[Fact]
+	public void TheGutsOrderIsLowestFirstAndSellModePutsTheDeckLast()
+	{
+		using (GameSession game = Enter("11000001e,15000001,12000001"))
+		{
+			game.Run("tap SortContentsUi7", "wait 1");
+			Assert.Equal(new[] { "Grunt", "Mole Driller", "Great Leader" }, Names(game.Show()));
+			game.Run("tap ModeBt", "wait 1", "tap Bt2", "wait 2");
+			Assert.Equal(new[] { "Mole Driller", "Great Leader", "Grunt" }, Names(game.Show()));
+			Assert.Empty(game._errors);
+		}
+	}
+
 	[Fact]
 	public void BreakDownTurnsTheCardsIntoItems()
 	{
@@ -176,9 +190,9 @@ public class InventoryTest
 			game.Run("tap ConfirmBt", "wait 2");
 			string screen = game.Show();
 			Assert.Contains("[BreakDownResultPopUpUi]", screen);
-			Assert.Contains("x4\"", screen);
+			Assert.Contains("\"Card shard x4\"", screen);
 			Assert.Empty(GetPlayer(game)._kaizinCards);
-			Assert.Equal(4, GetPlayer(game)._normalItems[30000001]);
+			Assert.Equal(4, GetPlayer(game)._normalItems[3]);
 			Assert.Contains("\"0/100\"", screen);
 			Assert.Empty(game._errors);
 		}

@@ -5,12 +5,13 @@ using Xunit;
 [Collection("Engine")]
 public class KaizinCardViewTest
 {
-	// A player with those cards (--kaizin-cards), logged in on Home
-	static GameSession Home(string cards)
+	// A player with those cards (--kaizin-cards, --parts-cards), logged in on Home
+	static GameSession Home(string cards, string partsCards = "")
 	{
 		GameSession game = new GameSession(o => {
 			o._accounts.Add("0:kim01:pass1234:Kim");
 			o._kaizinCards.Add(cards);
+			o._partsCards.Add(partsCards);
 		});
 		InventoryTest.GetPlayer(game)._countryCode = "KR";
 		game.Run("wait 3", "tap TitleSceneUi", "wait 2", "tap LiveLogInBt", "wait 1", "tap CancelBt", "wait 1",
@@ -34,6 +35,37 @@ public class KaizinCardViewTest
 			Assert.Contains("\"Last Stand\"", HomeTest.Block(screen, "KaizinCardBackUi"));
 			Assert.Contains("\"Slot 1 Lv 0\"", screen);
 			Assert.Contains("(tap ShowFrontBt)", HomeTest.Block(screen, "KaizinCardDetailInfoUi"));
+			Assert.Empty(game._errors);
+		}
+	}
+
+	// Drill Arm (ATK 45 DEF 5), put on in the parts inventory, adds to Iron Vanguard's 70/60
+	[Fact]
+	public void AWornPartsCardRaisesItsWearersAtkAndGuts()
+	{
+		using (GameSession game = Home("16000001e", "20000002"))
+		{
+			game.Run("tap InventoryTabBt", "wait 2", "tap PartsCardTabBt", "wait 2", "tap InventoryPartsCardThumbUi0", "wait 1", "tap Bt1", "wait 2");
+			game.Run("tap KaizinCardTabBt", "wait 2", "tap InventoryKaizinCardThumbUi0", "wait 1");
+			string screen = HomeTest.Block(game.Show(), "KaizinCardFullUi");
+			Assert.Contains("\"115\"", screen);
+			Assert.Contains("\"65\"", screen);
+			Assert.Empty(game._errors);
+		}
+	}
+
+	// Captions that the code builds: Mirror Guard's Counter buff, and the phone's word on a Facebook post
+	[Fact]
+	public void MirrorGuardsBuffAndAFacebookPostShowTheirText()
+	{
+		using (GameSession game = Home("16000003"))
+		{
+			game.Run("tap InventoryTabBt", "wait 2", "tap InventoryKaizinCardThumbUi0", "wait 1");
+			Assert.Contains("\"Counter\"", HomeTest.Block(game.Show(), "KaizinCardFullUi"));
+			game.Run("key escape", "wait 1", "device FacebookPostSuccess ok", "wait 1");
+			Assert.Contains("\"Posted to Facebook.\"", game.Show());
+			game.Run("tap MsgPopUpUi", "wait 1", "device FacebookPostFail no", "wait 1");
+			Assert.Contains("\"The post to Facebook failed.\"", game.Show());
 			Assert.Empty(game._errors);
 		}
 	}
@@ -120,6 +152,11 @@ public class KaizinCardViewTest
 
 			game.Run("tap ChangeBt1", "wait 1", "tap UnequippedKaizinCardItemUi0", "wait 2");
 			Assert.Equal(new[] { 11000001, 12000001, 13000001 }, Deck(game));
+
+			// The menus show, and the back key goes Home
+			Assert.Contains("(tap HomeTabBt)", game.Show());
+			game.Run("key escape", "wait 2");
+			Assert.Equal(UiId.HomeUi, ClCvCommonInterface._rootUiCtrl._curSceneUiId);
 			Assert.Empty(game._errors);
 		}
 	}
