@@ -55,6 +55,12 @@ public class LogInScene : Scene
 				_clientLogic._player.UpdateInitialized(true);
 			}
 
+			// The mission left running on this device is taken up again from what it kept
+			if (result.errorCode == Entity.LoginErrorType.None && !result.needCharSelect && result.missionId != -1)
+			{
+				ResumeMission(result.missionId);
+			}
+
 			ClCvEventMgr.SendResLogInEvent(new ClCvEventMgr.ResLogInEventArgs(result.errorCode, result.missionId, result.needCharSelect));
 
 			if (result.errorCode == Entity.LoginErrorType.None && result.needCharSelect)
@@ -92,6 +98,17 @@ public class LogInScene : Scene
 
 			ClCvEventMgr.SendResCreateAccountEvent(new ClCvEventMgr.ResCreateAccountEventArgs(clientErrorCode, reqCreateAccountEventArgs._newStart));
 		});
+	}
+
+	private void ResumeMission(int missionId)
+	{
+		InGameSaveData inGameSaveData = SaveMgr.LoadMissionSaveData();
+		if (inGameSaveData == null || inGameSaveData._missionId != missionId)
+		{
+			return;
+		}
+		MissionScene missionScene = _clientLogic.GetScene(SceneId.MissionScene) as MissionScene;
+		missionScene.SendEnterMissionEvent(missionId, EnterMissionResultType.Done, inGameSaveData._missionLv, inGameSaveData, SaveMgr.LoadBattleSaveData(), inGameSaveData._conquestValue);
 	}
 
 	private void SetLoggedInPlayer(long playerId)

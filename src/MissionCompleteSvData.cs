@@ -28,8 +28,11 @@ public class MissionCompleteSvData
 		_entity.dnaPieces = new List<Entity.DnaPieceQuantity>();
 		foreach(KeyValuePair<int, int> pair in cvData._dnaCodeCountDic) {
 			for(int i = 0; i < pair.Value; i++) {
+				// The code (DnaCodeDb) is told as its set's item and its number in the set
+				DnaCodeDbData dnaCodeDbData = DnaCodeDbMgr.Instance.GetDnaCodeDbData(pair.Key);
 				Entity.DnaPieceQuantity dnaPieceQuantity = new Entity.DnaPieceQuantity();
-				dnaPieceQuantity.compItemId = pair.Key;
+				dnaPieceQuantity.compItemId = DnaSetDbMgr.Instance.GetDnaSetDbData(dnaCodeDbData.dnaSetDbId).itemDbId;
+				dnaPieceQuantity.pieceNo = dnaCodeDbData.pieceNo;
 				_entity.dnaPieces.Add(dnaPieceQuantity);
 			}
 		}

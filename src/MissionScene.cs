@@ -83,7 +83,7 @@ public partial class MissionScene : Scene {
         this._missionId = missionId;
         {
             var missionData = _clientLogic._worldData.GetMissionSvData(this._missionId);
-            if( missionData == null ){
+            if( missionData == null && enterMissionType == EnterMissionResultType.Done ){
                 ClCvCommonInterface._sceneEvtUiCtrl.StartSceneEventActionData( this._missionId);
             }
         }

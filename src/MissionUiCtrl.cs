@@ -27,6 +27,7 @@ public class MissionUiCtrl : UiCtrl
 	private int _prevConquestValue = -1;
 	private bool _isMaximumMode = false;
 	private List<int> _centerStops = null;
+	private BattleResultType _battleResultType = BattleResultType.InvalidResultType;
 
 	private void Awake()
 	{
@@ -65,6 +66,7 @@ public class MissionUiCtrl : UiCtrl
 		_isMaximumMode = missionUiData._isMaximumMode;
 		_isCleared = false;
 		_prevConquestValue = -1;
+		_battleResultType = missionUiData._battleResultType;
 		_resultLb.text = string.Empty;
 		ClCvEventMgr.SendReqGetInfoEvent_ConquestMachUi(eventArgs => {
 			_nextSlotPatternId = (eventArgs as ClCvEventMgr.ResGetInfoEvent_ConquestMachUiArgs)._predictedSlotPatterId;
@@ -83,7 +85,17 @@ public class MissionUiCtrl : UiCtrl
 			_conquestLb.text = CapDbMgr.GetCap("mission_conquest", missionDataCv._curConquestValue, missionDbData.GetConquestValue(missionDataCv._missionLv));
 			bool isOutOfCoins = (long)missionDataCv._coin < missionDbData.GetCoinPerSpin(missionDataCv._missionLv)
 				&& missionDataCv._prevMissionEventType != MissionEventType.ReplayEvent;
-			if (!_isCleared && isOutOfCoins)
+			// A clear that the battle came back with (an ACD battle's conquest) shows, as a spin's result does
+			bool isBattleCleared = _battleResultType != BattleResultType.InvalidResultType
+				&& missionDataCv._curConquestValue >= missionDbData.GetConquestValue(missionDataCv._missionLv);
+			_battleResultType = BattleResultType.InvalidResultType;
+			if (isBattleCleared && !_isCleared)
+			{
+				_isCleared = true;
+				_cmUiCtrl.HandleDeactivateEvent();
+				ClCvEventMgr.SendReqCaledMissionAcquiredItemEvent(HandleResCaledMissionAcquiredItemEvent);
+			}
+			else if (!_isCleared && isOutOfCoins)
 			{
 				_cmUiCtrl.HandleDeactivateEvent();
 				ActivateQueuedPopUpUi(new MissionFailUiData(UiId.PopUpUi_MissionFail, this, _missionLv));

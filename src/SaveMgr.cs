@@ -103,6 +103,12 @@ public static class SaveMgr
 		PlayerPrefs.SetString(MISSION_SAVE_KEY, JsonFx.Json.JsonWriter.Serialize(inGameSaveData));
 	}
 
+	// null when no mission is kept.
+	public static InGameSaveData LoadMissionSaveData() {
+		string json = PlayerPrefs.GetString(MISSION_SAVE_KEY, string.Empty);
+		return string.IsNullOrEmpty(json) ? null : JsonFx.Json.JsonReader.Deserialize<InGameSaveData>(json);
+	}
+
 	public static void ClearMissionSaveData() {
 		PlayerPrefs.DeleteKey(MISSION_SAVE_KEY);
 	}
@@ -115,6 +121,12 @@ public static class SaveMgr
 	// The running battle mission's battle, its rounds and its reward (BattleMissionScene), in the battle's place.
 	public static void SaveBattleMission(BattleMissionSaveData battleMissionSaveData) {
 		PlayerPrefs.SetString(BATTLE_SAVE_KEY, JsonFx.Json.JsonWriter.Serialize(battleMissionSaveData));
+	}
+
+	// null when no battle is kept.
+	public static BattleSaveData LoadBattleSaveData() {
+		string json = PlayerPrefs.GetString(BATTLE_SAVE_KEY, string.Empty);
+		return string.IsNullOrEmpty(json) ? null : JsonFx.Json.JsonReader.Deserialize<BattleSaveData>(json);
 	}
 
 	public static void ClearBattleSaveData() {

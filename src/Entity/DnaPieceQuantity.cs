@@ -1,10 +1,11 @@
 namespace Entity
 {
 	/// <summary>
-	/// DNA pieces gained, by the item id of the DNA set they complete.
+	/// A DNA piece gained: the item id of the DNA set it completes, and its number in the set.
 	/// </summary>
 	public class DnaPieceQuantity
 	{
 		public int compItemId;
+		public int pieceNo;
 	}
 }

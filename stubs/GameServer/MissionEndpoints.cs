@@ -47,11 +47,13 @@ namespace GameServer
 		}
 
 		readonly ServerState _state;
+		readonly HomeEndpoints _homeEndpoints;
 		internal readonly Dictionary<int, MissionRow> _missions;
 
-		public MissionEndpoints(ServerState state)
+		public MissionEndpoints(ServerState state, HomeEndpoints homeEndpoints)
 		{
 			_state = state;
+			_homeEndpoints = homeEndpoints;
 			_missions = ServerState.ReadTable("MissionDb.json").ToObject<List<MissionRow>>().ToDictionary(row => row.id);
 		}
 
@@ -133,9 +135,7 @@ namespace GameServer
 				_state.AddPartsCard(player, cardId);
 			}
 			foreach (Entity.DnaPieceQuantity piece in param.dnaPieces ?? new List<Entity.DnaPieceQuantity>()) {
-				int count;
-				player._dnaPieces.TryGetValue(piece.compItemId, out count);
-				player._dnaPieces[piece.compItemId] = count + 1;
+				_homeEndpoints.AddDnaPiece(player, piece.compItemId, piece.pieceNo, 1);
 			}
 			uc.dnaPieces = param.dnaPieces;
 			uc.normalItemStacks = new List<Entity.ItemStackChanged>();

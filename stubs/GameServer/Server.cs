@@ -48,7 +48,7 @@ namespace GameServer
 			_homeEndpoints.SetUp(options);
 			_inventoryEndpoints = new InventoryEndpoints(_state);
 			_inventoryEndpoints.SetUp(options);
-			_missionEndpoints = new MissionEndpoints(_state);
+			_missionEndpoints = new MissionEndpoints(_state, _homeEndpoints);
 			_battleEndpoints = new BattleEndpoints(_state);
 			_raidEndpoints = new RaidEndpoints(_state, _battleEndpoints);
 			_raidEndpoints.SetUp(options);

@@ -56,8 +56,6 @@ namespace GameServer
 		public int _energySpent;
 		public Dictionary<int, Entity.AreaStatus> _areas = new Dictionary<int, Entity.AreaStatus>();
 		public HashSet<long> _befriendRequests = new HashSet<long>();
-		// What missions gave besides cards, money and items: DNA pieces by DNA code.
-		public Dictionary<int, int> _dnaPieces = new Dictionary<int, int>();
 		// The gacha's goods (GachaEndpoints): conspiracy points, tickets by gacha id, and the kaizin cards by card number.
 		public int _conspiracyPoint;
 		public Dictionary<int, int> _gachaTickets = new Dictionary<int, int>();

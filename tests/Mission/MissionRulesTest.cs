@@ -109,7 +109,7 @@ public class MissionRulesTest
 	{
 		GameServer.ServerState state = new GameServer.ServerState(new GameServer.ServerOptions());
 		GameServer.Account account = state.AddAccount(0, 4, "kim", null, null, 0);
-		GameServer.MissionEndpoints endpoints = new GameServer.MissionEndpoints(state);
+		GameServer.MissionEndpoints endpoints = new GameServer.MissionEndpoints(state, null);
 		string path = "/players/" + account._playerId + "/giveReward";
 		Assert.Throws<InvalidOperationException>(() => endpoints.GiveReward(path, "{\"tx\":1,\"energy\":5}"));
 		Assert.Throws<InvalidOperationException>(() => endpoints.GiveReward(path, "{\"tx\":2,\"energy\":-31}"));
