@@ -14,10 +14,13 @@ public class AcdBattleTest
 		game.Run("wait 1");
 	}
 
-	// From the mission tab to mission 1101002, whose spin stops on a danger pattern (the logic's next pattern)
-	static string EnterFromMissionScreen(GameSession game)
+	// From the mission tab to mission 1101002, whose spin stops on a danger pattern (the logic's next pattern), after
+	// that many three-searches (2 conquest points each)
+	static string EnterFromMissionScreen(GameSession game, int searches = 0)
 	{
 		game.Run("tap BackBt", "wait 1", "tap MissionTabBt", "wait 2", "tap Area1", "wait 1", "tap Stage1101", "wait 1", "tap Mission1101002", "wait 1", "tap ModeBt0", "wait 3");
+		for (int i = 0; i < searches; i++)
+			MissionTest.Spin(game, 1101002, 1, 1, 1);
 		ClCvEventMgr.SendResGetInfoEvent_ConquestMachUi(new ClCvEventMgr.ResGetInfoEvent_ConquestMachUiArgs(10, new List<int>(), 1101002));
 		game.Run("tap SpinBt", "wait 3");
 		string screen = game.Show();
@@ -61,6 +64,26 @@ public class AcdBattleTest
 			// the mission's coins with the pattern's reward
 			Assert.True(MissionTest.Coin(game, 1101002) > coin);
 			Assert.Contains("[MissionUi]\n  \"Coins " + MissionTest.Coin(game, 1101002) + "\"", game.Show());
+			Assert.Empty(game._errors);
+		}
+	}
+
+	// A won battle whose danger pattern completes the conquest (10 + 3 of 12) shows the clear on return
+	[Fact]
+	public void ABattleThatCompletesTheConquestShowsTheClearOnReturn()
+	{
+		using (GameSession game = new GameSession())
+		{
+			GameServer.Player player = MissionTest.LoggedIn(game);
+			EquipDeck(game, player, "15000001e,14000001e,13000001e");
+			EnterFromMissionScreen(game, 5);
+			for (int i = 0; i < 10 && !game.Show().Contains("[KaizinCardRewardPopUpUi]"); i++)
+				game.Run("tap LeverBt", "wait 3");
+			game.Run("tap KaizinCardRewardPopUpUi", "wait 1", "tap BattleResultPopUpUi", "wait 1", "tap BattleResultPopUpUi", "wait 3");
+			string screen = game.Show();
+			Assert.Contains("\"Conquest 13/12\"", screen);
+			Assert.Contains("[MissionAcquiredItemCalPopUpUi]", screen);
+			Assert.DoesNotContain("(tap SpinBt)", screen);
 			Assert.Empty(game._errors);
 		}
 	}

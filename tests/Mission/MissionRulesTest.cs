@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Xunit;
 
 // The rules that the mission's jobs rest on: the pattern that reel stops make, the ceiling counters, the maximum mode,
@@ -101,6 +102,27 @@ public class MissionRulesTest
 			Assert.Equal(3, player._areas[1].stages[0].missions[0].repeat);
 			Assert.Equal(2, player._normalItems[1]);
 			Assert.Equal(12, GameServer.MissionEndpoints.GetEnergy(player));
+		}
+	}
+
+	// A DNA code won is told the server as its set's item and its number in the set: the player's DNA set holds it
+	[Fact]
+	public void DnaCodesWonReachThePlayersDnaSets()
+	{
+		using (GameSession game = new GameSession())
+		{
+			GameServer.Player player = MissionTest.LoggedIn(game);
+			MissionTest.Enter(game, 1101002, 0);
+			ClCvEventMgr.ResCmResultDataCvEventArgs spin = MissionTest.Spin(game, 1101002, 7, 7, 7);
+			int dnaCodeDbId = ((DnaCodeGetCvData)((CmResultDataCv)spin._smResultDataCv)._conquestEventCvData)._dnaCodeDbId;
+			ClCvEventMgr.ResCaledMissionAcquiredItemEventArgs result = null;
+			ClCvEventMgr.SendReqCaledMissionAcquiredItemEvent(e => result = (ClCvEventMgr.ResCaledMissionAcquiredItemEventArgs)e);
+			ClCvEventMgr.SendReqExitMissionEvent(new ClCvEventMgr.ReqExitMissionEventArgs(true, result._missionAcquiredItemCvData), e => { });
+			game.Run("wait 1");
+			// codes 1-6 are set 1's (item 30000001) pieces 0-5
+			List<int> pieces = player._home._dnaSets[30000001].pieces;
+			Assert.Equal(1, pieces[dnaCodeDbId - 1]);
+			Assert.Equal(1, pieces.Sum());
 		}
 	}
 

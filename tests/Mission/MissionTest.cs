@@ -66,7 +66,10 @@ public class MissionTest
 
 			// Three searches: a kaizin card, 3 coins and 2 conquest points each; the spin costs 1
 			ClCvEventMgr.ResCmResultDataCvEventArgs spin = Spin(game, 1101001, 1, 1, 1);
-			Assert.Single(Assert.IsType<MissionEventSvResultDataCv>(spin._smResultDataCv)._cardDataCvList);
+			CardDataCv drawn = Assert.Single(Assert.IsType<MissionEventSvResultDataCv>(spin._smResultDataCv)._cardDataCvList);
+			// a whole card: its type, rarity and stats
+			KaizinCardDbData row = KaizinCardDbMgr.Instance.GetKaizinCardDbData((int)drawn._id);
+			Assert.True(row.kaizinType > 0 && row.rarityType > 0 && row.atk > 0 && row.guts > 0);
 			Assert.Equal(12, Coin(game, 1101001));
 			for (int i = 0; i < 4; i++) {
 				Assert.False(spin._isLvCleared);
@@ -95,6 +98,35 @@ public class MissionTest
 			Assert.Equal(1, player._normalItems[1]);
 			Assert.Equal(1, player._areas[1].stages[0].missions[0].repeat);
 		}
+	}
+
+	// A mission left running is taken up at the next start from what the device kept: its mode, coins and conquest
+	[Fact]
+	public void AMissionLeftRunningIsTakenUpAtTheNextStart()
+	{
+		string prefs = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+		long coin;
+		using (GameSession game = new GameSession(null, prefs))
+		{
+			LoggedIn(game);
+			Enter(game, 1101002, 1);
+			Spin(game, 1101002, 1, 1, 1);
+			Spin(game, 1101002, 1, 1, 1);
+			coin = Coin(game, 1101002);
+		}
+		using (GameSession game = new GameSession(null, prefs))
+		{
+			GameServer.Account account = WorldServerTest.SavedAccount(game, 0, 4, "kim", "secret", "Kim");
+			GameServer.Player player = game._server._state._players[account._playerId];
+			player._countryCode = "JP";
+			player._missionId = 1101002;
+			player._missionLv = 1;
+			game.Run("wait 3", "tap TitleSceneUi", "wait 3");
+			Assert.Contains("\"Coins " + coin + "\"\n  \"Conquest 4/18\"", game.Show());
+			Assert.Contains("(tap SpinBt)", game.Show());
+			Assert.Empty(game._errors);
+		}
+		System.IO.Directory.Delete(prefs, true);
 	}
 
 	// From the mission tab's scene, through the area's tile and the stage, to mission 1101002's mode popup
@@ -217,9 +249,10 @@ public class MissionTest
 		using (GameSession game = new GameSession())
 		{
 			GameServer.Player player = LoggedIn(game, 3);
-			ToModePopUp(game);
-			game.Run("tap ModeBt0", "wait 1");
+			// The first mission, refused, starts not its tutorial either: the mission select goes on
+			game.Run("tap BackBt", "wait 1", "tap MissionTabBt", "wait 2", "tap Area1", "wait 1", "tap Stage1101", "wait 1", "tap Mission1101001", "wait 1", "tap ModeBt0", "wait 1");
 			Assert.Contains("\"Not enough energy.\"", game.Show());
+			Assert.False(ClCvCommonInterface._sceneEvtUiCtrl.IsDoingTutorial());
 			// A mission that takes more than the most energy that the player can hold
 			game.Run("wait 1", "tap MsgPopUpUi", "tap BackBt", "wait 1", "tap Stage1102", "wait 1", "tap Mission1102002", "wait 1", "tap ModeBt0", "wait 1");
 			Assert.Contains("\"This mission takes more energy than you can hold.\"", game.Show());
