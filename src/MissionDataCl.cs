@@ -6,8 +6,10 @@ public class MissionDataCl
 	public int _id = -1;
 	private int _conquestValue = 0;
 
+	// A mission taken up again: the server began it before
 	public void Init(InGameSaveData inGameSaveData, int conquestValue)
 	{
+		_id = inGameSaveData._missionId;
 		_conquestValue = conquestValue;
 	}
 

@@ -530,6 +530,8 @@ public partial class MissionScene : Scene {
                     this._inGameScene._missionDataCl._id = args._missionId;
 
                     this.SendEnterMissionEvent(args._missionId, enterMissionResultType, args._missionLv, null, null, 0);
+                    // Kept from the start, to be taken up again before its first spin too
+                    this._inGameScene.SaveMission();
                 });
         }
         else{

@@ -124,6 +124,11 @@ public class MissionTest
 			game.Run("wait 3", "tap TitleSceneUi", "wait 3");
 			Assert.Contains("\"Coins " + coin + "\"\n  \"Conquest 4/18\"", game.Show());
 			Assert.Contains("(tap SpinBt)", game.Show());
+			// and is played on to its clear (7 three-searches more)
+			ClCvEventMgr.ResCmResultDataCvEventArgs spin = null;
+			for (int i = 0; i < 7; i++)
+				spin = Spin(game, 1101002, 1, 1, 1);
+			Assert.True(spin._isLvCleared);
 			Assert.Empty(game._errors);
 		}
 		System.IO.Directory.Delete(prefs, true);
