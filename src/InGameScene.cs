@@ -83,6 +83,12 @@ public class InGameScene : Scene
 		acquired.GetKaizinCardIdList(saveData._kaizinCardIdList);
 		saveData._partsCardIdList = new List<int>();
 		acquired.GetPartsCardIdList(saveData._partsCardIdList);
+		saveData._dnaCodeDbIdList = new List<int>();
+		foreach(KeyValuePair<int, int> pair in acquired._dnaCodeCountDic) {
+			for(int i = 0; i < pair.Value; i++) {
+				saveData._dnaCodeDbIdList.Add(pair.Key);
+			}
+		}
 		saveData._cmResultCoin = _missionRewardData._cmResultCoin;
 		saveData._cmPaneltyCoin = _missionRewardData._cmPaneltyCoin;
 		saveData._isMaximumMode = missionScene._isMaximumMode;

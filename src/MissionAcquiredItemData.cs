@@ -30,7 +30,7 @@ public class MissionAcquiredItemData
 	{
 		_missionId = missionId;
 
-		// A resumed mission restores coins and cards from the save; the mission database is
+		// A resumed mission restores coins, cards and DNA codes from the save; the mission database is
 		// consulted only for a fresh start.
 		if( inGameSaveData != null )
 		{
@@ -52,6 +52,14 @@ public class MissionAcquiredItemData
 				foreach( int partsCardId in inGameSaveData._partsCardIdList )
 				{
 					_partsCardIdList.Add( partsCardId );
+				}
+			}
+
+			if( inGameSaveData._dnaCodeDbIdList != null )
+			{
+				foreach( int dnaCodeDbId in inGameSaveData._dnaCodeDbIdList )
+				{
+					AddDnaCode( dnaCodeDbId );
 				}
 			}
 		}
