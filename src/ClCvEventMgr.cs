@@ -517,6 +517,15 @@ public partial class ClCvEventMgr
 	}
 	public static EventHandlerWithArgs	HandleReqSelectCharEvent	= null;
 	public static EventHandlerWithArgs	HandleResSelectCharEvent	= null;
+	public static void SendReqSelectCharEvent( System.EventArgs eventArgs, EventHandlerWithArgs eventHandler )
+	{
+		SetEventHandler( ref HandleResSelectCharEvent, eventHandler );
+		CallEventHandler( HandleReqSelectCharEvent, eventArgs );
+	}
+	public static void SendResSelectCharEvent( System.EventArgs eventArgs = null )
+	{
+		CallEventHandler( HandleResSelectCharEvent, eventArgs );
+	}
 	
 	
 	

@@ -309,6 +309,30 @@ public static class ClientViewFunc
 	}
 
 	/// <summary>
+	/// The player id of an invite code (encodePlayerId read back), -1 for a code that is none.
+	/// </summary>
+	public static long decodePlayerId(string code)
+	{
+		long value = 0;
+		foreach (char c in code.ToUpperInvariant())
+		{
+			int index = INVITE_CODE_LETTERS.IndexOf(c);
+			if (index < 0 || code.Length != 8)
+			{
+				return -1;
+			}
+			value = (value << 5) | (long)index;
+		}
+		// The multiplier's inverse modulo 2^40: each Newton step doubles the right low bits (3 at the start)
+		long inverse = INVITE_CODE_MUL;
+		for (int i = 0; i < 5; i++)
+		{
+			inverse = unchecked(inverse * (2 - INVITE_CODE_MUL * inverse));
+		}
+		return unchecked(value * inverse) & INVITE_CODE_MASK;
+	}
+
+	/// <summary>
 	/// The friend info pop-up of a player (a raider's row), which this program does not hold: the log says so.
 	/// </summary>
 	public static void ActivateFriendInfoPopUpUiByMsg(long playerId, long msgNo, MsgType msgType)

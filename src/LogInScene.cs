@@ -24,6 +24,7 @@ public class LogInScene : Scene
 		base.InitHandler();
 		ClCvEventMgr.HandleReqLogInEvent = HandleReqLogInEvent;
 		ClCvEventMgr.HandleReqCreateAccountEvent = HandleReqCreateAccountEvent;
+		ClCvEventMgr.HandleReqSelectCharEvent = HandleReqSelectCharEvent;
 	}
 
 	/// <summary>
@@ -91,6 +92,26 @@ public class LogInScene : Scene
 			}
 
 			ClCvEventMgr.SendResCreateAccountEvent(new ClCvEventMgr.ResCreateAccountEventArgs(clientErrorCode, reqCreateAccountEventArgs._newStart));
+		});
+	}
+
+	/// <summary>
+	/// The character that the logged-in player chooses first; the server answers 0, or why the choice is refused.
+	/// </summary>
+	private void HandleReqSelectCharEvent(EventArgs eventArgs)
+	{
+		ClCvEventMgr.ReqSelectCharEventArgs reqSelectCharEventArgs = eventArgs as ClCvEventMgr.ReqSelectCharEventArgs;
+
+		Entity.SelectCharParam param = new Entity.SelectCharParam();
+		param.leaderId = reqSelectCharEventArgs._leaderId;
+		param.playerName = reqSelectCharEventArgs._playerName;
+		param.inviteCode = reqSelectCharEventArgs._inviteCode;
+		param.countryCode = reqSelectCharEventArgs._countryCode;
+
+		ClientResource.Post(ClientResource.GetUri("/players/{0}/selectChar", _clientLogic._accountClData._playerId), param, delegate(Response res)
+		{
+			Entity.SelectCharResult result = JsonReader.Deserialize<Entity.SelectCharResult>(res.recvString);
+			ClCvEventMgr.SendResSelectCharEvent(new ClCvEventMgr.ResSelectCharEventArgs(result.errorCode));
 		});
 	}
 

@@ -10,15 +10,14 @@ using Newtonsoft.Json;
 namespace GameServer
 {
 	/// <summary>
-	/// What the home screen counts of a player: the gifts in the gift box (and the events' gifts), the quest rewards to
-	/// receive, the unread messages (their sent times), the DNA pieces by set, the month's attendance, and the days that
+	/// What the home screen counts of a player: the gifts in the gift box (and the events' gifts), the event quests' and
+	/// achievements' rewards to receive, the unread messages (their sent times), the DNA pieces by set, the month's attendance, and the days that
 	/// the player last connected on and was shown the web notice.
 	/// </summary>
 	public class PlayerHome
 	{
 		public List<Entity.GiftBox> _gifts = new List<Entity.GiftBox>();
 		public List<Entity.GiftBox> _eventGifts = new List<Entity.GiftBox>();
-		public int _dailyQuestRewardCnt;
 		public int _dailyQuestEventRewardCnt;
 		public int _achievementRewardCnt;
 		public List<long> _commentMsgs = new List<long>();
@@ -154,7 +153,7 @@ namespace GameServer
 			result.giftsCount = home._gifts.Count;
 			result.eventGiftsCount = home._eventGifts.Count;
 			result.raidCnt = RaidEndpoints.CountOpenRooms(_state);
-			result.dailyQuestRewardCnt = home._dailyQuestRewardCnt;
+			result.dailyQuestRewardCnt = DailyQuestEndpoints.CountRewards(player);
 			result.dailyQuestEventRewardCnt = home._dailyQuestEventRewardCnt;
 			result.achievementRewardCnt = home._achievementRewardCnt;
 			result.tickerNewses = new List<Entity.TickerNews>();

@@ -28,6 +28,8 @@ namespace GameServer
 		readonly PvpEndpoints _pvpEndpoints;
 		public readonly GiftEndpoints _giftEndpoints;
 		public readonly CommunityEndpoints _communityEndpoints;
+		readonly CharSelectEndpoints _charSelectEndpoints;
+		readonly DailyQuestEndpoints _dailyQuestEndpoints;
 		public int _port { get; private set; }
 		public string _url { get { return "http://127.0.0.1:" + _port; } }
 
@@ -57,6 +59,8 @@ namespace GameServer
 			_giftEndpoints.SetUp(options);
 			_communityEndpoints = new CommunityEndpoints(_state);
 			_communityEndpoints.SetUp(options._commentSpecs);
+			_charSelectEndpoints = new CharSelectEndpoints(_state);
+			_dailyQuestEndpoints = new DailyQuestEndpoints(_state);
 			if (options._energy >= 0) {
 				_missionEndpoints.SetEnergy(options._energy);
 			}
@@ -149,6 +153,15 @@ namespace GameServer
 					}
 					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/startServerMigration")) {
 						SendReply(context, _worldServerEndpoints.StartServerMigration(path, body));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/selectChar")) {
+						SendReply(context, _charSelectEndpoints.SelectChar(path, body));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/dailyQuests/status")) {
+						SendReply(context, _dailyQuestEndpoints.Status(path));
+					}
+					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/dailyQuests/accept")) {
+						SendReply(context, _dailyQuestEndpoints.Accept(path, body));
 					}
 					else if (req.HttpMethod == "POST" && path.StartsWith("/players/") && path.EndsWith("/setCountryCode")) {
 						SendReply(context, _worldServerEndpoints.SetCountryCode(path, body));
@@ -306,6 +319,8 @@ namespace GameServer
 					else {
 						SendError(context, 404, "no such path: " + req.HttpMethod + " " + path);
 					}
+					// A mission or battle that ended counts for the day's quests
+					_dailyQuestEndpoints.Count(path);
 				}
 			}
 			catch (JsonException e) {

@@ -76,6 +76,8 @@ namespace GameServer
 		public int _invitedFriendCount;
 		// The costumes that gifts gave (GiftEndpoints), by costume id
 		public List<int> _costumeIds = new List<int>();
+		// What the player did today, for the daily quests (DailyQuestEndpoints)
+		public PlayerDailyQuests _dailyQuests = new PlayerDailyQuests();
 
 		public Entity.LongChanged AddMoney(long delta)
 		{

@@ -81,7 +81,7 @@ public class HomeRulesTest
 			for (int i = 0; i < 4; i++) {
 				game._server._raidEndpoints.OpenRoom(player, 100);
 			}
-			player._home._dailyQuestRewardCnt = 1;
+			player._dailyQuests = new GameServer.PlayerDailyQuests { _day = DateTime.UtcNow.Date, _missionsCleared = 1 };
 			player._home._dailyQuestEventRewardCnt = 1;
 			player._home._commentMsgs.Add(1000L);
 			player._home._strikeLogMsgs.Add(2000L);

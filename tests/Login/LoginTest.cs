@@ -7,15 +7,16 @@ using Xunit;
 [Collection("Engine")]
 public class LoginTest
 {
-	// A new account, or one whose player has no character yet, goes on to the character select, which
-	// this part of the program does not hold: the move there finds no screen
+	// A new account, or one whose player has no character yet, goes on to the character select
 	internal static void AssertMovedToCharSelect(GameSession game)
 	{
 		// The intro plays first, a line a tap (issue 17)
 		for (int i = 0; i < 10 && ClCvCommonInterface._sceneEvtUiCtrl.IsDoingSceneEvent(); i++)
 			game.Run("tap SceneEventCoverBt", "wait 1");
+		game.Run("wait 1");
 		Assert.Equal(UiId.CharSelectUi, ClCvCommonInterface._rootUiCtrl._curSceneUiId);
-		Assert.All(game._errors, e => Assert.Contains("CharSelectUi", e));
+		Assert.Contains("[CharSelectUi]", game.Show());
+		Assert.Empty(game._errors);
 	}
 
 	internal static long LoggedInPlayerId()
@@ -60,6 +61,32 @@ public class LoginTest
 			Assert.Equal(SystemInfo.deviceUniqueIdentifier, SaveMgr.LoadAccountId());
 			Assert.Equal(account._playerId, LoggedInPlayerId());
 			AssertMovedToCharSelect(game);
+		}
+	}
+
+	[Fact]
+	public void ANewGuestChoosesALeaderANameAndACountryAndReachesHomeAsThatPlayer()
+	{
+		using (GameSession game = new GameSession(o => o._accounts.Add("0:bob01:pass456:Bob")))
+		{
+			game.Run("wait 3", "tap TitleSceneUi", "wait 2", "tap GuestBt", "wait 2");
+			AssertMovedToCharSelect(game);
+			game.Run("tap ConfirmBt");
+			Assert.Contains("\"Please enter a name.\"", game.Show());
+
+			// A name that another player holds comes back to the screen with the server's reason
+			game.Run("type PlayerNameIn Bob", "tap ConfirmBt", "wait 2", "tap CountryListItemUi3", "tap ConfirmBt", "wait 3");
+			Assert.Contains("\"Another leader on the world server has this name already. Please choose another name.\"", game.Show());
+			Assert.Equal(UiId.CharSelectUi, ClCvCommonInterface._rootUiCtrl._curSceneUiId);
+
+			game.Run("tap MsgPopUpUi", "tap NextLeaderBt", "type PlayerNameIn Zed", "type InviteCodeIn " + ClientViewFunc.encodePlayerId(1).ToLower(), "tap ConfirmBt", "wait 2",
+				"tap CountryListItemUi3", "tap ConfirmBt", "wait 4");
+			GameServer.Player player = game._server._state._players[LoggedInPlayerId()];
+			Assert.Equal(("Zed", 1, "US"), (player._name, player._leaderId, player._countryCode));
+			Assert.Equal(1, game._server._state._players[1]._invitedFriendCount);
+			Assert.Equal(UiId.HomeUi, ClCvCommonInterface._rootUiCtrl._curSceneUiId);
+			Assert.Contains("\"Zed\"", game.Show());
+			Assert.Empty(game._errors);
 		}
 	}
 
