@@ -85,6 +85,7 @@ public class ClientLogic
 		new GachaScene(this).Init();
 		new PresentScene(this).Init();
 		new CommunityScene(this).Init();
+		new DailyQuestScene(this).Init();
 		InGameScene inGameScene = new InGameScene(this);
 		inGameScene.Init();
 		new MissionScene(this, inGameScene).Init();

@@ -20,5 +20,6 @@ public enum SceneId
 	HomeScene,
 	PresentScene,
 	CommunityScene,
+	DailyQuestScene,
 	InvalidId,
 }

@@ -181,6 +181,37 @@ public class HomeTest
 	}
 
 	[Fact]
+	public void TheQuestsShowTheDaysProgressAndAClearedMissionsRewardIsTakenOnce()
+	{
+		using (GameSession game = new GameSession())
+		{
+			// Mission 1101001 cleared on the mission screen, and left for Home
+			GameServer.Player player = MissionResultTest.PlayToTheResult(game, 0);
+			game.Run("tap MissionAcquiredItemCalPopUpUi", "wait 0.6", "tap CancelBt", "wait 1", "tap MissionAcquiredItemCalPopUpUi", "wait 1",
+				"tap MsgPopUpUi", "wait 3", "tap HomeTabBt", "wait 2");
+			Assert.Contains("\"1\"", Block(game.Show(), "QuestBt"));
+
+			game.Run("tap QuestBt", "wait 2");
+			string screen = game.Show();
+			Assert.Contains("\"Clear a mission\"\n  \"1/1\"\n  \"Reward: 1000 Money\"\n  \"Done\"\n  (tap AcceptBt1)", screen);
+			Assert.Contains("\"Fight a battle\"\n  \"0/1\"", screen);
+			Assert.DoesNotContain("AcceptBt2", screen);
+
+			int money = player._money;
+			game.Run("tap AcceptBt1", "wait 2");
+			Assert.Equal(money + 1000, player._money);
+			Assert.Contains("\"Clear a mission\"\n  \"1/1\"\n  \"Reward: 1000 Money\"\n  \"Received\"", game.Show());
+			Assert.DoesNotContain("AcceptBt1", game.Show());
+
+			game.Run("key escape", "wait 2");
+			Assert.Equal(UiId.HomeUi, ClCvCommonInterface._rootUiCtrl._curSceneUiId);
+			Assert.Contains("\"" + player._money + "\"", Block(game.Show(), "TopMenuUi"));
+			Assert.DoesNotContain("\"1\"", Block(game.Show(), "QuestBt"));
+			Assert.Empty(game._errors);
+		}
+	}
+
+	[Fact]
 	public void ADnaPieceAsksTheServerForTheStrikeTargets()
 	{
 		using (GameSession game = new GameSession())

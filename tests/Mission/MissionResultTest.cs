@@ -7,7 +7,7 @@ public class MissionResultTest
 {
 	// A player at home with that exp, in mission 1101001 a conquest point short of the clear: the mission screen spins
 	// until the clear's effect and the result popup come
-	static GameServer.Player PlayToTheResult(GameSession game, int exp)
+	internal static GameServer.Player PlayToTheResult(GameSession game, int exp)
 	{
 		GameServer.Player player = HomeTest.AddPlayer(game, "Kim");
 		player._exp = exp;
