@@ -1,6 +1,6 @@
 /// <summary>
-/// What the character-select screen opens with: the account that is to get a character. The screen itself is
-/// not in this part of the program.
+/// What the character-select screen opens with: the account that is to get a character, and the mission that its player
+/// goes on to once made (-1 none: Home).
 /// </summary>
 public class CharSelectSceneUiData : IUiData
 {
