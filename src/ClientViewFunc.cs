@@ -313,11 +313,15 @@ public static class ClientViewFunc
 	/// </summary>
 	public static long decodePlayerId(string code)
 	{
+		if (code.Length != 8)
+		{
+			return -1;
+		}
 		long value = 0;
 		foreach (char c in code.ToUpperInvariant())
 		{
 			int index = INVITE_CODE_LETTERS.IndexOf(c);
-			if (index < 0 || code.Length != 8)
+			if (index < 0)
 			{
 				return -1;
 			}

@@ -11,8 +11,8 @@ namespace GameServer
 {
 	/// <summary>
 	/// What the home screen counts of a player: the gifts in the gift box (and the events' gifts), the event quests' and
-	/// achievements' rewards to receive, the unread messages (their sent times), the DNA pieces by set, the month's attendance, and the days that
-	/// the player last connected on and was shown the web notice.
+	/// achievements' rewards to receive, the unread messages (their sent times), the DNA pieces by set, the month's
+	/// attendance, and the days that the player last connected on and was shown the web notice.
 	/// </summary>
 	public class PlayerHome
 	{
