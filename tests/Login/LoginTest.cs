@@ -79,11 +79,11 @@ public class LoginTest
 			Assert.Contains("\"Another leader on the world server has this name already. Please choose another name.\"", game.Show());
 			Assert.Equal(UiId.CharSelectUi, ClCvCommonInterface._rootUiCtrl._curSceneUiId);
 
-			game.Run("tap MsgPopUpUi", "tap NextLeaderBt", "type PlayerNameIn Zed", "type InviteCodeIn " + ClientViewFunc.encodePlayerId(1).ToLower(), "tap ConfirmBt", "wait 2",
+			game.Run("tap MsgPopUpUi", "tap NextLeaderBt", "type PlayerNameIn Zed", "type InviteCodeIn " + ClientViewFunc.encodePlayerId(2).ToLower(), "tap ConfirmBt", "wait 2",
 				"tap CountryListItemUi3", "tap ConfirmBt", "wait 4");
 			GameServer.Player player = game._server._state._players[LoggedInPlayerId()];
 			Assert.Equal(("Zed", 1, "US"), (player._name, player._leaderId, player._countryCode));
-			Assert.Equal(1, game._server._state._players[1]._invitedFriendCount);
+			Assert.Equal(1, game._server._state._players[2]._invitedFriendCount);
 			Assert.Equal(UiId.HomeUi, ClCvCommonInterface._rootUiCtrl._curSceneUiId);
 			Assert.Contains("\"Zed\"", game.Show());
 			Assert.Empty(game._errors);
