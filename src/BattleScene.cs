@@ -84,6 +84,7 @@ public abstract class BattleScene : Scene
 		{
 			_friendInfoList.AddRange(helpers);
 		}
+		_slotPatternProbId = ClientLogicConst._data.TacticsMachSlotPatternProbId;
 		_turnCount = 0;
 		_maxDamage = 0;
 		_consumedBattleEnergy = 0;

@@ -34,6 +34,7 @@ public abstract class BattleUiCtrl : UiCtrl
 		_tmUiCtrl._leverCb = HandleClickLeverBtEvent;
 		InitGimmickFacility();
 		_AllOutAttackUiCtrl.Init();
+		_AllOutAttackUiCtrl._fullGaugeTapCb = HandleClickAllOutAttack;
 	}
 
 	protected virtual void InitUiCtrl()
@@ -107,6 +108,27 @@ public abstract class BattleUiCtrl : UiCtrl
 	public virtual void HandleClickLeverBtEvent()
 	{
 		ClCvEventMgr.SendReqTmResultDataCvEvent(new ClCvEventMgr.ReqTmResultDataCvEventArgs(null), null);
+	}
+
+	// The full gauge, between pulls: the all-out attack, whose actions show as a turn's do
+	void HandleClickAllOutAttack()
+	{
+		if (!_tmUiCtrl.IsSpinReady())
+		{
+			return;
+		}
+		_tmUiCtrl.HandleDeactivateEvent();
+		ClCvEventMgr.SendReqAllOutAttackEvent(eventArgs => {
+			ClCvEventMgr.ResAllOutAttackEventArgs args = eventArgs as ClCvEventMgr.ResAllOutAttackEventArgs;
+			if (args._clientErrorCode != ClientErrorCode.NoError)
+			{
+				_actionLb.text = (args._clientErrorCode == ClientErrorCode.NotEnoughBattleEnergy) ? CapDbMgr.GetCap("not_enough_battle_energy") : _actionLb.text;
+				_tmUiCtrl.HandleActivateEvent();
+				return;
+			}
+			_AllOutAttackUiCtrl.UpdateAllOutAttackValue(args._curAllOutAttackValue);
+			StartBattleTurn(args._actionCvDataList);
+		});
 	}
 
 	// The turn's result: the reels stop on it, then the machine's effect ends the spin (TacticsMachUiCtrl)

@@ -18,4 +18,5 @@ public class ClientLogicConstData
 	public int InvenExtensionMoney;     // the money that a kaizin-card room extension costs
 	public int InvenExtensionEc;        // or the EC
 	public int InvenExtensionSize;      // the room that it adds
+	public int TacticsMachSlotPatternProbId;    // the odds set (TacticsMachSlotPatternProbDb) that the battles' tactics draws take
 }

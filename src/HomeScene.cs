@@ -95,13 +95,15 @@ public class HomeScene : Scene
 			Entity.PlayerStatus playerStatus = JsonReader.Deserialize<Entity.PlayerStatus>(res.recvString);
 			_clientLogic.UpdateTimeSyncValues(playerStatus.timeSyncValues);
 			player.UpdateStatus(playerStatus);
+			player.UpdateBattlePowers(_clientLogic._partsCardMgr.GetPartsCardDataCvList());
 			_clientLogic._liveEventMgr.UpdateRunningEvents(playerStatus.liveEvents ?? new List<int>(), (KaizinType)playerStatus.kaizinTypeBuff);
 			_clientLogic._dailyQuestEvent = playerStatus.dailyQuestEvent;
 			UpdateAgitStatus(playerStatus.agitStatus);
-			// A login's first status also brings the player's cards: the battles take their decks from them
+			// A login's first status also brings the player's cards: the battles take their decks and powers from them
 			if (_statusPlayer != player)
 			{
 				ClCvEventMgr.SendReqKaizinCardListEvent(delegate(EventArgs e) { });
+				ClCvEventMgr.SendReqPartsCardListEvent(delegate(EventArgs e) { });
 			}
 			_statusPlayer = player;
 

@@ -87,6 +87,7 @@ public class InventoryScene : Scene
 		{
 			var result = JsonFx.Json.JsonReader.Deserialize<Entity.PartsCardListResult>(res.recvString);
 			_clientLogic._partsCardMgr.UpdatePartsCardList(result);
+			_clientLogic._player.UpdateBattlePowers(_clientLogic._partsCardMgr.GetPartsCardDataCvList());
 			ClCvEventMgr.SendResPartsCardListEvent(new ClCvEventMgr.ResPartsCardListEventArgs(_clientLogic._partsCardMgr.GetPartsCardDataCvList()));
 		});
 	}

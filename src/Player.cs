@@ -117,6 +117,27 @@ public class Player
 		_defensePower = defensePower;
 	}
 
+	/// <summary>
+	/// The leader's type (LeaderDb), and the attack and defence of its costume and of the parts cards that
+	/// the deck wears, as an opponent's deck counts them.
+	/// </summary>
+	public void UpdateBattlePowers(System.Collections.Generic.List<PartsCardDataCv> partsCardDataCvList)
+	{
+		LeaderDbData leaderDbData = LeaderDbMgr.Instance.GetLeaderDbData(_leaderId);
+		LeaderDataCv leaderDataCv = GetLeaderDataCv();
+		_kaizinType = (leaderDbData != null) ? leaderDbData.kaizinType : KaizinType.None;
+		_offensePower = leaderDataCv._offensePower;
+		_defensePower = leaderDataCv._defensePower;
+		foreach (PartsCardDataCv partsCardDataCv in partsCardDataCvList)
+		{
+			if (partsCardDataCv._isEquipped)
+			{
+				_offensePower += partsCardDataCv.GetOffensePower();
+				_defensePower += partsCardDataCv.GetDefensePower();
+			}
+		}
+	}
+
 	public int GetTotalOffensePower()
 	{
 		return _offensePower;

@@ -11,12 +11,31 @@ namespace GameServer
 	{
 		// The most helpers that a battle brings, whatever the request asks
 		public const int MaxHelpers = 2;
+		// The live event type of the collection event, and the points that each battle fought while it runs gives
+		public const int CollectionEventType = 1;
+		public const int CollectionPntPerBattle = 10;
 
 		readonly ServerState _state;
+		readonly HomeEndpoints _homeEndpoints;
+		// The collection event's points of each player, by player id
+		readonly Dictionary<long, int> _collectionPnts = new Dictionary<long, int>();
 
-		public BattleEndpoints(ServerState state)
+		public BattleEndpoints(ServerState state, HomeEndpoints homeEndpoints)
 		{
 			_state = state;
+			_homeEndpoints = homeEndpoints;
+		}
+
+		// A battle ended while the collection event runs: its points, added to the player's; null while none runs
+		public Entity.IntChanged AddCollectionPnt(Player player)
+		{
+			if (!_homeEndpoints._liveEvents.Contains(CollectionEventType)) {
+				return null;
+			}
+			int pnt;
+			_collectionPnts.TryGetValue(player._playerId, out pnt);
+			_collectionPnts[player._playerId] = pnt + CollectionPntPerBattle;
+			return new Entity.IntChanged { now = pnt + CollectionPntPerBattle, delta = CollectionPntPerBattle };
 		}
 
 		/// <summary>
@@ -57,7 +76,8 @@ namespace GameServer
 				helper.name = other._name;
 				helper.lv = other._lv;
 				helper.countryCode = other._countryCode;
-				helper.kaizinCards = cards;
+				// three slots, as the client reads a helper's cards: an empty one is null
+				helper.kaizinCards = cards.Concat(Enumerable.Repeat<Entity.KaizinCard>(null, 3 - cards.Count)).ToList();
 				helper.partsCards = new List<Entity.PartsCard>();
 				helpers.Add(helper);
 			}
@@ -65,7 +85,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Ends the player's battle. A player who is in none is refused (no changes come back).
+		/// Ends the player's battle, with the collection event's points. A player who is in none is refused (no changes
+		/// come back).
 		/// </summary>
 		public Entity.EndMiscBattleResult End(string path, string body)
 		{
@@ -76,7 +97,7 @@ namespace GameServer
 				return result;
 			}
 			player._inMiscBattle = false;
-			result.uc = new Entity.UnifiedChanged();
+			result.uc = new Entity.UnifiedChanged { itemCollectionPnt = AddCollectionPnt(player) };
 			return result;
 		}
 	}

@@ -258,10 +258,10 @@ namespace GameServer
 			return new Entity.RewardQuantity { type = HomeEndpoints.RewardTypeMoney, id = -1, cnt = StepMoney * step, reason = 0 };
 		}
 
-		// The exp of the battle's energy, and a won battle's coins as money
+		// The exp of the battle's energy, a won battle's coins as money, and the collection event's points
 		Entity.UnifiedChanged EndBattle(Player player, int winType, long coinCnt)
 		{
-			Entity.UnifiedChanged uc = new Entity.UnifiedChanged();
+			Entity.UnifiedChanged uc = new Entity.UnifiedChanged { itemCollectionPnt = _battleEndpoints.AddCollectionPnt(player) };
 			player._exp += ExpPerBattleEnergy;
 			uc.exp = new Entity.IntChanged { now = player._exp, delta = ExpPerBattleEnergy };
 			if (winType == WinTypeWin && coinCnt > 0) {

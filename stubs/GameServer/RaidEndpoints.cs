@@ -176,7 +176,7 @@ namespace GameServer
 			if (room._curGuts == 0 && room._closeReason < 0) {
 				room._closeReason = 1;
 			}
-			result.rewards = new Entity.UnifiedChanged { money = player.AddMoney(Math.Max(dmg, 0)) };
+			result.rewards = new Entity.UnifiedChanged { money = player.AddMoney(Math.Max(dmg, 0)), itemCollectionPnt = _battleEndpoints.AddCollectionPnt(player) };
 			result.raidCnt = CountOpenRooms(_state);
 			return result;
 		}
@@ -213,7 +213,7 @@ namespace GameServer
 				OpenRoom(player, hp)._turnCnt = param.turns;
 				result.pushSent = true;
 			}
-			result.uc = new Entity.UnifiedChanged { money = player.AddMoney(dmg) };
+			result.uc = new Entity.UnifiedChanged { money = player.AddMoney(dmg), itemCollectionPnt = _battleEndpoints.AddCollectionPnt(player) };
 			result.raidCnt = CountOpenRooms(_state);
 			return result;
 		}

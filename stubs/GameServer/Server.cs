@@ -49,7 +49,7 @@ namespace GameServer
 			_inventoryEndpoints = new InventoryEndpoints(_state);
 			_inventoryEndpoints.SetUp(options);
 			_missionEndpoints = new MissionEndpoints(_state);
-			_battleEndpoints = new BattleEndpoints(_state);
+			_battleEndpoints = new BattleEndpoints(_state, _homeEndpoints);
 			_raidEndpoints = new RaidEndpoints(_state, _battleEndpoints);
 			_raidEndpoints.SetUp(options);
 			_battleMissionEndpoints = new BattleMissionEndpoints(_state, _missionEndpoints, _giftEndpoints);

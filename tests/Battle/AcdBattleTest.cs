@@ -14,6 +14,20 @@ public class AcdBattleTest
 		game.Run("wait 1");
 	}
 
+	// A player whose leader wears no costume of the table, so that a deck fights with its cards' own powers; the
+	// tactics draws from a fixed seed
+	internal static GameServer.Player LoggedInBare(GameSession game, int ec = 0)
+	{
+		GameServer.Account account = WorldServerTest.SavedAccount(game, 0, 4, "kim", "secret", "Kim");
+		GameServer.Player player = game._server._state._players[account._playerId];
+		player._countryCode = "JP";
+		player._ec = ec;
+		player._costumeId = 0;
+		UnityEngine.Random.seed = 1;
+		game.Run("wait 3", "tap TitleSceneUi", "wait 3");
+		return player;
+	}
+
 	// From the mission tab to mission 1101002, whose spin stops on a danger pattern (the logic's next pattern)
 	static string EnterFromMissionScreen(GameSession game)
 	{
@@ -42,8 +56,8 @@ public class AcdBattleTest
 			GameServer.Player player = MissionTest.LoggedIn(game);
 			EquipDeck(game, player, "15000001e,14000001e,13000001e");
 			string screen = EnterFromMissionScreen(game);
-			// 150 + 100 + 60 guts, and the two Mechanic cards' match buff: + floor(310 x 0.1)
-			Assert.Contains("\"Guts 341/341\"", screen);
+			// 150 + 100 + 60 guts, the leader's costume's defence of 90, and the two Mechanic cards' match buff: + floor(310 x 0.1)
+			Assert.Contains("\"Guts 431/431\"", screen);
 			Assert.True(player._inMiscBattle);
 			long coin = MissionTest.Coin(game, 1101002);
 
@@ -90,7 +104,7 @@ public class AcdBattleTest
 	{
 		using (GameSession game = new GameSession())
 		{
-			GameServer.Player player = MissionTest.LoggedIn(game);
+			GameServer.Player player = LoggedInBare(game);
 			EquipDeck(game, player, "11000002e");
 			EnterFromMissionScreen(game);
 			long coin = MissionTest.Coin(game, 1101002) - Penalty();

@@ -9,7 +9,7 @@ public class BattleMissionTest
 	// Logged in with the deck and ec EC, on the missions of stage 1104
 	static GameServer.Player OnMissionList(GameSession game, string cards, int ec)
 	{
-		GameServer.Player player = MissionTest.LoggedIn(game, -1, ec);
+		GameServer.Player player = AcdBattleTest.LoggedInBare(game, ec);
 		AcdBattleTest.EquipDeck(game, player, cards);
 		game.Run("tap BackBt", "wait 1", "tap MissionTabBt", "wait 2", "tap Area1", "wait 1", "tap Stage1104", "wait 1");
 		return player;

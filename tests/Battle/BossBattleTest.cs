@@ -81,7 +81,7 @@ public class BossBattleTest
 	{
 		using (GameSession game = new GameSession())
 		{
-			GameServer.Player player = MissionTest.LoggedIn(game);
+			GameServer.Player player = AcdBattleTest.LoggedInBare(game);
 			ClearFirstMission(game);
 			Assert.Equal(BattleResultType.Lose, Fight(game, player, "11000002e")._battleResult);
 

@@ -28,7 +28,8 @@ public class PvpTest
 				game._server._homeEndpoints.AddDnaPiece(alice, 30000001, pieceNo, 1);
 			GameServer.Player bob = AddOpponent(game, "Bob", "11000001e", 3);
 			HomeTest.LogInToHome(game);
-			// 130 attack, at the cost of 20 that level 4 allows: Bob's 25 guts and 90 costume defence fall at once
+			// 130 attack and the costume's 120, at the cost of 20 that level 4 allows: Bob's 25 guts and 90 costume defence fall
+			// at once
 			AcdBattleTest.EquipDeck(game, alice, "14000001e");
 
 			game.Run("tap BackBt", "wait 1", "tap DnaCodeBt3", "wait 2");
@@ -42,7 +43,7 @@ public class PvpTest
 			Assert.Contains("[Battle_PvpBattleUi]", game.Show());
 			Assert.Equal(4, alice._battleEnergy);
 
-			// one pull: 130 damage ends it; the result, then the win effect
+			// one pull: at least half of 250 damage ends it; the result, then the win effect
 			game.Run("tap LeverBt", "wait 8");
 			Assert.Contains("\"10\"", HomeTest.Block(game.Show(), "PvpBattleResultPopUpUi"));
 			game.Run("tap PvpBattleResultPopUpUi");
@@ -125,7 +126,8 @@ public class PvpTest
 			Assert.Contains("\"39\"", result);
 			Assert.Contains("\"60\"", result);
 			Assert.Contains("\"1000\"", game.Show());
-			Assert.Equal(500, alice._money);
+			// the step's 500, and the coins that the battle took
+			Assert.Equal(500 + ((BattleScene)ClCvCommonInterface.Instance._clCtrl._clientLogic.GetScene(SceneId.PvpBattleScene))._battleRewardData._coin, alice._money);
 			game.Run("wait 1", "tap PvpRankingBattleResultUi", "wait 3");
 			Assert.Equal(3, alice._pvp._straightWins);
 
