@@ -24,6 +24,11 @@ public class MissionListItemUiCtrl : UiCtrl
 		// A battle mission (rounds of enemies) has no modes: it is entered at once
 		List<int> roundEventIdList;
 		MissionDbMgr.Instance.GetMissionDbData(_missionId).GetEnemyEventIdListForBattleMission(out roundEventIdList);
+		bool isEnteredAtOnce = roundEventIdList.Count > 0 || MissionDbMgr.Instance.GetMissionDbData(_missionId).missionType == MissionType.Boss;
+		if (isEnteredAtOnce && !HasReqEnergy())
+		{
+			return;
+		}
 		if (roundEventIdList.Count > 0)
 		{
 			ClCvEventMgr.SendReqEnterBattleMissionEvent(new ClCvEventMgr.ReqEnterBattleMissionEventArgs(_missionId, null), HandleResEnterBattleMissionEvent);
@@ -43,6 +48,19 @@ public class MissionListItemUiCtrl : UiCtrl
 		}
 		CvEventMgr.SendActivatePopUpEvent(new CvEventMgr.ActivatePopUpEventArgs(
 			new MissionModeSelectPopUpUiData(UiId.PopUpUi_MissionModeSelectPopUpUi, this, _missionId, clearedMissionLv)));
+	}
+
+	// The energy check that a normal mission's entry makes (MissionScene): its message where the energy falls short
+	bool HasReqEnergy()
+	{
+		ClientLogicCtrl clCtrl = ClCvCommonInterface.Instance._clCtrl;
+		int reqEnergy = clCtrl.GetReqEnergy(_missionId, 0);
+		if (clCtrl.GetCurEnergy() >= reqEnergy)
+		{
+			return true;
+		}
+		ClientViewFunc.ActivateQueuedSimpleMsgPopUpUi(CapDbMgr.GetCap(clCtrl.GetMaxEnergy() < reqEnergy ? "mission_exceed_max_energy" : "mission_not_enough_energy"));
+		return false;
 	}
 
 	void HandleResEnterBattleMissionEvent(System.EventArgs eventArgs)

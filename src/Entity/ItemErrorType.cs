@@ -14,5 +14,7 @@ namespace Entity
 		// A parts card: no kaizin card in a deck to wear it, or that card has no free slot of its category
 		NO_SLOT = 6,
 		NOT_EQUIPPED = 7,
+		// A deck's last card, which it keeps
+		LAST_CARD = 8,
 	}
 }

@@ -174,6 +174,10 @@ namespace GameServer
 		{
 			Player player = _state.FindPlayer(path);
 			Entity.EquipKaizinCardParam param = ServerState.Parse<Entity.EquipKaizinCardParam>(body);
+			// A deck keeps its last card: a battle needs one
+			if (player._equippedKaizinCardNos.Count == 1 && player._equippedKaizinCardNos.Contains(param.kaizinCardNo)) {
+				return new Entity.EquipKaizinCardResult { error = (int)Entity.ItemErrorType.LAST_CARD };
+			}
 			return new Entity.EquipKaizinCardResult { error = TakeOff(player._kaizinCards.ContainsKey(param.kaizinCardNo), () => player._equippedKaizinCardNos.Remove(param.kaizinCardNo)) };
 		}
 

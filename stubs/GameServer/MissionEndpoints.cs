@@ -43,6 +43,8 @@ namespace GameServer
 		{
 			public int id;
 			public int reqEnergy;
+			public int repeatCount;
+			public List<int> clearItem = new List<int>();
 			public List<int> battleMissionEnemyEventIdList = new List<int>();
 		}
 
@@ -101,8 +103,8 @@ namespace GameServer
 
 		/// <summary>
 		/// Ends the running mission, cleared: the player gets what the client worked out (money with the clear money,
-		/// exp, kaizin and parts cards, DNA pieces, clear items) and the mission's clear counts in its area. No running
-		/// mission, no end.
+		/// exp, kaizin and parts cards, DNA pieces, clear items) and the mission's clear counts in its area; a battle
+		/// mission's repeat clear makes its cards. No running mission, no end.
 		/// </summary>
 		public Entity.UnifiedChanged End(string path, string body)
 		{
@@ -144,6 +146,17 @@ namespace GameServer
 			}
 
 			Entity.AreaStatus clearedArea = CountClear(player, player._missionId, player._missionLv);
+			// A battle mission cleared again, past its repeat count: its clear items are the cards that it makes
+			MissionRow mission = _missions[player._missionId];
+			Entity.MissionStatus status = clearedArea.stages.SelectMany(s => s.missions).First(m => m.id == player._missionId);
+			if (mission.battleMissionEnemyEventIdList.Count > 0 && status.repeat > mission.repeatCount) {
+				uc.createdItems = new Entity.CreatedItems { kaizinCards = new List<Entity.KaizinCard>(), partsCards = new List<Entity.PartsCard>() };
+				foreach (int cardId in mission.clearItem) {
+					Entity.KaizinCard card = new Entity.KaizinCard { itemId = cardId };
+					_state.AddKaizinCard(player, card);
+					uc.createdItems.kaizinCards.Add(card);
+				}
+			}
 			if (param.heroes != null) {
 				clearedArea.heroes = new List<int>(param.heroes);
 			}
