@@ -28,11 +28,12 @@ public class AcdBattleTest
 		return player;
 	}
 
-	// From the mission tab to mission 1101002, whose spin stops on a danger pattern (the logic's next pattern)
-	static string EnterFromMissionScreen(GameSession game)
+	// From the mission tab to mission 1101002, whose spin stops on a danger pattern (the logic's next pattern: 10 three
+	// dangers, 11 two)
+	static string EnterFromMissionScreen(GameSession game, int slotPatternId = 10)
 	{
 		game.Run("tap BackBt", "wait 1", "tap MissionTabBt", "wait 2", "tap Area1", "wait 1", "tap Stage1101", "wait 1", "tap Mission1101002", "wait 1", "tap ModeBt0", "wait 3");
-		ClCvEventMgr.SendResGetInfoEvent_ConquestMachUi(new ClCvEventMgr.ResGetInfoEvent_ConquestMachUiArgs(10, new List<int>(), 1101002));
+		ClCvEventMgr.SendResGetInfoEvent_ConquestMachUi(new ClCvEventMgr.ResGetInfoEvent_ConquestMachUiArgs(slotPatternId, new List<int>(), 1101002));
 		game.Run("tap SpinBt", "wait 3");
 		string screen = game.Show();
 		Assert.True(screen.Contains("[Battle_AcdBattleUi]"), screen + string.Join("\n", game._errors));
@@ -111,6 +112,21 @@ public class AcdBattleTest
 			game.Run("tap StartAutoBt", "wait 30");
 			Assert.Contains("[MissionUi]\n  \"Coins " + coin + "\"", game.Show());
 			Assert.Equal(SlotMachControlType.Auto, SaveMgr.LoadAutoMode());
+			Assert.Empty(game._errors);
+		}
+	}
+
+	// Two dangers meet the mission's enemies in an enemy deck (a boss deck where a hero is among them), not the hero deck
+	[Fact]
+	public void TwoDangersMeetTheEnemyDeck()
+	{
+		using (GameSession game = new GameSession())
+		{
+			GameServer.Player player = MissionTest.LoggedIn(game);
+			EquipDeck(game, player, "11000002e");
+			EnterFromMissionScreen(game, 11);
+			BattleScene scene = (BattleScene)ClCvCommonInterface.Instance._clCtrl._clientLogic.GetScene(SceneId.AcdBattleScene);
+			Assert.True(scene._opponentKaizinCardDeck is EnemyKaizinCardDeck || scene._opponentKaizinCardDeck is BossKaizinCardDeck);
 			Assert.Empty(game._errors);
 		}
 	}

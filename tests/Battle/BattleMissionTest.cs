@@ -117,4 +117,25 @@ public class BattleMissionTest
 			Assert.Empty(game._errors);
 		}
 	}
+
+	// A battle mission cleared again makes its repeat reward, the card that its clear items name, and shows it
+	[Fact]
+	public void ASecondClearShowsTheRepeatReward()
+	{
+		using (GameSession game = new GameSession())
+		{
+			GameServer.Player player = OnMissionList(game, StrongDeck, 0);
+			for (int clear = 1; clear <= 2; clear++) {
+				game.Run("tap Mission1104001", "wait 3");
+				for (int i = 0; i < 10 && !game.Show().Contains("[RewardConfirmUi]"); i++)
+					game.Run("tap LeverBt", "wait 3");
+				game.Run("tap RewardConfirmUi", "wait 1", "tap CancelBt", "wait 1", "tap BattleResultPopUpUi", "wait 1", "tap BattleResultPopUpUi", "wait 3");
+				Assert.Equal(clear, player._areas[1].stages.Find(s => s.id == 1104).missions[0].repeat);
+				Assert.Equal(clear == 2, game.Show().Contains("\"Battle mission cleared again. Here is your reward.\""));
+			}
+			Assert.Contains("\"Bat Man\"", HomeTest.Block(game.Show(), "TutorialRewardConfirmUi"));
+			Assert.Contains(player._kaizinCards.Values, card => card.itemId == 11000002);
+			Assert.Empty(game._errors);
+		}
+	}
 }

@@ -34,11 +34,12 @@ public class BossBattleTest
 	}
 
 	// The boss mission in its stage's list opens the boss battle (its intro, then the machine), which a strong deck wins
-	// pull by pull; the result, then the mission's end on the server, and back to the stage's missions
+	// pull by pull; during the collection event its points, the result, then the mission's end on the server, and back
+	// to the stage's missions
 	[Fact]
 	public void ABossMissionsBattleIsWonOnItsScreen()
 	{
-		using (GameSession game = new GameSession())
+		using (GameSession game = new GameSession(o => o._liveEvents.Add(1)))
 		{
 			// the deck, held before the login, comes with Home's first status
 			GameServer.Player player = MissionTest.LoggedIn(game, -1, 0, "15000001e,14000001e,13000001e");
@@ -48,8 +49,10 @@ public class BossBattleTest
 			Assert.Contains("\"Guts 400/400\"", screen);
 			Assert.Equal(1103001, player._missionId);
 
-			for (int i = 0; i < 20 && !game.Show().Contains("[BattleResultPopUpUi]"); i++)
+			for (int i = 0; i < 20 && !game.Show().Contains("[CollectionEventRewardPopUpUi]"); i++)
 				game.Run("tap LeverBt", "wait 3");
+			Assert.Contains("\"10\"", HomeTest.Block(game.Show(), "CollectionEventRewardPopUpUi"));
+			game.Run("tap CollectionEventRewardPopUpUi", "wait 1");
 			screen = game.Show();
 			Assert.True(screen.Contains("\"You won!\""), screen + string.Join("\n", game._errors));
 			Assert.False(player._inMiscBattle);
@@ -89,6 +92,83 @@ public class BossBattleTest
 			ClCvEventMgr.SendReqExitBossBattleEvent(new ClCvEventMgr.ReqExitBossBattleEventArgs(BattleType.BossBattle, BattleResultType.Lose), e => exit = (ClCvEventMgr.ResExitBossBattleEventArgs)e);
 			game.Run("wait 1");
 			Assert.Equal(BattleResultType.Lose, exit._battleResultType);
+			Assert.Equal(-1, player._missionId);
+			Assert.Empty(game._errors);
+		}
+	}
+	// The lever draws each turn's pattern from the game's odds set: the plain attack and the others
+	[Fact]
+	public void TheLeverDrawsTheOddsSetsPatterns()
+	{
+		using (GameSession game = new GameSession())
+		{
+			GameServer.Player player = AcdBattleTest.LoggedInBare(game);
+			AcdBattleTest.EquipDeck(game, player, "11000001e");
+			ClCvEventMgr.SendReqEnterBossBattleEvent(new ClCvEventMgr.ReqEnterBossBattleEventArgs(1103001), e => { });
+			game.Run("wait 2");
+			HashSet<int> patterns = new HashSet<int>();
+			for (int i = 0; i < 40; i++)
+				ClCvEventMgr.SendReqTmResultDataCvEvent(null, e => patterns.Add(((ClCvEventMgr.ResTmResultDataCvEventArgs)e)._tacticsMachResultCvData._slotPatternId));
+			Assert.Contains(1, patterns);
+			Assert.True(patterns.Count > 5, string.Join(",", patterns));
+			Assert.Empty(game._errors);
+		}
+	}
+
+	// The deck takes the leader's type, and the defence of its costume (90) and of the parts card that it wears (30)
+	[Fact]
+	public void TheDeckTakesTheCostumesAndTheWornPartsDefence()
+	{
+		using (GameSession game = new GameSession())
+		{
+			GameServer.Player player = MissionTest.LoggedIn(game, -1, 0, "12000002e");
+			game._server._state.AddPartsCard(player, 21000001);
+			ClCvEventMgr.SendEquipPartsCardEvent(new ClCvEventMgr.EquipPartsCardEventArgs(game._server._state._lastCardNo));
+			game.Run("wait 1");
+			ClCvEventMgr.ResEnterBossBattleEventArgs enter = null;
+			ClCvEventMgr.SendReqEnterBossBattleEvent(new ClCvEventMgr.ReqEnterBossBattleEventArgs(1103001), e => enter = (ClCvEventMgr.ResEnterBossBattleEventArgs)e);
+			game.Run("wait 2");
+			Assert.Equal(70 + 90 + 30, enter._bossBattleUiDataNew._userBattleKaizinCardDeckData._maxGuts);
+			Assert.Equal(KaizinType.Super, ClCvCommonInterface.Instance._clCtrl._clientLogic._player._kaizinType);
+			Assert.Empty(game._errors);
+		}
+	}
+
+	// A tap on the full gauge fires the all-out attack: each card's attack, for a battle energy; the gauge starts over
+	[Fact]
+	public void TheFullGaugesTapFiresTheAllOutAttack()
+	{
+		using (GameSession game = new GameSession())
+		{
+			GameServer.Player player = AcdBattleTest.LoggedInBare(game);
+			AcdBattleTest.EquipDeck(game, player, "12000002e");
+			game.Run("tap BackBt", "wait 1", "tap MissionTabBt", "wait 2", "tap Area1", "wait 1", "tap Stage1103", "wait 1", "tap Mission1103001", "wait 3");
+			// four turns' gauge, not full: the tap does nothing; the fifth fills it (the boss's first turn is a plain
+			// attack of 40, which 70 guts outlast)
+			((BattleScene)ClCvCommonInterface.Instance._clCtrl._clientLogic.GetScene(SceneId.BossBattleScene))._allOutAttackValue = 0.8f;
+			game.Run("tap AllOutAttack", "wait 2");
+			Assert.Contains("(tap LeverBt)", game.Show());
+			game.Run("tap LeverBt", "wait 3");
+			Assert.Contains("\"All-out attack 100%\"", game.Show());
+			game.Run("tap AllOutAttack", "wait 2");
+			string screen = game.Show();
+			Assert.Contains("\"User AllOutAttack: 55 damage", screen);
+			Assert.Contains("\"All-out attack 0%\"", screen);
+			Assert.Contains("(tap LeverBt)", screen);
+			Assert.Equal(4, ClCvCommonInterface.Instance._clCtrl._clientLogic._player._curBattleEnergy);
+			Assert.Empty(game._errors);
+		}
+	}
+
+	// A boss mission short of energy is not entered: the answer of a normal mission
+	[Fact]
+	public void ABossMissionShortOfEnergyIsNotEntered()
+	{
+		using (GameSession game = new GameSession())
+		{
+			GameServer.Player player = MissionTest.LoggedIn(game, 3, 0, "12000002e");
+			game.Run("tap BackBt", "wait 1", "tap MissionTabBt", "wait 2", "tap Area1", "wait 1", "tap Stage1103", "wait 1", "tap Mission1103001", "wait 3");
+			Assert.Contains("\"Not enough energy.\"", HomeTest.Block(game.Show(), "MsgPopUpUi"));
 			Assert.Equal(-1, player._missionId);
 			Assert.Empty(game._errors);
 		}

@@ -107,6 +107,20 @@ public class KaizinCardViewTest
 		}
 	}
 
+	// The deck's last card stays in it: the server refuses to take it out, with the editor's message
+	[Fact]
+	public void TheDeckEditorKeepsTheDecksLastCard()
+	{
+		using (GameSession game = Home("11000001e"))
+		{
+			OpenDeckEditor(game);
+			game.Run("tap EquippedKaizinCardItemUi0", "wait 2");
+			Assert.Equal(new[] { 11000001 }, Deck(game));
+			Assert.Contains("\"A deck keeps one card at least.\"", HomeTest.Block(game.Show(), "MsgPopUpUi"));
+			Assert.Empty(game._errors);
+		}
+	}
+
 	// A slot's change button swaps its card for the next one tapped; a full deck takes no more
 	[Fact]
 	public void TheDeckEditorSwapsTheChosenSlotAndRefusesAFourthCard()
