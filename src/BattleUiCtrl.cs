@@ -120,9 +120,12 @@ public abstract class BattleUiCtrl : UiCtrl
 		_tmUiCtrl.HandleDeactivateEvent();
 		ClCvEventMgr.SendReqAllOutAttackEvent(eventArgs => {
 			ClCvEventMgr.ResAllOutAttackEventArgs args = eventArgs as ClCvEventMgr.ResAllOutAttackEventArgs;
+			if (args._clientErrorCode == ClientErrorCode.NotEnoughBattleEnergy)
+			{
+				_actionLb.text = CapDbMgr.GetCap("not_enough_battle_energy");
+			}
 			if (args._clientErrorCode != ClientErrorCode.NoError)
 			{
-				_actionLb.text = (args._clientErrorCode == ClientErrorCode.NotEnoughBattleEnergy) ? CapDbMgr.GetCap("not_enough_battle_energy") : _actionLb.text;
 				_tmUiCtrl.HandleActivateEvent();
 				return;
 			}

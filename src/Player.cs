@@ -118,8 +118,8 @@ public class Player
 	}
 
 	/// <summary>
-	/// The leader's type (LeaderDb), and the attack and defence of its costume and of the parts cards that
-	/// the deck wears, as an opponent's deck counts them.
+	/// The leader's type (LeaderDb), and the attack and defence of its costume and of the parts cards worn,
+	/// as an opponent's deck counts them.
 	/// </summary>
 	public void UpdateBattlePowers(System.Collections.Generic.List<PartsCardDataCv> partsCardDataCvList)
 	{

@@ -14,8 +14,7 @@ public class AcdBattleTest
 		game.Run("wait 1");
 	}
 
-	// A player whose leader wears no costume of the table, so that a deck fights with its cards' own powers; the
-	// tactics draws from a fixed seed
+	// A player whose leader wears no costume of the table, so that a deck fights with its cards' own powers
 	internal static GameServer.Player LoggedInBare(GameSession game, int ec = 0)
 	{
 		GameServer.Account account = WorldServerTest.SavedAccount(game, 0, 4, "kim", "secret", "Kim");
@@ -23,9 +22,14 @@ public class AcdBattleTest
 		player._countryCode = "JP";
 		player._ec = ec;
 		player._costumeId = 0;
-		UnityEngine.Random.seed = 1;
 		game.Run("wait 3", "tap TitleSceneUi", "wait 3");
 		return player;
+	}
+
+	// The entered battle draws from an odds set without rows: the plain attack only, so that a weak deck surely loses
+	internal static void DrawPlainAttacks(SceneId sceneId)
+	{
+		((BattleScene)ClCvCommonInterface.Instance._clCtrl._clientLogic.GetScene(sceneId))._slotPatternProbId = 0;
 	}
 
 	// From the mission tab to mission 1101002, whose spin stops on a danger pattern (the logic's next pattern: 10 three
@@ -70,7 +74,7 @@ public class AcdBattleTest
 			Assert.False(player._inMiscBattle);
 			// the card won (the mission's card draw), then the result: a tap ends its count, the next closes it
 			Assert.Contains("[KaizinCardRewardPopUpUi]", screen);
-			game.Run("tap KaizinCardRewardPopUpUi", "wait 1");
+			game.Run("wait 1", "tap KaizinCardRewardPopUpUi", "wait 1");
 			Assert.Contains("\"You won!\"", game.Show());
 			game.Run("tap BattleResultPopUpUi", "wait 1", "tap BattleResultPopUpUi", "wait 3");
 			// the mission's coins with the pattern's reward
@@ -108,6 +112,7 @@ public class AcdBattleTest
 			GameServer.Player player = LoggedInBare(game);
 			EquipDeck(game, player, "11000002e");
 			EnterFromMissionScreen(game);
+			DrawPlainAttacks(SceneId.AcdBattleScene);
 			long coin = MissionTest.Coin(game, 1101002) - Penalty();
 			game.Run("tap StartAutoBt", "wait 30");
 			Assert.Contains("[MissionUi]\n  \"Coins " + coin + "\"", game.Show());

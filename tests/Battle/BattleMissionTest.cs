@@ -60,6 +60,7 @@ public class BattleMissionTest
 		{
 			GameServer.Player player = OnMissionList(game, "11000002e", 10);
 			game.Run("tap Mission1104001", "wait 3");
+			AcdBattleTest.DrawPlainAttacks(SceneId.BattleMissionScene);
 			for (int i = 0; i < 20 && !game.Show().Contains("Continue for"); i++)
 				game.Run("tap LeverBt", "wait 2");
 			Assert.Contains("\"Continue for 10 EC? Your guts are restored.\"", game.Show());
@@ -129,7 +130,7 @@ public class BattleMissionTest
 				game.Run("tap Mission1104001", "wait 3");
 				for (int i = 0; i < 10 && !game.Show().Contains("[RewardConfirmUi]"); i++)
 					game.Run("tap LeverBt", "wait 3");
-				game.Run("tap RewardConfirmUi", "wait 1", "tap CancelBt", "wait 1", "tap BattleResultPopUpUi", "wait 1", "tap BattleResultPopUpUi", "wait 3");
+				game.Run("wait 1", "tap RewardConfirmUi", "wait 1", "tap CancelBt", "wait 1", "tap BattleResultPopUpUi", "wait 1", "tap BattleResultPopUpUi", "wait 3");
 				Assert.Equal(clear, player._areas[1].stages.Find(s => s.id == 1104).missions[0].repeat);
 				Assert.Equal(clear == 2, game.Show().Contains("\"Battle mission cleared again. Here is your reward.\""));
 			}
