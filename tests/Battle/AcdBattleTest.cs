@@ -14,14 +14,32 @@ public class AcdBattleTest
 		game.Run("wait 1");
 	}
 
-	// From the mission tab to mission 1101002, whose spin stops on a danger pattern (the logic's next pattern), after
-	// that many three-searches (2 conquest points each)
-	static string EnterFromMissionScreen(GameSession game, int searches = 0)
+	// A player whose leader wears no costume of the table, so that a deck fights with its cards' own powers
+	internal static GameServer.Player LoggedInBare(GameSession game, int ec = 0)
+	{
+		GameServer.Account account = WorldServerTest.SavedAccount(game, 0, 4, "kim", "secret", "Kim");
+		GameServer.Player player = game._server._state._players[account._playerId];
+		player._countryCode = "JP";
+		player._ec = ec;
+		player._costumeId = 0;
+		game.Run("wait 3", "tap TitleSceneUi", "wait 3");
+		return player;
+	}
+
+	// The entered battle draws from an odds set without rows: the plain attack only, so that a weak deck surely loses
+	internal static void DrawPlainAttacks(SceneId sceneId)
+	{
+		((BattleScene)ClCvCommonInterface.Instance._clCtrl._clientLogic.GetScene(sceneId))._slotPatternProbId = 0;
+	}
+
+	// From the mission tab to mission 1101002, whose spin stops on a danger pattern (the logic's next pattern: 10 three
+	// dangers, 11 two), after that many three-searches (2 conquest points each)
+	static string EnterFromMissionScreen(GameSession game, int slotPatternId = 10, int searches = 0)
 	{
 		game.Run("tap BackBt", "wait 1", "tap MissionTabBt", "wait 2", "tap Area1", "wait 1", "tap Stage1101", "wait 1", "tap Mission1101002", "wait 1", "tap ModeBt0", "wait 3");
 		for (int i = 0; i < searches; i++)
 			MissionTest.Spin(game, 1101002, 1, 1, 1);
-		ClCvEventMgr.SendResGetInfoEvent_ConquestMachUi(new ClCvEventMgr.ResGetInfoEvent_ConquestMachUiArgs(10, new List<int>(), 1101002));
+		ClCvEventMgr.SendResGetInfoEvent_ConquestMachUi(new ClCvEventMgr.ResGetInfoEvent_ConquestMachUiArgs(slotPatternId, new List<int>(), 1101002));
 		game.Run("tap SpinBt", "wait 3");
 		string screen = game.Show();
 		Assert.True(screen.Contains("[Battle_AcdBattleUi]"), screen + string.Join("\n", game._errors));
@@ -45,8 +63,8 @@ public class AcdBattleTest
 			GameServer.Player player = MissionTest.LoggedIn(game);
 			EquipDeck(game, player, "15000001e,14000001e,13000001e");
 			string screen = EnterFromMissionScreen(game);
-			// 150 + 100 + 60 guts, and the two Mechanic cards' match buff: + floor(310 x 0.1)
-			Assert.Contains("\"Guts 341/341\"", screen);
+			// 150 + 100 + 60 guts, the leader's costume's defence of 90, and the two Mechanic cards' match buff: + floor(310 x 0.1)
+			Assert.Contains("\"Guts 431/431\"", screen);
 			Assert.True(player._inMiscBattle);
 			long coin = MissionTest.Coin(game, 1101002);
 
@@ -58,7 +76,7 @@ public class AcdBattleTest
 			Assert.False(player._inMiscBattle);
 			// the card won (the mission's card draw), then the result: a tap ends its count, the next closes it
 			Assert.Contains("[KaizinCardRewardPopUpUi]", screen);
-			game.Run("tap KaizinCardRewardPopUpUi", "wait 1");
+			game.Run("wait 1", "tap KaizinCardRewardPopUpUi", "wait 1");
 			Assert.Contains("\"You won!\"", game.Show());
 			game.Run("tap BattleResultPopUpUi", "wait 1", "tap BattleResultPopUpUi", "wait 3");
 			// the mission's coins with the pattern's reward
@@ -76,7 +94,7 @@ public class AcdBattleTest
 		{
 			GameServer.Player player = MissionTest.LoggedIn(game);
 			EquipDeck(game, player, "15000001e,14000001e,13000001e");
-			EnterFromMissionScreen(game, 5);
+			EnterFromMissionScreen(game, searches: 5);
 			for (int i = 0; i < 10 && !game.Show().Contains("[KaizinCardRewardPopUpUi]"); i++)
 				game.Run("tap LeverBt", "wait 3");
 			game.Run("tap KaizinCardRewardPopUpUi", "wait 1", "tap BattleResultPopUpUi", "wait 1", "tap BattleResultPopUpUi", "wait 3");
@@ -113,13 +131,29 @@ public class AcdBattleTest
 	{
 		using (GameSession game = new GameSession())
 		{
-			GameServer.Player player = MissionTest.LoggedIn(game);
+			GameServer.Player player = LoggedInBare(game);
 			EquipDeck(game, player, "11000002e");
 			EnterFromMissionScreen(game);
+			DrawPlainAttacks(SceneId.AcdBattleScene);
 			long coin = MissionTest.Coin(game, 1101002) - Penalty();
 			game.Run("tap StartAutoBt", "wait 30");
 			Assert.Contains("[MissionUi]\n  \"Coins " + coin + "\"", game.Show());
 			Assert.Equal(SlotMachControlType.Auto, SaveMgr.LoadAutoMode());
+			Assert.Empty(game._errors);
+		}
+	}
+
+	// Two dangers meet the mission's enemies in an enemy deck (a boss deck where a hero is among them), not the hero deck
+	[Fact]
+	public void TwoDangersMeetTheEnemyDeck()
+	{
+		using (GameSession game = new GameSession())
+		{
+			GameServer.Player player = MissionTest.LoggedIn(game);
+			EquipDeck(game, player, "11000002e");
+			EnterFromMissionScreen(game, 11);
+			BattleScene scene = (BattleScene)ClCvCommonInterface.Instance._clCtrl._clientLogic.GetScene(SceneId.AcdBattleScene);
+			Assert.True(scene._opponentKaizinCardDeck is EnemyKaizinCardDeck || scene._opponentKaizinCardDeck is BossKaizinCardDeck);
 			Assert.Empty(game._errors);
 		}
 	}

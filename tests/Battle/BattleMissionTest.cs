@@ -9,7 +9,7 @@ public class BattleMissionTest
 	// Logged in with the deck and ec EC, on the missions of stage 1104
 	static GameServer.Player OnMissionList(GameSession game, string cards, int ec)
 	{
-		GameServer.Player player = MissionTest.LoggedIn(game, -1, ec);
+		GameServer.Player player = AcdBattleTest.LoggedInBare(game, ec);
 		AcdBattleTest.EquipDeck(game, player, cards);
 		game.Run("tap BackBt", "wait 1", "tap MissionTabBt", "wait 2", "tap Area1", "wait 1", "tap Stage1104", "wait 1");
 		return player;
@@ -60,6 +60,7 @@ public class BattleMissionTest
 		{
 			GameServer.Player player = OnMissionList(game, "11000002e", 10);
 			game.Run("tap Mission1104001", "wait 3");
+			AcdBattleTest.DrawPlainAttacks(SceneId.BattleMissionScene);
 			for (int i = 0; i < 20 && !game.Show().Contains("Continue for"); i++)
 				game.Run("tap LeverBt", "wait 2");
 			Assert.Contains("\"Continue for 10 EC? Your guts are restored.\"", game.Show());
@@ -114,6 +115,27 @@ public class BattleMissionTest
 			Assert.Equal(15, player._energySpent);
 			Assert.Throws<System.InvalidOperationException>(() => game._server._battleMissionEndpoints.Begin("/players/" + player._playerId + "/missionRoom/begin",
 				"{\"missionId\":1104001}"));
+			Assert.Empty(game._errors);
+		}
+	}
+
+	// A battle mission cleared again makes its repeat reward, the card that its clear items name, and shows it
+	[Fact]
+	public void ASecondClearShowsTheRepeatReward()
+	{
+		using (GameSession game = new GameSession())
+		{
+			GameServer.Player player = OnMissionList(game, StrongDeck, 0);
+			for (int clear = 1; clear <= 2; clear++) {
+				game.Run("tap Mission1104001", "wait 3");
+				for (int i = 0; i < 10 && !game.Show().Contains("[RewardConfirmUi]"); i++)
+					game.Run("tap LeverBt", "wait 3");
+				game.Run("wait 1", "tap RewardConfirmUi", "wait 1", "tap CancelBt", "wait 1", "tap BattleResultPopUpUi", "wait 1", "tap BattleResultPopUpUi", "wait 3");
+				Assert.Equal(clear, player._areas[1].stages.Find(s => s.id == 1104).missions[0].repeat);
+				Assert.Equal(clear == 2, game.Show().Contains("\"Battle mission cleared again. Here is your reward.\""));
+			}
+			Assert.Contains("\"Bat Man\"", HomeTest.Block(game.Show(), "TutorialRewardConfirmUi"));
+			Assert.Contains(player._kaizinCards.Values, card => card.itemId == 11000002);
 			Assert.Empty(game._errors);
 		}
 	}
