@@ -97,7 +97,7 @@ public class AcdBattleTest
 			EnterFromMissionScreen(game, searches: 5);
 			for (int i = 0; i < 10 && !game.Show().Contains("[KaizinCardRewardPopUpUi]"); i++)
 				game.Run("tap LeverBt", "wait 3");
-			game.Run("tap KaizinCardRewardPopUpUi", "wait 1", "tap BattleResultPopUpUi", "wait 1", "tap BattleResultPopUpUi", "wait 3");
+			game.Run("wait 1", "tap KaizinCardRewardPopUpUi", "wait 1", "tap BattleResultPopUpUi", "wait 1", "tap BattleResultPopUpUi", "wait 3");
 			string screen = game.Show();
 			Assert.Contains("\"Conquest 13/12\"", screen);
 			Assert.Contains("[MissionAcquiredItemCalPopUpUi]", screen);
