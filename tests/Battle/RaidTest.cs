@@ -83,6 +83,8 @@ public class RaidTest
 			Assert.Contains("\"Guts 3000/3000\"", screen);
 			Assert.True(player._inRailBattle);
 
+			// the plain attack only: the boss heals from its sixth turn on, and a draw's recoveries could outlast the pulls
+			AcdBattleTest.DrawPlainAttacks(SceneId.RaidBattleScene);
 			screen = Fight(game);
 			Assert.False(player._inRailBattle);
 			GameServer.RaidRoom room = game._server._state._raidRooms.Values.SingleOrDefault();
