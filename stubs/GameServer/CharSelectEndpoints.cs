@@ -7,6 +7,8 @@ namespace GameServer
 	public class CharSelectEndpoints
 	{
 		public const int EmptyName = 1;
+		// The card that a new player starts with in its deck: the level-1 Recruit of the card table (KaizinCardDb)
+		public const int FirstKaizinCardId = 10000001;
 
 		readonly ServerState _state;
 
@@ -18,6 +20,7 @@ namespace GameServer
 		/// <summary>
 		/// Makes the player from its first choice: its leader, name and country. An empty name is refused, and so is a name
 		/// that another player holds; the player of the invite code, where one is given, counts one more friend invited.
+		/// The player starts with one card in its deck.
 		/// </summary>
 		public Entity.SelectCharResult SelectChar(string path, string body)
 		{
@@ -38,6 +41,7 @@ namespace GameServer
 			player._name = name;
 			player._leaderId = param.leaderId;
 			player._countryCode = param.countryCode ?? "";
+			player._equippedKaizinCardNos.Add(_state.AddKaizinCard(player, new Entity.KaizinCard { itemId = FirstKaizinCardId }));
 			Player inviter;
 			if (param.inviteCode != player._playerId && _state._players.TryGetValue(param.inviteCode, out inviter)) {
 				inviter._invitedFriendCount++;

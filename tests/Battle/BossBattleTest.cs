@@ -67,6 +67,25 @@ public class BossBattleTest
 		}
 	}
 
+	// A new player starts with the server's first card in its deck, and its first battle is fought with it to the end
+	[Fact]
+	public void ANewPlayersFirstBattleIsFoughtWithItsStartingCard()
+	{
+		using (GameSession game = new GameSession())
+		{
+			game.Run("wait 3", "tap TitleSceneUi", "wait 2", "tap GuestBt", "wait 2");
+			LoginTest.AssertMovedToCharSelect(game);
+			game.Run("type PlayerNameIn Dan", "tap ConfirmBt", "wait 2", "tap CountryListItemUi0", "tap ConfirmBt", "wait 4");
+			game.Run("tap BackBt", "wait 1", "tap MissionTabBt", "wait 2", "tap Area1", "wait 1", "tap Stage1103", "wait 1", "tap Mission1103001", "wait 3");
+			// the Recruit's 15 guts and the defence of the leader's costume
+			Assert.Contains("\"Guts 115/115\"", HomeTest.Block(game.Show(), "BattlerKaizinCardDeckUi"));
+			for (int i = 0; i < 20 && !game.Show().Contains("[BattleResultPopUpUi]"); i++)
+				game.Run("tap LeverBt", "wait 3");
+			Assert.Contains("[BattleResultPopUpUi]", game.Show());
+			Assert.Empty(game._errors);
+		}
+	}
+
 	// A stage 1 mission of area 1 played to its clear, so that the client knows the area as the boss's exit reads it
 	static void ClearFirstMission(GameSession game)
 	{
