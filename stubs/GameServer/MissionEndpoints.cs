@@ -32,6 +32,12 @@ namespace GameServer
 		// The exp from which a player has each level (LevelDb.json)
 		static readonly Dictionary<int, int> s_levelExp = ServerState.ReadTable("LevelDb.json").ToDictionary(row => (int)row["lv"], row => (int)row["exp"]);
 
+		// The highest level of the table; its levels run from 1
+		public static int MaxLevel
+		{
+			get { return s_levelExp.Keys.Max(); }
+		}
+
 		public static int GetLevelExp(int lv)
 		{
 			int exp;

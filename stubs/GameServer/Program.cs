@@ -2,7 +2,7 @@
 //   dotnet run --project stubs/GameServer -- [--port 8910] [--api-version V] [--force-update] [--min-rev N]
 //                                              [--maintenance] [--maintenance-minutes M] [--dev-uuid UUID]...
 //                                              [--closed-nation N]... (a server, by nation, that takes no new accounts)
-//                                              [--account NATION:ID:PASSWORD:NAME[:LV]]... (a live account made before, with its player)
+//                                              [--account NATION:ID:PASSWORD:NAME[:LV]]... (a live account made before, with its player; LV 1 to 20, as the level table)
 //                                              [--gifts N] [--dna COMPITEMID:PIECENO[:COUNT]]... (the gifts and DNA pieces that those players hold)
 //                                              [--gift TYPE:ID:COUNT[:GIFTTYPE]]... (a gift of one reward for those players: 1 money, 2 an item or card, 3 a costume, 19 EC, 20 conspiracy points; why: 7 a collection reward)
 //                                              [--comment SENDER_PLAYER_ID:TEXT]... (a comment from that player to each other one)
@@ -98,15 +98,16 @@ namespace GameServer
 		public static int Main(string[] args)
 		{
 			ServerOptions options;
+			Server server;
 			try {
 				options = ServerOptions.Parse(args);
+				server = new Server(options);
 			}
 			catch (Exception e) when (e is ArgumentException || e is FormatException) {
 				Console.Error.WriteLine(e.Message);
 				return 2;
 			}
 
-			Server server = new Server(options);
 			server.Start(options._port);
 			Console.WriteLine("game server stand-in on " + server._url + " (Ctrl+C stops it)");
 

@@ -38,6 +38,9 @@ namespace GameServer
 				player._name = parts[3];
 				if (parts.Length == 5) {
 					player._lv = int.Parse(parts[4]);
+					if (player._lv < 1 || player._lv > MissionEndpoints.MaxLevel) {
+						throw new FormatException("--account " + spec + ": LV runs from 1 to " + MissionEndpoints.MaxLevel + ", the levels of the level table");
+					}
 				}
 			}
 		}

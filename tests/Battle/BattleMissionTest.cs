@@ -9,8 +9,7 @@ public class BattleMissionTest
 	// Logged in with the deck and ec EC, on the missions of stage 1104
 	static GameServer.Player OnMissionList(GameSession game, string cards, int ec)
 	{
-		GameServer.Player player = AcdBattleTest.LoggedInBare(game, ec);
-		AcdBattleTest.EquipDeck(game, player, cards);
+		GameServer.Player player = MissionTest.LoggedIn(game, -1, ec, cards);
 		game.Run("tap BackBt", "wait 1", "tap MissionTabBt", "wait 2", "tap Area1", "wait 1", "tap Stage1104", "wait 1");
 		return player;
 	}
@@ -27,8 +26,9 @@ public class BattleMissionTest
 
 			// round 1 won: round 2's deck; won: the reward spin's table
 			game.Run("tap LeverBt", "wait 2");
-			Assert.Contains("[EnemyDeck]\n  \"Guts 120/120\"\n  \"90000001\"", game.Show());
-			game.Run("tap LeverBt", "wait 2");
+			Assert.Contains("[EnemyDeck]\n  \"Guts 324/324\"\n  \"90000001\"", game.Show());
+			for (int i = 0; i < 10 && !game.Show().Contains("\"Cherry: 500 money\""); i++)
+				game.Run("tap LeverBt", "wait 2");
 			Assert.Contains("\"Cherry: 500 money\"", game.Show());
 
 			// the spin stops on the server's reward; once more for 20 EC gives it and draws another
@@ -51,28 +51,32 @@ public class BattleMissionTest
 		}
 	}
 
-	// A lost round offers the continue for its EC: paid, the guts come back; short of EC, refused (the server too), the
-	// mission fails and is cancelled
+	// A lost round offers the continue for its EC: paid, the guts come back and the round goes on; short of EC, refused
+	// (the server too), the mission fails and is cancelled
 	[Fact]
 	public void AContinueIsPaidInEcAndRefusedWhenShort()
 	{
 		using (GameSession game = new GameSession())
 		{
-			GameServer.Player player = OnMissionList(game, "11000002e", 10);
-			game.Run("tap Mission1104001", "wait 3");
-			AcdBattleTest.DrawPlainAttacks(SceneId.BattleMissionScene);
-			for (int i = 0; i < 20 && !game.Show().Contains("Continue for"); i++)
-				game.Run("tap LeverBt", "wait 2");
-			Assert.Contains("\"Continue for 10 EC? Your guts are restored.\"", game.Show());
-			game.Run("tap ConfirmBt", "wait 1");
-			Assert.Equal(0, player._ec);
-			Assert.Contains("[BattlerKaizinCardDeckUi]\n  \"Guts 20/20\"", game.Show());
-
-			Assert.Throws<System.InvalidOperationException>(() => game._server._battleMissionEndpoints.Begin("/players/" + player._playerId + "/missionRoom/begin",
-				"{\"missionId\":1104001,\"isContinue\":true}"));
-			for (int i = 0; i < 20 && !game.Show().Contains("Continue for"); i++)
-				game.Run("tap LeverBt", "wait 2");
-			game.Run("tap ConfirmBt", "wait 1");
+			// the weakest deck, with the costume that every account wears: round 1 won, round 2 lost
+			GameServer.Player player = OnMissionList(game, "11000001e", 10);
+			for (int entry = 0; entry < 2; entry++) {
+				game.Run("tap Mission1104001", "wait 3");
+				AcdBattleTest.DrawPlainAttacks(SceneId.BattleMissionScene);
+				for (int i = 0; i < 20 && !game.Show().Contains("Continue for"); i++)
+					game.Run("tap LeverBt", "wait 2");
+				Assert.Contains("\"Continue for 10 EC? Your guts are restored.\"", game.Show());
+				Assert.Contains("\"90000001\"", HomeTest.Block(game.Show(), "EnemyDeck"));
+				game.Run("tap ConfirmBt", "wait 1");
+				if (entry == 0) {
+					Assert.Equal(0, player._ec);
+					Assert.Contains("[BattlerKaizinCardDeckUi]\n  \"Guts 115/115\"", game.Show());
+					Assert.Contains("(tap LeverBt)", game.Show());
+					Assert.Throws<System.InvalidOperationException>(() => game._server._battleMissionEndpoints.Begin("/players/" + player._playerId + "/missionRoom/begin",
+						"{\"missionId\":1104001,\"isContinue\":true}"));
+					game.Run("tap MenuExitBt", "wait 3");
+				}
+			}
 			Assert.Contains("\"You do not have enough EC.\"", game.Show());
 			game.Run("tap MsgPopUpUi", "wait 3");
 			Assert.Equal(-1, player._missionId);
@@ -88,7 +92,10 @@ public class BattleMissionTest
 		using (GameSession game = new GameSession())
 		{
 			GameServer.Player player = OnMissionList(game, StrongDeck, 5);
-			game.Run("tap Mission1104001", "wait 3", "tap LeverBt", "wait 2", "tap LeverBt", "wait 2", "tap LeverBt", "wait 3", "tap RewardConfirmUi", "wait 1", "tap ConfirmBt", "wait 1");
+			game.Run("tap Mission1104001", "wait 3");
+			for (int i = 0; i < 10 && !game.Show().Contains("[RewardConfirmUi]"); i++)
+				game.Run("tap LeverBt", "wait 3");
+			game.Run("wait 1", "tap RewardConfirmUi", "wait 1", "tap ConfirmBt", "wait 1");
 			Assert.Contains("\"You do not have enough EC.\"", game.Show());
 			Assert.False(game._server._battleMissionEndpoints._rewardIdx.ContainsKey(player._playerId));
 			game.Run("tap ConfirmBt", "wait 3");
