@@ -59,7 +59,7 @@ public class WorldServerErrorTest
 	[Fact]
 	public void TheSameSignInOnTheWorldServerIsReplacedOnlyWhenAsked()
 	{
-		using (GameSession game = new GameSession(o => o._accounts.Add("0:kim01:pass1234:KimW:30")))
+		using (GameSession game = new GameSession(o => o._accounts.Add("0:kim01:pass1234:KimW:15")))
 		{
 			GameServer.ServerState state = game._server._state;
 			long worldPlayerId = state._players.Keys.Single();
@@ -67,7 +67,7 @@ public class WorldServerErrorTest
 			game.Run("wait 3", "tap TitleSceneUi", "wait 2", "tap OKBt", "wait 2");
 			string screen = game.Show();
 			Assert.Contains("[WorldServerInfoPopUpUi]", screen);
-			Assert.Contains("plays KimW (level 30) on the world server", screen);
+			Assert.Contains("plays KimW (level 15) on the world server", screen);
 			Assert.Equal(1, account._nation);
 
 			game.Run("tap ConfirmBt", "wait 2");
@@ -82,7 +82,7 @@ public class WorldServerErrorTest
 	[Fact]
 	public void GoingOnWithTheWorldServersGameLeadsToItsLogin()
 	{
-		using (GameSession game = new GameSession(o => o._accounts.Add("0:kim01:pass1234:KimW:30")))
+		using (GameSession game = new GameSession(o => o._accounts.Add("0:kim01:pass1234:KimW:15")))
 		{
 			GameServer.Account account = WorldServerTest.SavedAccount(game, 1, 4, "kim01", "pass1234", "Kim");
 			game.Run("wait 3", "tap TitleSceneUi", "wait 2", "tap OKBt", "wait 2", "tap CancelBt", "wait 3");
