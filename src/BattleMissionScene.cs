@@ -482,6 +482,7 @@ public class BattleMissionScene : BattleScene
 
                 // バトル中のセーブデータをクリアする
                 ClearBattleSaveData();
+                ExitBattleMission();
             })
         );
 	}
