@@ -56,9 +56,8 @@ public class ButtonsPopUpUiCtrl : PopUpUiCtrl
 
 		this._msgLb.text = this._uiData._msg;
 			
-		// Buttons are built only on the first activation and reused afterwards, so a later uiData
-		// with a different button count still shows the first set.
-		if (this._uiList.Count == 0)
+		// Buttons are rebuilt on every activation from the current uiData.
+		this._uiCtrlList.Clear();
 		{
 			int uiDataCount = this._uiData._uiDataList.Count;
 			this._buttonContentsUiPl.GetGoList(uiDataCount, this._uiList);
