@@ -1,4 +1,5 @@
 using System.Text;
+using System.Globalization;
 
 /// <summary> クライアントから送るアクションデータを抽象化したクラス </summary>
 public abstract class ClientActionData
@@ -30,8 +31,8 @@ public abstract class ClientActionData
 		builder.Append( ((int)_clientActionType).ToString() );
 		builder.Append(",");
 		// The head is the type id, then the elapsed time, for example "3,1.5". The float uses the
-		// current culture's format.
-		builder.Append(_elapsedTime.ToString());
+		// invariant culture's format.
+		builder.Append(_elapsedTime.ToString(CultureInfo.InvariantCulture));
 
 		return builder.ToString();
 	}
