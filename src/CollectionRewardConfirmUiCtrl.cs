@@ -17,7 +17,7 @@ public class CollectionRewardConfirmUiCtrl : PopUpUiCtrl
 	// Variables
 	private CollectionRewardConfirmPopUpUiData _uiData;
 	/// <summary>
-	/// Set by the first Deactivate and never cleared in this class.
+	/// Set by the first Deactivate and cleared when the pop-up is activated again.
 	/// </summary>
 	private bool _destroyed = false;
 		
@@ -34,6 +34,7 @@ public class CollectionRewardConfirmUiCtrl : PopUpUiCtrl
 	{
 		base.ActivateAndUpdateUi(uiData, deactivateCb);
 		this._uiData = uiData as CollectionRewardConfirmPopUpUiData;
+		this._destroyed = false;
 		
 		SpriteLoader.LoadSprite(_rewardIconTx, _uiData._rewardIconPath);
 		_rewardCountLb.text = _uiData._rewardCount.ToString();
