@@ -64,13 +64,18 @@ public class CostumeSimpleInfoUiCtrl : PopUpUiCtrl
 		for (int i = 0; i < this._btCtrlList.Length; i++)
 		{
 			SimpleInfoBtCtrl btCtrl = this._btCtrlList[i];
-			// Button controls beyond the data count keep their previous state. Data entries beyond
+			// Button controls beyond the data count are hidden. Data entries beyond
 			// the number of controls are ignored.
 			if (i < this._data._btDataList.Count)
 			{
 				BtData btData = this._data._btDataList[i];
 				
+				btCtrl.gameObject.SetActive(true);
 				btCtrl.UpdateUi(btData, this.ClickBtCb);
+			}
+			else
+			{
+				btCtrl.gameObject.SetActive(false);
 			}
 		}
 	}
