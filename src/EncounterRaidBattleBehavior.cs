@@ -150,11 +150,12 @@ public class EncounterRaidBattleBehavior : RaidBattleBehavior
 
             //---- 戦利品の後処理
             _raidBattleScene._battleRewardData.Clear();
+            long decCoin = DecRewardCoin();
             ClEventMgr.SendApplyBattleRewardDataEvent( new ClEventMgr.ApplyBattleRewardDataEventArgs( _raidBattleScene._battleRewardData ) );
             _raidBattleScene.ClearBattleSaveData();
 
-            // A retreat always reports zero coin back to the view.
-            ClCvEventMgr.SendResRetreatRaidBattleEvent( new ClCvEventMgr.ResRetreatRaidBattleEventArgs( 0L ) );
+            // A retreat reports the coin lost to the mission penalty back to the view.
+            ClCvEventMgr.SendResRetreatRaidBattleEvent( new ClCvEventMgr.ResRetreatRaidBattleEventArgs( decCoin ) );
         };
 
         ClientResource.Post( ClientResource.GetUri( "/players/{0}/railBattle/end", _raidBattleScene._clientLogic._accountClData._playerId ), param, onRecv );
