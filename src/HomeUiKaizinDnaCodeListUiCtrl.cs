@@ -72,15 +72,15 @@ public class HomeUiKaizinDnaCodeListUiCtrl : UiCtrl
 
     public void UpdateUi()
     {
-        // First pass fills slots in list order; slots past the list end get null and hide their
-        // icon.
+        // First pass fills each slot with the piece whose table pieceNo matches it; other slots get
+        // null and hide their icon.
         for(int i =0; i<_KaizinDnaCodeUiList.Length; ++i)
         {
             GameObject go = _KaizinDnaCodeUiList[i];
             DnaCodeCvData dnaCodeCvData = null;
             if(i < _dnaCodeCvDataList.Count)
             {
-                dnaCodeCvData = _dnaCodeCvDataList[i];
+                dnaCodeCvData = _dnaCodeCvDataList.FirstOrDefault(d => DnaCodeDbMgr.Instance.GetDnaCodeDbData(d._dnaCodeDbId).pieceNo == i);
             }
 
             go.GetComponent<HomeUiKaizinDnaCodeBtCtrl>().ActivateAndUpdateUi(dnaCodeCvData);
