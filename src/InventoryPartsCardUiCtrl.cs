@@ -138,14 +138,18 @@ public class InventoryPartsCardUiCtrl : InventoryBaseUiCtrl {
 				// are stored by index.
 				partsCardThumbUiCtrl._slotIndex = i;
 
-				// PartsCardNoが同じのがあったら、スロットのIndexをリストに設定して、スロットのIsCheckedをtrueにする
+				// PartsCardNoが同じのがあったら、スロットのIsCheckedをtrueにする
 				if (IsSelectedPartsCard(partsCardDataCv._no)) {
-					this._selectedPartsCardIndexList.Add(i);
 					partsCardThumbUiCtrl.isChecked = true;
 				}
 			} else {
 				partsCardThumbUiCtrl.Deactivate();
 			}
+		}
+
+		// The index list is rebuilt in selection order so it stays aligned with the data list.
+		foreach (PartsCardDataCv selectedPartsCardDataCv in this._selectedPartsCardDataCvList) {
+			this._selectedPartsCardIndexList.Add(this._partsCardDataCvList.FindIndex(tempPartsCardDataCv => tempPartsCardDataCv._no == selectedPartsCardDataCv._no));
 		}
 
 		// 表示用にカード数を更新
