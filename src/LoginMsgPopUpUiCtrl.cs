@@ -30,8 +30,8 @@ public class LoginMsgPopUpUiCtrl : PopUpUiCtrl
 		// replaced.
 		if( _uiData._forcedColliderZ != 0f )
 		{
-			// Takes X and Y from the world-space bounds but writes them to the local centre.
-			Vector3 center	= _collider.bounds.center;
+			// Keeps the local X and Y of the centre and replaces only Z.
+			Vector3 center	= _collider.center;
 			_collider.center = new Vector3( center.x, center.y, _uiData._forcedColliderZ );
 		}
 
