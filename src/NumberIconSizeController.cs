@@ -7,16 +7,18 @@ public class NumberIconSizeController : MonoBehaviour {
 	
 	private UISlicedSprite 	_numberIconSp;
 	private float	_origXScale;
+	private bool	_origXScaleCaptured;
 	
 	void OnEnable(){
 		
 		_numberIconSp = GetComponent<UISlicedSprite>();
 		
-		if(_numberIconSp != null)
+		if(_numberIconSp != null && !_origXScaleCaptured)
 		{
-			// Captured on enable, so the base width is whatever scale the badge has at that
+			// Captured on the first enable, so the base width is whatever scale the badge has at that
 			// moment.
 			_origXScale = _numberIconSp.cachedTransform.localScale.x;
+			_origXScaleCaptured = true;
 		}
 		
 		if(_numberLabel != null)
