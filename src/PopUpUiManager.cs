@@ -126,10 +126,10 @@ public class PopUpUiManager : UiCtrl {
 			}
 
 			popUpUiData = _activatePopUpUiDataQueue.Dequeue();
-			ActivatePopUp(popUpUiData._uiId, popUpUiData, DeactivatePopUpUiCb);
-			// The id is set after ActivatePopUp, so if the pop-up closes at once inside that call,
-			// the callback's reset is overwritten.
+			// The id is set before ActivatePopUp, so a pop-up that closes at once inside that call
+			// frees the queue through the callback.
 			_curActivatedPopUpUiId = popUpUiData._uiId;
+			ActivatePopUp(popUpUiData._uiId, popUpUiData, DeactivatePopUpUiCb);
 		}
 	}
 	

@@ -20,7 +20,7 @@ public class PvpBattleResultSfxPopUpUiCtrl : PopUpUiCtrl {
 		
 		if (_uiData._battleResultType == BattleResultType.Win) {
 			// A streak below 2 counts as a plain win. A streak from 2 to 99 shows two digits, and
-			// a streak of 100 or more loads no effect.
+			// a streak of 100 or more loads no effect and closes at once.
 			if (_uiData._straightWinCount < 2) {
 				_sfxContainer = SfxManager.instance.LoadSfxBySfxId("BattleWin", SfxDestroyCb);
 			}
@@ -48,6 +48,9 @@ public class PvpBattleResultSfxPopUpUiCtrl : PopUpUiCtrl {
 				Material _mat = _NumberMatList[_index];
 				_sfxContainer.SetResourceSlot("number02", _mat);
 
+			}
+			else {
+				Deactivate();
 			}
 		}
 		else {
