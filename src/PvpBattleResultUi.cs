@@ -43,6 +43,8 @@ public class PvpBattleResultUi : BattleResultUi {
 
 		// The ranking point label is used only in ranking battles and is hidden otherwise.
 		if (_uiData._pvpBattleType == PvpBattleType.RankingPvpBattle) {
+			_rankingPtLb.SetActive(true);
+			_rankingPtTitleLb.gameObject.SetActive(true);
 			_rankingPtLb.GetComponent<SfxDigitBoard>().SetNumberWindingSmart(_uiData._pvpBattleResultData._rankPoint, 0.1f, 3f);
 		}
 		else {
