@@ -65,11 +65,11 @@ public class RaidBattleScene : BattleScene
     public void UpdateHandler()
     {
         // For any other enter type, the previously chosen behaviour is kept.
-        if ( _missionRaidEnterType == MissionRaidEnterType.Encounter )
+        if ( _missionRaidEnterType == MissionRaidEnterType.Encounter && _prevSceneId != SceneId.RaidScene )
         {
             _behavior = _encounterRaidBattleBehavior;
         }
-        else if ( _missionRaidEnterType == MissionRaidEnterType.Join )
+        else if ( _missionRaidEnterType == MissionRaidEnterType.Join || _prevSceneId == SceneId.RaidScene )
         {
             _behavior = _joinRaidBattleBehavior;
         }
