@@ -187,8 +187,8 @@ public class RalratiaiOSListener : MonoBehaviour
 		//        show   : show GDPR
 		if(state == "show")
 		{
-			// Pausing with timeScale 0 freezes the game while the consent screen is up. Only
-			// "accept" restores it; "pass" leaves the scale as it is.
+			// Pausing with timeScale 0 freezes the game while the consent screen is up. Both
+			// "accept" and "pass" restore it.
 			Time.timeScale = 0;
 		}
 		else if(state == "accept")
@@ -198,6 +198,7 @@ public class RalratiaiOSListener : MonoBehaviour
 		}
 		else if(state == "pass")
 		{
+			Time.timeScale = 1;
 			RalratiaBinding.CheckLogin();
 		}
 		
