@@ -286,9 +286,9 @@ public class RankingUiCtrl : SceneUiCtrl
 		//上位ランキング
 		else
 		{
-			// Paging up asks for the block ending just above the given ranking, e.g. param 30
+			// Paging up asks for the block ending at the given ranking, e.g. param 29
 			// starts at 10.
-			int startRanking = boardQueryParam - RankingUiCtrl.GroupRankingListCount;
+			int startRanking = boardQueryParam + 1 - RankingUiCtrl.GroupRankingListCount;
 			//もしスタート値がマイナスの場合は、0にボックスしちゃうよ～
 			if (startRanking < 0)
 			{
