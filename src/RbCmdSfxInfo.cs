@@ -18,10 +18,11 @@ public class RbCmdSfxInfo : System.ICloneable
 	//--- ready for ICloneable ---
 	public object Clone()
 	{
-		// Only sfxName is copied, so the clone's keepAlive is always false.
+		// sfxName and keepAlive are both copied.
 		var cloned = new RbCmdSfxInfo();
 		
 		cloned.sfxName	= this.sfxName;
+		cloned.keepAlive	= this.keepAlive;
 		
 		return cloned;
 	}
