@@ -10,12 +10,15 @@ public class SceneUiCtrl : UiCtrl
         StartCoroutine(ProcessMoveUi(uiId, uiData));
     }
 
+    int _moveUiSeq = 0;
+
     /// <summary>
     /// The old child is destroyed first. Destroy takes effect at the end of the frame, so two
     /// frames pass before the new child is instantiated.
     /// </summary>
     IEnumerator ProcessMoveUi(UiId uiId, IUiData uiData = null)
     {
+        int moveUiSeq = ++_moveUiSeq;
         _oldChildUiId = _curChildUiId;
 
         DeactivateOldChildUi();
@@ -23,6 +26,10 @@ public class SceneUiCtrl : UiCtrl
         yield return null;
 
         yield return null;
+        if (moveUiSeq != _moveUiSeq)
+        {
+            yield break;
+        }
         // The ticker is told about the new screen before that screen exists.
         CvEventMgr.SendUpdateTickerUiEvent(new CvEventMgr.UpdateTickerUiEventArgs(uiId, null));
 
