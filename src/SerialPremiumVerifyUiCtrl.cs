@@ -71,6 +71,8 @@ public class SerialPremiumVerifyUiCtrl : UiCtrl
     }
     public void HandleCloseBtn()
     {
+        StopAllCoroutines();
+        _sfxCount = 0;
         Deactivate();
 
     }
