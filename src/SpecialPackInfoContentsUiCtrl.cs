@@ -12,6 +12,7 @@ public class SpecialPackInfoContentsUiCtrl : UiCtrl {
   }
 
   public void ActivateAndUpdateUi( Entity.RewardQuantity reward ) {
+    Activate();
     UpdateUi( reward );
   }
 
