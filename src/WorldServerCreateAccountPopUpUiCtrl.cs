@@ -27,7 +27,7 @@ public class WorldServerCreateAccountPopUpUiCtrl : PopUpUiCtrl
 		// collider's z.
 		if(_uiData._forcedColliderZ != 0)
 		{
-			Vector3 center = _collider.bounds.center;
+			Vector3 center = _collider.center;
 			_collider.center = new Vector3(center.x,center.y, _uiData._forcedColliderZ);
 		}
 		

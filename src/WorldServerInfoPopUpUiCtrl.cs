@@ -29,7 +29,7 @@ public class WorldServerInfoPopUpUiCtrl : PopUpUiCtrl
 		// A zero value leaves the collider as authored; nonzero forces its z center.
 		if(_uiData._forcedColliderZ != 0)
 		{
-			Vector3 center = _collider.bounds.center;
+			Vector3 center = _collider.center;
 			_collider.center = new Vector3(center.x,center.y, _uiData._forcedColliderZ);
 		}
 		

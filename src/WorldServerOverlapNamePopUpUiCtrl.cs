@@ -38,7 +38,7 @@ public class WorldServerOverlapNamePopUpUiCtrl : PopUpUiCtrl
 		// Zero keeps the authored collider depth.
 		if(_uiData._forcedColliderZ != 0)
 		{
-			Vector3 center = _collider.bounds.center;
+			Vector3 center = _collider.center;
 			_collider.center = new Vector3(center.x,center.y, _uiData._forcedColliderZ);
 		}
 		
