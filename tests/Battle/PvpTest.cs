@@ -140,4 +140,49 @@ public class PvpTest
 			Assert.Empty(game._errors);
 		}
 	}
+
+	// Paged up, the group board shows the block that ends just above the shown one: from rank 35, ranks 15 to 34
+	[Fact]
+	public void TheGroupBoardPagedUpShowsTheRankJustAbove()
+	{
+		using (GameSession game = new GameSession())
+		{
+			GameServer.Player alice = HomeTest.AddPlayer(game, "Alice");
+			for (int i = 0; i < 44; i++) {
+				AddOpponent(game, "P" + i, "11000001e", 0)._pvp._rankPnt = 100 + i;
+			}
+			HomeTest.LogInToHome(game);
+
+			game.Run("tap BackBt", "wait 1", "tap StrikeBt", "wait 2", "tap RankingBt", "wait 2", "tap GroupRankingBt", "wait 1");
+			Assert.Contains("\"Alice\"", game.Show());
+			Assert.DoesNotContain("\"P10\"", game.Show());
+			game.Run("tap PrevPageBt", "wait 1");
+			Assert.Contains("\"P10\"", game.Show());
+			Assert.Contains("\"P29\"", game.Show());
+			Assert.DoesNotContain("\"P30\"", game.Show());
+		}
+	}
+
+	// A ranking battle won at a hundred straight wins, a streak that the effect has no digits for: the result closes
+	// and the battle ends on the ranking page
+	[Fact]
+	public void AWinAtAHundredStraightWinsEndsTheBattle()
+	{
+		using (GameSession game = new GameSession())
+		{
+			GameServer.Player alice = HomeTest.AddPlayer(game, "Alice");
+			alice._lv = 4;
+			alice._pvp._straightWins = 99;
+			AddOpponent(game, "Bob", "11000001e", 3);
+			HomeTest.LogInToHome(game);
+			AcdBattleTest.EquipDeck(game, alice, "14000001e");
+
+			game.Run("tap BackBt", "wait 1", "tap StrikeBt", "wait 2", "tap RankingBt", "wait 2");
+			game.Run("tap RankingBattleBt", "wait 2", "tap LeverBt", "wait 3", "tap PvpRankingBattleResultUi", "wait 1",
+				"tap PvpRankingBattleResultUi", "wait 3");
+			Assert.Equal(100, alice._pvp._straightWins);
+			Assert.Equal(UiId.Pvp_RankingListPageUi, ClCvCommonInterface._rootUiCtrl._curSceneUiId);
+			Assert.Empty(game._errors);
+		}
+	}
 }
