@@ -146,7 +146,7 @@ public class MissionUiCtrl : UiCtrl
 
 		Dictionary<SlotMatchLineType, List<int>> stops = new Dictionary<SlotMatchLineType, List<int>>();
 		stops[SlotMatchLineType.Top] = new List<int>(TopStops);
-		// A tutorial's spin stops on its scripted pattern, with its forced results (issue 17)
+		// A tutorial's spin stops on its scripted pattern, with its forced results
 		RbCmdMissionBattleInfo forced = GetSceneEventUiCtrl().GetForcedMissionBattleInfo();
 		int forcedSlotPatternId = GetSceneEventUiCtrl().GetForcedSlotPatternId(MissionDbMgr.Instance.GetMissionDbData(_missionId).cmSlotPatternGrpId);
 		_centerStops = GetStops(forcedSlotPatternId >= 0 ? forcedSlotPatternId : _nextSlotPatternId);

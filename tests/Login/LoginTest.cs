@@ -10,7 +10,7 @@ public class LoginTest
 	// A new account, or one whose player has no character yet, goes on to the character select
 	internal static void AssertMovedToCharSelect(GameSession game)
 	{
-		// The intro plays first, a line a tap (issue 17)
+		// The intro plays first, a line a tap
 		for (int i = 0; i < 10 && ClCvCommonInterface._sceneEvtUiCtrl.IsDoingSceneEvent(); i++)
 			game.Run("tap SceneEventCoverBt", "wait 1");
 		game.Run("wait 1");
