@@ -34,7 +34,7 @@ public class InventoryKaizinCardUiCtrl : InventoryBaseUiCtrl {
     public int _maxSlotCount = 48;
 
     private int _curPage = -1;
-    private int _maxPage = -1;
+    private int _maxPage = 0;
 
     public override void Init(IUiInitData initData = null) {
         base.Init(initData);
@@ -570,7 +570,7 @@ public class InventoryKaizinCardUiCtrl : InventoryBaseUiCtrl {
 
         int page = _curPage + 1;
         if (page > _maxPage) {
-            // _maxPage is -1 until the first list arrives, and UpdateUi runs every time this is
+            // _maxPage is 0 until the first list arrives, and UpdateUi runs every time this is
             // clicked.
             page = _maxPage;
         }

@@ -9,7 +9,7 @@ public class InventoryTest
 	// A live account on the world server with a country and those cards (--kaizin-cards), logged in and on the
 	// inventory: the move that the bottom menu's inventory tab makes (the home screen, where the menu shows, is
 	// not there yet)
-	internal static GameSession Enter(string cards, string partsCards = "")
+	internal static GameSession Enter(string cards, string partsCards = "", string tapOnArrival = null)
 	{
 		GameSession game = new GameSession(o => {
 			o._accounts.Add("0:kim01:pass1234:Kim");
@@ -27,6 +27,10 @@ public class InventoryTest
 			game._errors.Clear();
 		}
 		CvEventMgr.SendMoveUiEvent(null, new CvEventMgr.MoveUiEventArgs(UiId.InventorySceneUi));
+		// A tap as soon as the screen shows, before the card list's answer
+		for (int i = 0; tapOnArrival != null && i < 100 && !game.Run("show").Contains("(tap " + tapOnArrival + ")"); i++) { }
+		if (tapOnArrival != null)
+			game.Run("tap " + tapOnArrival);
 		game.Run("wait 2");
 		return game;
 	}
@@ -66,6 +70,18 @@ public class InventoryTest
 			Assert.Equal(new[] { "Mole Driller", "Grunt" }, Names(screen));
 			Assert.Equal(800, GetPlayer(game)._money);
 			Assert.False(GetPlayer(game)._kaizinCards.ContainsKey(2));
+			Assert.Empty(game._errors);
+		}
+	}
+
+	[Fact]
+	public void TheNextPageTappedBeforeTheListArrivesStaysOnTheFirst()
+	{
+		using (GameSession game = Enter("11000001,12000001", "", "NextPageBt"))
+		{
+			string screen = game.Show();
+			Assert.Contains("\"1/1\"", screen);
+			Assert.Equal(new[] { "Mole Driller", "Grunt" }, Names(screen));
 			Assert.Empty(game._errors);
 		}
 	}
