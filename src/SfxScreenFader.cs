@@ -139,6 +139,8 @@ public class SfxScreenFader : MonoBehaviour {
 	}
 
 	void Awake() {
+		Reset();
+
 		if(m_layer != SfxLayerType.Null) {
 			int index = ConvLayerToFaderIndex(m_layer);
 			s_instances[index] = this;
@@ -153,8 +155,6 @@ public class SfxScreenFader : MonoBehaviour {
 	}
 
 	void Start() {
-		Reset();
-
 		m_camera = FindObjectOfType(typeof(Camera)) as Camera;
 		
 		if(m_camera != null) {
